@@ -1,0 +1,11 @@
+using System;
+
+namespace obmeNo
+{
+	/// <summary>
+	/// Defines an Object that is a Abstract Class for Generic Methods that all objects can use
+	/// </summary>
+	public interface IGenericLib
+	{
+	}
+}
