@@ -466,30 +466,30 @@ namespace obmeNo
                     switch (pType)
                     {
                         case PutDataNameValueCateogriesTypes.UpdateInsertALL:
-                            st.SearchType = NameValueCategories.GetItemTypes.isOrder;
+                            st.SearchType = NameValueCategories.GetItemTypes.ALL;
                             st.SearchValue = "";
                             al.Add(st);
 							nvcSearchedItems = nvc.GetSearchItems(al);
                             break;
 
                         case PutDataNameValueCateogriesTypes.UpdateInsertONLYAllTypesNEW:
-                            st.SearchType = NameValueCategories.GetItemTypes.isAddType;
-                            AddType = NameValueCategory.AddTypes.ADD_TYPE_NEW_ELEMENT;
+                            st.SearchType = NameValueCategories.GetItemTypes.byAddType;
+                            AddType = NameValueCategory.AddTypes.NEW;
                             st.SearchValue = AddType;
                             al.Add(st);
 							nvcSearchedItems = nvc.GetSearchItems(al);
                             break;
 
                         case PutDataNameValueCateogriesTypes.UpdateInsertONLYAllTypesOLD:
-                            st.SearchType = NameValueCategories.GetItemTypes.isAddType;
-                            AddType = NameValueCategory.AddTypes.ADD_TYPE_ORIGINAL_ITEM;
+                            st.SearchType = NameValueCategories.GetItemTypes.byAddType;
+                            AddType = NameValueCategory.AddTypes.OLD;
                             st.SearchValue = AddType;
                             al.Add(st);
 							nvcSearchedItems = nvc.GetSearchItems(al); 
                             break;
 
                         case PutDataNameValueCateogriesTypes.UpdateInsertONLYHasChanged:
-                            st.SearchType = NameValueCategories.GetItemTypes.HasChanged;
+                            st.SearchType = NameValueCategories.GetItemTypes.byHasChanged;
                             st.SearchValue = AddType;
                             al.Add(st);
 							nvcSearchedItems = nvc.GetSearchItems(al);
@@ -700,7 +700,7 @@ namespace obmeNo
                                 lCanStart = true;
                                 iStart = i;
                             }
-                            else if (lCanStart && gen.ExistIn(txt, lDelimiter, GenericLibBE.ExistInTypes.ExistOR))
+                            else if (lCanStart && gen.ExistIn(txt, lDelimiter, GenericLibBE.ExistInTypes.SearchAsCharacters))
                             {
                                 lCanStart = false;
                                 iEnd = i;

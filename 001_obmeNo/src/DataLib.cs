@@ -7,14 +7,13 @@ using System.Collections;
 using System.Collections.Specialized;
 
 using obmeNo;
-using dWpLIBBE;
 
 namespace obmeNo {
 
 	/// <summary>
 	/// Summary description for DataLib.
 	/// </summary>
-	public class DataLib : IDataLib1 {
+	public partial class DataLib : IDataLib1 {
 		#region DataReturnTypes enum Data Module
 		/// <summary>
 		/// Summary description for DataReturnTypes enumeration
@@ -275,6 +274,21 @@ namespace obmeNo {
 		public void ResetErrors() {
 			gen.ResetErrors();
 			FIL.ResetErrors();
+		}
+		/// <summary>
+		/// sets the connection, statements, counts and separator back to their starting values
+		/// </summary>
+		public void Initialize() {
+			this.ResetErrors();
+			this.ConnectionType = ConnectionTypes.SQL;
+			this.ConnectionString = "";
+			this.SQLSELECT = "";
+			this.SQLUPDATE = "";
+			this.SQLINSERT = "";
+			this.SQLDELETE = "";
+			this.m_RecordCount = 0;
+			this.m_FieldCount = 0;
+			this.SeparatorCharacter = ",";
 		}
 		#endregion
 

@@ -4,9 +4,6 @@ using System.IO;
 using System.Security.AccessControl;
 using System.Security.Principal;
 
-using errLib;
-using nsValueCategory;
-using genLib;
 
 namespace obmeNo
 {
@@ -758,7 +755,7 @@ namespace obmeNo
                     else
                     {
                         // Only the letters N, E, S and D are kept for the /O sort switch.
-                        String SortBY = gen.FilterChars(gp.SortBY, GenericLibBE.ValidCharsType.ALPHA, "NESD", "");
+                        String SortBY = gen.FilterChars(gp.SortBY, GenericLibBE.ValidCharsType.SpecialOnly, "NESD", "");
                         if (!gen.IsEmpty(SortBY))
                         {
                             sCmdLine += " /O:" + SortBY.ToUpper().Trim();
@@ -783,7 +780,7 @@ namespace obmeNo
                         if (fAtts.ToLower().Trim().CompareTo("all") != 0)
                         {
                             String InclAttributeHidden = "ARHS*";
-                            fAtts = gen.FilterChars(fAtts, GenericLibBE.ValidCharsType.ALPHA, InclAttributeHidden, "");
+                            fAtts = gen.FilterChars(fAtts, GenericLibBE.ValidCharsType.SpecialOnly, InclAttributeHidden, "");
 
                             if (!gen.IsEmpty(fAtts) && fAtts.ToLower().Trim().CompareTo("a") != 0 && fAtts.ToLower().Trim().CompareTo("*") != 0)
                             {
@@ -1192,7 +1189,7 @@ namespace obmeNo
         public string FilterToValidFileName(string FileName)
         {
             clsFileInfo fi = this.GetFileInfo(FileName, false, "\\");
-            return gen.FilterChars(fi.FileName, GenericLibBE.ValidCharsType.ALPHA_NUMERIC, "", "");
+            return gen.FilterChars(fi.FileName, GenericLibBE.ValidCharsType.AlphaNumeric, "", "");
         }
 
         /// <summary>
@@ -1381,7 +1378,7 @@ namespace obmeNo
                                 {
                                     // Only the first "=" splits name from value. For example,
                                     // "a=b=c" gives name "a" and value "b=c".
-                                    String[] names = gen.SplitOnce(line, "=", GenericLib.SplitOnceTypes.RetAll);
+                                    String[] names = gen.SplitOnce(line, "=", GenericLib.SplitOnceTypes.FromLeft);
                                     if (!gen.IsEmpty(names[0]))
                                     {
                                         if (isItem)
@@ -1511,7 +1508,7 @@ namespace obmeNo
 
         public bool WriteINIFile(String INIFileName, NameValueCategories Contents, String CommentChar, ArrayList ExcludeCategories)
         {
-            return this.WriteINIFile(INIFileName, Contents, CommentChar, ExcludeCategories, GenericLibBE.RemoveArrayListItemsTypes.NonMatch);
+            return this.WriteINIFile(INIFileName, Contents, CommentChar, ExcludeCategories, GenericLibBE.RemoveArrayListItemsTypes.CaseInSensitiveStrings);
         }
 
         public bool WriteINIFile(String INIFileName, NameValueCategories Contents, String CommentChar, ArrayList ExcludeCategories, GenericLibBE.RemoveArrayListItemsTypes gType)
@@ -1555,15 +1552,15 @@ namespace obmeNo
 
                                     // search type
                                     SearchTypes sCategory = new SearchTypes();
-                                    sCategory.SearchType = NameValueCategories.GetItemTypes.Category;
-                                    sCategory.SearchTypeSearch = SearchTypes.GetSearchTypes.Exact;
+                                    sCategory.SearchType = NameValueCategories.GetItemTypes.byCategory;
+                                    sCategory.SearchTypeSearch = SearchTypes.GetSearchTypes.AbsoluteMatch;
                                     sCategory.SearchValue = Categories[i].ToString();
                                     sCriteriaCol.Add(sCategory);
 
                                     // search type
                                     SearchTypes sName = new SearchTypes();
-                                    sName.SearchType = NameValueCategories.GetItemTypes.Name;
-                                    sName.SearchTypeSearch = SearchTypes.GetSearchTypes.Exact;
+                                    sName.SearchType = NameValueCategories.GetItemTypes.byName;
+                                    sName.SearchTypeSearch = SearchTypes.GetSearchTypes.AbsoluteMatch;
                                     sName.SearchValue = Names[ii].ToString();
                                     sCriteriaCol.Add(sName);
 
@@ -1706,7 +1703,7 @@ namespace obmeNo
                                 {
                                     //name = value pair
 
-                                    String[] names = gen.SplitOnce(line, "=", GenericLib.SplitOnceTypes.RetAll);
+                                    String[] names = gen.SplitOnce(line, "=", GenericLib.SplitOnceTypes.FromLeft);
                                     if (!gen.IsEmpty(names[0]))
                                     {
 

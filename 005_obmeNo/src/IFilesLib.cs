@@ -1,7 +1,4 @@
 using System.Collections;
-using NameValueCategory;
-using GenericLib;
-using GenericLibBE;
 
 using System.IO;
 

@@ -1998,7 +1998,7 @@ namespace obmeNo
         /// <returns>Filtered String</returns>
         public string FilterChars(string iValue)
         {
-            return FilterChars(iValue, ValidCharsType.CommonChar, "", "");
+            return FilterChars(iValue, ValidCharsType.Keyboard, "", "");
         }
 
 		/// <summary>
@@ -2472,7 +2472,7 @@ namespace obmeNo
 		public int ASC(string aStr)
 		{
 			int iRet = -1;
-            GenericLibBE.ValidCharsType vType = GenericLibBE.ValidCharsType.CommonChar;
+            GenericLibBE.ValidCharsType vType = GenericLibBE.ValidCharsType.Keyboard;
 			try
 			{
 				if (base.IsValidChars(aStr, vType))

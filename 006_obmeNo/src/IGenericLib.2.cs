@@ -11,7 +11,7 @@ namespace obmeNo
     /// Contract for the general helpers: process focus and launch, single-instance check, string
     /// padding, extraction and splitting, random values, registry access, and character filtering.
     /// </summary>
-    interface IGenericLib
+    partial interface IGenericLib
     {
         void GetPutAppFocus(System.Diagnostics.Process myAppProcess);
         bool GetPutAppFocus(System.Diagnostics.Process myAppProcess, bool PutmyAppFocus);

@@ -5,7 +5,7 @@ namespace obmeNo
 	/// <summary>
 	/// Defines an Object that is a Abstract Class for Generic Methods that all objects can use
 	/// </summary>
-	public interface IGenericLib
+	public partial interface IGenericLib
 	{
 	}
 }

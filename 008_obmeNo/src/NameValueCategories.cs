@@ -546,9 +546,9 @@ namespace obmeNo
                                     // Case handling comes from the collection's flags, not from
                                     // the criterion. So AbsoluteMatch means an exact match with or
                                     // without case, depending on the flag.
-                                    GenericLibBE.IsDuplicateTypes compareType = GenericLibBE.IsDuplicateTypes.OrdinalIgnoreCase;
+                                    GenericLibBE.IsDuplicateTypes compareType = GenericLibBE.IsDuplicateTypes.CaseInSensitive;
                                     if(this.m_CategoryIsCaseSensitive)
-                                        compareType = GenericLibBE.IsDuplicateTypes.Ordinal;
+                                        compareType = GenericLibBE.IsDuplicateTypes.CaseSensitve;
                                     switch(sT.SearchTypeSearch)
                                     {
                                         case SearchTypes.GetSearchTypes.AbsoluteMatch:
@@ -566,9 +566,9 @@ namespace obmeNo
                                 found = false;
                                 if (!this.genbe.IsEmpty(currentRow.Name))
                                 {
-                                    GenericLibBE.IsDuplicateTypes compareType = GenericLibBE.IsDuplicateTypes.OrdinalIgnoreCase;
+                                    GenericLibBE.IsDuplicateTypes compareType = GenericLibBE.IsDuplicateTypes.CaseInSensitive;
                                     if(this.m_NameIsCaseSensitive)
-                                        compareType = GenericLibBE.IsDuplicateTypes.Ordinal;
+                                        compareType = GenericLibBE.IsDuplicateTypes.CaseSensitve;
                                     switch(sT.SearchTypeSearch)
                                     {
                                         case SearchTypes.GetSearchTypes.AbsoluteMatch:
@@ -586,9 +586,9 @@ namespace obmeNo
                                 found = false;
                                 if (!this.genbe.IsEmpty(currentRow.Value))
                                 {
-                                    GenericLibBE.IsDuplicateTypes compareType = GenericLibBE.IsDuplicateTypes.OrdinalIgnoreCase;
+                                    GenericLibBE.IsDuplicateTypes compareType = GenericLibBE.IsDuplicateTypes.CaseInSensitive;
                                     if(this.m_ValueIsCaseSensitive)
-                                        compareType = GenericLibBE.IsDuplicateTypes.Ordinal;
+                                        compareType = GenericLibBE.IsDuplicateTypes.CaseSensitve;
                                     // Value is compared through ToString, so for example the int 5
                                     // and the string "5" match.
                                     string sValue = currentRow.Value.ToString();

@@ -144,7 +144,7 @@ namespace obmeNo
                 {
                     for (int j = 0; j < TextBlocks.Count; j++)
                     {
-                        ArrayList cipheredTextArray = gen.StringToArrayList(TextBlocks[j].ToString(), GenericLib.StringToArrayListSortTypes.ASC);
+                        ArrayList cipheredTextArray = gen.StringToArrayList(TextBlocks[j].ToString(), GenericLib.StringToArrayListSortTypes.Ascending);
 
                         if (keyBlocks.Count == cipheredTextArray.Count)
                         {
@@ -403,7 +403,7 @@ namespace obmeNo
                                     for (int j = 0; j < srSeg.Count; j++)
                                     {
                                         string sr = srSeg[j].ToString();
-                                        ArrayList cipheredTextArray = gen.StringToArrayList(sr, GenericLib.StringToArrayListSortTypes.ASC);
+                                        ArrayList cipheredTextArray = gen.StringToArrayList(sr, GenericLib.StringToArrayListSortTypes.Ascending);
 
                                         if (swapAry.Count == cipheredTextArray.Count)
                                         {
@@ -516,7 +516,7 @@ namespace obmeNo
             try
             {
                 KeyIdx = new ArrayList();
-                orgKey = gen.StringToArrayList(Key, GenericLib.StringToArrayListSortTypes.ASC);
+                orgKey = gen.StringToArrayList(Key, GenericLib.StringToArrayListSortTypes.Ascending);
                 switch (eType)
                 {
                     case EncodeTypes.Alphabetized:
@@ -672,7 +672,7 @@ namespace obmeNo
                         int current = -1;
                         for (int i = 0; i < eTextSegments.Count; i++)
                         {
-                            ArrayList segment = gen.StringToArrayList(eTextSegments[i].ToString(), GenericLib.StringToArrayListSortTypes.ASC);
+                            ArrayList segment = gen.StringToArrayList(eTextSegments[i].ToString(), GenericLib.StringToArrayListSortTypes.Ascending);
                             if (segment.Count == KeyIdx.Count)
                             {
                                 string target = string.Empty;
