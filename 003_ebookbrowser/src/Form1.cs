@@ -14,7 +14,7 @@ namespace ebookbrowser
         private obmeNo.GenericLib gen = new obmeNo.GenericLib();
         private obmeNo.FilesLib FIL = new obmeNo.FilesLib();
         private obmeNo.NameValueCategories m_AppProperties = new obmeNo.NameValueCategories();
-        private string m_SettingsFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ebookbrowser.ini");
+        private string m_SettingsFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ebookbrowser.settings.txt");
         private splash m_Splash = null;
 
         #region Properties
