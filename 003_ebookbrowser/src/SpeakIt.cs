@@ -6,7 +6,7 @@ using SpeechLib;
 
 namespace ebookbrowser
 {
-	public class SpeakIt
+	public class SpeakIt : ISpeakIt
 	{
 		private const string DefaultFMT= "SAFT44kHz16BitStereo";
 		private const string NoAudioOutput = "No audio output device available!";
@@ -318,14 +318,14 @@ namespace ebookbrowser
 					if (this.m_Pronounce.Count > 0 && UsePronunciation)
 					{
                         NameValuePairs nv = this.GetReplacementWords();
-                        ret = gen.ReplaceChars(ret, nv, GenericLib.ReplaceCharsTypes.IsFullReplacement, true, StringComparison.Ordinal);
+                        ret = gen.ReplaceChars(ret, nv, GenericLib.ReplaceCharsTypes.ReplaceAsWholeWords, true, StringComparison.Ordinal);
 					}
 					// Bad words are filtered after pronunciation swaps, so a swapped-in word can
 					// itself be filtered.
 					if (m_BadWords.Count >0 && UseBadwords)
 					{
                         NameValuePairs nv = this.GetReplacementWords(m_BadWords, "");
-                        ret = gen.ReplaceChars(ret, nv, GenericLib.ReplaceCharsTypes.IsFullReplacement, true, StringComparison.Ordinal);
+                        ret = gen.ReplaceChars(ret, nv, GenericLib.ReplaceCharsTypes.ReplaceAsWholeWords, true, StringComparison.Ordinal);
 					}
 				}
 			}
@@ -393,17 +393,18 @@ namespace ebookbrowser
 						NameValuePair Item1 = NV.GetItem(i);
 						if (ret.Count > 0)
 						{
+							int iCount = ret.Count;
 							for (int j = 0; j < ret.Count; j++)
 							{
 								NameValuePair Item2 = ret.GetItem(j);
-								// If no longer-or-equal slot is found the item is not inserted at
-								// all, so the loop never appends at the end.
 								if (Item1.Name.Length >= Item2.Name.Length )
 								{
 									ret.Insert(Item1, j);
 									break;
 								}
 							}
+							// Shorter than every name before it: it goes at the end.
+							if (ret.Count == iCount) ret.Add(Item1);
 						}
 						else
 							ret.Add(Item1);
@@ -531,12 +532,12 @@ namespace ebookbrowser
 					SpFileStreamClass stmIWav = new SpFileStreamClass();
 					stmIWav.Open(FileName, eMode, false);
 
-					// The output stream stays set to the file after this call, so later speech
-					// also goes to this stream rather than to the speakers.
+					// The output goes back to the speakers once the file is closed.
 					Voice.AudioOutputStream = stmIWav ;
 					Voice.Speak(SayThisText, SpeechVoiceSpeakFlags.SVSFDefault);
 					Voice.WaitUntilDone(120000);
 					stmIWav.Close();
+					Voice.AudioOutputStream = null;
 					ret = true;
 				}
 			}
