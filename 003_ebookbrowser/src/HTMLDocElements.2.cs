@@ -6,7 +6,7 @@ namespace ebookbrowser
 	/// Hands out increasing integer IDs by remembering every ID it has issued. IDs start at 1 and
 	/// each new one is the last issued plus one, so within one instance they never repeat.
 	/// </summary>
-	public class HTMLDocElements
+	public partial class HTMLDocElements
 	{
 		protected ArrayList HD = new ArrayList();
 		

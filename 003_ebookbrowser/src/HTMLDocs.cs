@@ -823,7 +823,7 @@ namespace ebookbrowser
 									{
 										//write the array to file to use the FIL.ReadNameValueCategoriesFromFile
 										String fN = FIL.GetUniqueFileName("", "tmp");
-										if (FIL.WriteFile(fN, FilesLib.WriteFileTypes.overwrite, arryTmp))
+										if (FIL.WriteFile(fN, FilesLib.WriteFileTypes.Overwrite, arryTmp))
 										{
 											iDoc.Properties = FIL.ReadNameValueCategoriesFromFile(fN);
 											propertyKeyFound = true;
@@ -868,7 +868,7 @@ namespace ebookbrowser
 									else if (configData.IndexOf("=") > 0) //assignment
 									{
 										//split it
-										String[] config = gen.SplitOnce(configData, "=", GenericLib.SplitOnceTypes.none);
+										String[] config = gen.SplitOnce(configData, "=", GenericLib.SplitOnceTypes.FromLeft);
 										if (!gen.IsEmpty(config[0]))
 										{
 											try
@@ -987,7 +987,7 @@ namespace ebookbrowser
                         iItem = iItem + "CreateTime=" + iDoc.CreateTime + FIL.CR;
                         iItem = iItem + "BaseURL=" + iDoc.BaseURL + FIL.CR;
                         iItem = iItem + "//> begin properties" + FIL.CR;
-                        FIL.WriteFile(ConfigFileName, FilesLib.WriteFileTypes.append, iItem);
+                        FIL.WriteFile(ConfigFileName, FilesLib.WriteFileTypes.Append, iItem);
                         //write properties through array
                         String arryFileName = FIL.GetUniqueFileName("", "tmp");
                         if(FIL.WriteNameValueCategoriesToFile(arryFileName, iDoc.Properties, true))
@@ -997,13 +997,13 @@ namespace ebookbrowser
                                 //append file to this existing file
                                 String dat = FIL.ReadFile(arryFileName, FIL.CR);
                                 if(!gen.IsEmpty(dat))
-                                    FIL.WriteFile(ConfigFileName, FilesLib.WriteFileTypes.append, dat);
+                                    FIL.WriteFile(ConfigFileName, FilesLib.WriteFileTypes.Append, dat);
                                 FIL.DeleteFile(arryFileName);//delete temp config file
                             }
                         }
                         iItem = "//>> end properties" + FIL.CR;
                         iItem = iItem + "//theend// written last: " + DateTime.Now.ToString() + FIL.CR;
-                        FIL.WriteFile(ConfigFileName, FilesLib.WriteFileTypes.append, iItem);
+                        FIL.WriteFile(ConfigFileName, FilesLib.WriteFileTypes.Append, iItem);
 					}
 				}
 			}
@@ -1197,13 +1197,13 @@ namespace ebookbrowser
 								if(IncludeReadingTags)
 								{
 									nvcItem.AddProperty("ReadingTags", "StartTag", 
-									    item.Properties.GetItemValueByCategory("StartTag", NameValueCategories.GetItemValueTypes.none),
+									    item.Properties.GetItemValueByCategory("StartTag", NameValueCategories.GetItemValueTypes.ReturnName),
 									    item.ID);
 									nvcItem.AddProperty("ReadingTags", "StopTag", 
-									    item.Properties.GetItemValueByCategory("StopTag", NameValueCategories.GetItemValueTypes.none),
+									    item.Properties.GetItemValueByCategory("StopTag", NameValueCategories.GetItemValueTypes.ReturnName),
 									    item.ID);
 									nvcItem.AddProperty("ReadingTags", "NextPageTag", 
-									    item.Properties.GetItemValueByCategory("NextPageTag", NameValueCategories.GetItemValueTypes.none),
+									    item.Properties.GetItemValueByCategory("NextPageTag", NameValueCategories.GetItemValueTypes.ReturnName),
 									    item.ID);
 								}
 								nvcItem.XPathLink = url;
@@ -1555,9 +1555,9 @@ namespace ebookbrowser
 				if (n_VPElements.Count > 0)
 				{
 					if (gType == GetListOrderTypes.Ascending)
-						n_VPElements.Sort(NameValuePairs.SortFieldTypes.Name, NameValuePairs.SortTypes.ascending);
+						n_VPElements.Sort(NameValuePairs.SortFieldTypes.byName, NameValuePairs.SortTypes.Ascending);
 					else //descending
-						n_VPElements.Sort(NameValuePairs.SortFieldTypes.Name, NameValuePairs.SortTypes.descending);
+						n_VPElements.Sort(NameValuePairs.SortFieldTypes.byName, NameValuePairs.SortTypes.Descending);
 				}
 			}
 			catch (Exception e)

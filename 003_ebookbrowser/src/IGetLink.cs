@@ -18,6 +18,6 @@ namespace ebookbrowser
         /// <summary>
         /// The candidate entries shown for picking.
         /// </summary>
-        ArrayList Selections { get; set; }
+        NameValueCategories Selections { get; set; }
       }
 }

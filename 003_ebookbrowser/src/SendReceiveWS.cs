@@ -100,7 +100,7 @@ namespace ebookbrowser
         /// can be reset by calling this function each time you use
         /// another function that does something
         /// </summary>
-        public void ResetErrors() { gen.ResetErrors(); }
+        public new void ResetErrors() { gen.ResetErrors(); }
 
         #endregion
 
@@ -565,16 +565,16 @@ namespace ebookbrowser
                             obmeNo.SearchTypes catItem = new obmeNo.SearchTypes();
                             // Two EXACTLY criteria, one for the category and one for the name,
                             // pick out the items for this category/name pair.
-                            catItem.SearchType = obmeNo.NameValueCategories.GetItemTypes.category;
-                            catItem.SearchTypeSearch = obmeNo.SearchTypes.GetSearchTypes.EXACTLY;
+                            catItem.SearchType = obmeNo.NameValueCategories.GetItemTypes.byCategory;
+                            catItem.SearchTypeSearch = obmeNo.SearchTypes.GetSearchTypes.AbsoluteMatch;
                             catItem.SearchValue = catArray[i].ToString();
                             names_tstrings.Add(catItem);
 
 
                             // next set the value to val1
                             obmeNo.SearchTypes valueItem = new obmeNo.SearchTypes();
-                            valueItem.SearchType = obmeNo.NameValueCategories.GetItemTypes.name;
-                            valueItem.SearchTypeSearch = obmeNo.SearchTypes.GetSearchTypes.EXACTLY;
+                            valueItem.SearchType = obmeNo.NameValueCategories.GetItemTypes.byName;
+                            valueItem.SearchTypeSearch = obmeNo.SearchTypes.GetSearchTypes.AbsoluteMatch;
                             valueItem.SearchValue = nameArray[j].ToString();
                             names_tstrings.Add(valueItem);
 

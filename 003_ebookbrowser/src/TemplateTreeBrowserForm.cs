@@ -747,7 +747,7 @@ namespace ebookbrowser
       // Remove the old handle value
       ArrayList searchTypes = new ArrayList();
       SearchTypes removeThis = new SearchTypes();
-      removeThis.SearchType = NameValueCategories.GetItemTypes.ByName;
+      removeThis.SearchType = NameValueCategories.GetItemTypes.byName;
       removeThis.SearchValue = "windowhandle";
       searchTypes.Add(removeThis);
       m_HTMLDocItem.Properties.Remove(searchTypes);

@@ -135,7 +135,7 @@ namespace ebookbrowser
                     {
                         string strname = properties[i].Name;
                         // Names are matched ignoring case, so "computername" selects ComputerName.
-                        if (genbe.ExistInArray(m_RequestNames, strname, obmeNo.GenericLibBE.ExistInTypes.CASEINSENSITIVE))
+                        if (genbe.ExistInArray(m_RequestNames, strname, obmeNo.GenericLibBE.ExistInTypes.SearchForIdentical))
                         {
                             // The properties are static, so the target passed in is ignored and
                             // the value comes from the class; a property returning null would

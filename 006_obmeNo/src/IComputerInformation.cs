@@ -2,7 +2,7 @@ using System;
 
 namespace obmeNo
 {
-    interface IComputerInformation
+    public interface IComputerInformation
     {
         /// <summary>
         /// A name/value view of the machine properties.
