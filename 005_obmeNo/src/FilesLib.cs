@@ -580,10 +580,10 @@ namespace obmeNo
 
                 if (Path.Trim() != "")
                 {
-                    // Only paths with a backslash after the first character are accepted. For
-                    // example, "C:\x" passes, but a bare name or a forward-slash path records an
-                    // error and returns false.
-                    if (Path.Trim().IndexOf("\\") > 0)
+                    // Only paths with a backslash after the first character, or rooted at "/",
+                    // are accepted. For example, "C:\x" and "/tmp" pass, but a bare name records
+                    // an error and returns false.
+                    if (Path.Trim().IndexOf("\\") > 0 || Path.Trim().StartsWith("/"))
                     {
                         if (Directory.Exists(Path))
                             _Exist = true;
@@ -1212,10 +1212,11 @@ namespace obmeNo
             try
             {
 
-                // An empty Path falls back to the "temp" environment folder. That folder must
-                // already exist, since it is checked without being created.
+                // An empty Path falls back to the "temp" environment folder (the system's temp
+                // folder where "temp" is not set). That folder must already exist, since it is
+                // checked without being created.
                 if (gen.IsEmpty(Path))
-                    Path = System.Environment.GetEnvironmentVariable("temp");
+                    Path = System.Environment.GetEnvironmentVariable("temp") ?? System.IO.Path.GetTempPath();
 
                 if (DirExist(Path, false))
                 {

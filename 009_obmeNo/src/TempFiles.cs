@@ -364,7 +364,7 @@ namespace obmeNo
             {
                 if (Path.Trim() == string.Empty)
                 {
-                    Path = Environment.GetEnvironmentVariable("temp") + @"\";
+                    Path = (Environment.GetEnvironmentVariable("temp") ?? System.IO.Path.GetTempPath()) + @"\";
                 }
                 // The fixed seed gives the same sequence on every call, so the first candidate is
                 // always the same name. The loop moves through the sequence only while a candidate
