@@ -72,8 +72,11 @@ namespace ebookbrowser
 		public int GetNewID()
 		{
 			// Every call uses up an ID even if the caller then drops it, so the IDs that end up in
-			// the list can have gaps.
-			return hElements.GetNewHDID();
+			// the list can have gaps. IDs read from a file are in use already and are passed over.
+			int id = hElements.GetNewHDID();
+			while (GetElementByID(id) >= 0)
+				id = hElements.GetNewHDID();
+			return id;
 		}
 		/// <summary>
 		/// resets the object
@@ -661,7 +664,6 @@ namespace ebookbrowser
 			{
 				HTMLDoc hDoc = GetItemByElement(element, false);
 				hDoc.Delete = true;//mark that this object will be deleted
-				HD.Add(hDoc);
 			}
 		}
 		/// <summary>

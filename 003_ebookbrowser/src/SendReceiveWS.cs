@@ -588,8 +588,8 @@ namespace ebookbrowser
                             {
 
                                 // now take the list of indexes we just found
-                                // and return the items so we can set the item name
-                                ArrayList valueList = this.m_wsnvc.GetItems(indexes);
+                                // so we can set the item name
+                                ArrayList valueList = indexes;
 
                                 // we can then convert the arraylist to the scsv for the names list
                                 values = gen.ArrayListToString(valueList, ",");
