@@ -144,7 +144,7 @@ namespace obmeNo
                 {
                     for (int j = 0; j < TextBlocks.Count; j++)
                     {
-                        ArrayList cipheredTextArray = gen.StringToArrayList(TextBlocks[j].ToString(), GenericLib.StringToArrayListSortTypes.Ascending);
+                        ArrayList cipheredTextArray = gen.StringToArrayList(TextBlocks[j].ToString(), GenericLib.StringToArrayListSortTypes.NONE);
 
                         if (keyBlocks.Count == cipheredTextArray.Count)
                         {
@@ -403,7 +403,7 @@ namespace obmeNo
                                     for (int j = 0; j < srSeg.Count; j++)
                                     {
                                         string sr = srSeg[j].ToString();
-                                        ArrayList cipheredTextArray = gen.StringToArrayList(sr, GenericLib.StringToArrayListSortTypes.Ascending);
+                                        ArrayList cipheredTextArray = gen.StringToArrayList(sr, GenericLib.StringToArrayListSortTypes.NONE);
 
                                         if (swapAry.Count == cipheredTextArray.Count)
                                         {
@@ -516,7 +516,7 @@ namespace obmeNo
             try
             {
                 KeyIdx = new ArrayList();
-                orgKey = gen.StringToArrayList(Key, GenericLib.StringToArrayListSortTypes.Ascending);
+                orgKey = gen.StringToArrayList(Key, GenericLib.StringToArrayListSortTypes.NONE);
                 switch (eType)
                 {
                     case EncodeTypes.Alphabetized:
@@ -672,7 +672,7 @@ namespace obmeNo
                         int current = -1;
                         for (int i = 0; i < eTextSegments.Count; i++)
                         {
-                            ArrayList segment = gen.StringToArrayList(eTextSegments[i].ToString(), GenericLib.StringToArrayListSortTypes.Ascending);
+                            ArrayList segment = gen.StringToArrayList(eTextSegments[i].ToString(), GenericLib.StringToArrayListSortTypes.NONE);
                             if (segment.Count == KeyIdx.Count)
                             {
                                 string target = string.Empty;
