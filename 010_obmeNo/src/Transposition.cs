@@ -627,7 +627,7 @@ namespace obmeNo
                 if (!gen.IsEmpty(rVal))
                 {
                     rVal = string.Empty;
-                    string split = " ";
+                    string split = "";
                     for (int i = 0; i < eText.Length; i++)
                     {
                         string pad = "000" + gen.ASC(eText.Substring(i, 1)).ToString();
