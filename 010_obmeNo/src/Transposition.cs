@@ -846,7 +846,7 @@ namespace obmeNo
             string rVal = gen.GetDefaultValue(EncryptedSourceText.Trim(), string.Empty);
             try
             {
-                if (!(gen.IsEmpty(rVal) || gen.IsEmpty(gen.IsValidChars(rVal, GenericLib.ValidCharsType.Numbers, SeparatorChar))))
+                if (!(gen.IsEmpty(rVal) || gen.IsEmpty(gen.IsValidChars(rVal, GenericLib.ValidCharsType.NumbersPlus, SeparatorChar))))
                 {
                     ArrayList asciiAry = new ArrayList();
                     if (!gen.IsNumberInRange(sizeTo, 3, 10))
