@@ -307,7 +307,7 @@ namespace obmeNo
                     if (eTextBlock.Length > 27)
                     {
                         rVal = string.Empty;
-                        gen.GetNumber(eTextBlock.Substring(eTextBlock.Length - 6));
+                        int byteCount = gen.GetNumber(eTextBlock.Substring(eTextBlock.Length - 6));
                         eTextBlock = eTextBlock.Substring(0, eTextBlock.Length - 6);
 
                         int keyLength = gen.GetNumber(eTextBlock.Substring(0, 3));
@@ -468,7 +468,10 @@ namespace obmeNo
                                             break;
                                         }
                                     }
-
+                                    if (rVal.Length > byteCount)
+                                    {
+                                        rVal = rVal.Substring(0, byteCount);
+                                    }
                                 }
                                 else
                                 {
