@@ -320,6 +320,11 @@ namespace obmeNo
                                 startPos = oh + splitChar.Length;
                             }
                         }
+                        else if (oh == startPos)
+                        {
+                            // A separator right at startPos (two in a row) is stepped over.
+                            startPos += splitChar.Length;
+                        }
                     }
                     while (oh > -1);
                     // Text left after the last separator is counted as one final word.
