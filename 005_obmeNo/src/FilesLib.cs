@@ -1481,7 +1481,6 @@ namespace obmeNo
                     NameValueCategories Contents = new NameValueCategories();
                     for (int i = 0; i < nvp.Count; i++)
                     {
-                        p.Reset();
                         p = nvp.GetItem(i);
 
                         // Every pair is written under the single category "Program".
