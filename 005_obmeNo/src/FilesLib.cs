@@ -1035,8 +1035,8 @@ namespace obmeNo
                         rtnInfo.Extension = rtnInfo.Extension.Replace(".", "");
                     }
 
-                    // Path always ends with a backslash, for example "C:\data\".
-                    rtnInfo.Path = this.NormalizePath(fi.DirectoryName);
+                    // Path always ends with the separator, for example "C:\data\".
+                    rtnInfo.Path = this.NormalizePath(fi.DirectoryName, false, SeparatorCharacter);
 
                     bool exist = FileExist(PathFileName);
 
