@@ -509,7 +509,7 @@ namespace obmeNo
 
                         colPos = GetColumnOrdinalPosition(TableName, nvcElement.Name);
 
-                        if (IsValidTableElement(colPos, TableName))
+                        if (IsValidColumnElement(colPos, TableName))
                         {
                             iOrder = int.Parse(nvcElement.Category);
 
