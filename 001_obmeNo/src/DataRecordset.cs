@@ -607,7 +607,7 @@ namespace obmeNo
 									bStartSearch = false;
 									iEnd = i;
 									testVar = workSQL.Substring(iStart + 1, ( iEnd - iStart ) - 1).Trim();
-									sRetVal = ReplaceSQLStringValuesII( alCI, testVar, this.TableName, this.ConnectionString, RowIndex, DataRecordset.ReplaceSQLStringTypes.UseVariableLTGT);
+									sRetVal = ReplaceSQLStringValuesII( sRetVal, alCI, testVar, this.TableName, this.ConnectionString, RowIndex, DataRecordset.ReplaceSQLStringTypes.UseVariableLTGT);
 								}
 							}
 					
@@ -639,7 +639,7 @@ namespace obmeNo
 								bStartSearch = false;
 								iEnd = i;
 								testVar = workSQL.Substring( iStart + 1, ( iEnd - iStart ) - 1).Trim();
-								sRetVal = ReplaceSQLStringValuesII( alCI, testVar, this.TableName, this.ConnectionString, RowIndex, DataRecordset.ReplaceSQLStringTypes.UseVariableATSign);
+								sRetVal = ReplaceSQLStringValuesII( sRetVal, alCI, testVar, this.TableName, this.ConnectionString, RowIndex, DataRecordset.ReplaceSQLStringTypes.UseVariableATSign);
 							
 							}
 						}
@@ -674,11 +674,11 @@ namespace obmeNo
 
 		//-- ReplaceSQLStringValuesII
 		//-------------------------------------------------------------------
-		private string ReplaceSQLStringValuesII( ArrayList ColumnInfo, string FieldName, string TableName,
+		private string ReplaceSQLStringValuesII( string SQLText, ArrayList ColumnInfo, string FieldName, string TableName,
 													string ConnectionString, int RowIndex, ReplaceSQLStringTypes rType )
 		{
 
-			string sRetVal		= String.Empty;
+			string sRetVal		= SQLText;
 			string FieldToCheck = FieldName.Trim();
 			string VariableToUse = String.Empty;
 			string VariableValue = String.Empty;
