@@ -2058,6 +2058,7 @@ namespace obmeNo
 									start = fRet.IndexOf(cItem.Name, istart, sType);
 									if (start <= -1) break;
 									aBegin = fRet.Substring(0, start);
+									aEnd = string.Empty;
 									if(fRet.Length > (start+cItem.Name.Length))
 									{
 										aEnd = fRet.Substring(start+cItem.Name.Length);
