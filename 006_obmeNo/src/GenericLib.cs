@@ -2073,10 +2073,8 @@ namespace obmeNo
 										fRet  = aBegin + cItem.Value.ToString() + aEnd;
 										istart = aBegin.Length+cItem.Value.ToString().Length;
 									}
-									// A match at position 0 ends the loop after that one
-									// replacement. The niter cap limits each pair to 100
-									// replacements.
-									if (start <= 0 || start >= fRet.Length) break;
+									// The niter cap limits each pair to 100 replacements.
+									if (start < 0 || start >= fRet.Length) break;
 								} while (niter < 100);
 								break;
 							}
