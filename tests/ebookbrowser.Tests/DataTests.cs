@@ -1,0 +1,97 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Linq;
+using obmeNo;
+using Xunit;
+
+namespace ebookbrowser.Tests
+{
+    /// <summary>DataLib's query-text helpers, DataContainer and DataRecordset in memory (no SQL Server here).</summary>
+    public class DataTests
+    {
+        [Fact]
+        public void DataLibTakesQueryTextsApart()
+        {
+            DataLib dat = new DataLib();
+            string q = "SELECT id, Name, count(x) as n FROM people p, towns t WHERE id > 3";
+            Assert.Equal("id, name, count(x) as n", dat.GetSelectColumnsString(q));
+            Assert.Equal(new[] { "id", "name", "count(x) as n" }, dat.GetSelectColumnsFromString(q).Cast<string>());
+            Assert.Equal("id, name, count n", dat.SimplifyQueryToColumns(q, DataLib.QueryTypes.Select));
+            Assert.Equal(3, dat.HowManyQueryColumns(q));
+            Assert.True(dat.IsValidSelect(q));
+            Assert.False(dat.IsValidSelect("update people set id = 1"));
+            Assert.Equal(new[] { "people", "towns" }, dat.GetTableNames(q).Cast<string>());
+            dat.SQLSELECT = "select title from books";
+            Assert.Equal("books", dat.GetTableName());
+            Assert.Equal("title", dat.GetSelectColumnsString());
+            Assert.Equal("'O''Neil'", dat.GetSQLStringValue(new DataColumn("s", typeof(string)), "O'Neil"));
+            Assert.Equal("5", dat.GetSQLStringValue(new DataColumn("i", typeof(int)), 5));
+            Assert.Equal("''", dat.GetSQLStringValue(new DataColumn("b", typeof(bool)) { AllowDBNull = false }, ""));
+            Assert.Equal(DataLib.SystemDataTypes.Int64, dat.GetDataType(typeof(long)));
+        }
+
+        [Fact]
+        public void DataLibReadsColumnAccessFromAFile()
+        {
+            DataLib dat = new DataLib();
+            string file = Path.Combine(Path.GetTempPath(), "obmeNoAccess" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(file, "// columns that may be edited\nName\nid,other table\n");
+            try
+            {
+                Assert.Equal(DataLib.GetAccessTypes.CanEdit, dat.GetColumnAccess(file, "name", "user", "group"));
+                Assert.Equal(DataLib.GetAccessTypes.None, dat.GetColumnAccess(file, "id", "user", "group"));
+                Assert.Equal(DataLib.GetAccessTypes.CanEdit, dat.GetColumnAccess(file + ".none", "id", "user", "group"));
+            }
+            finally { File.Delete(file); }
+        }
+
+        [Fact]
+        public void DataContainerHoldsTablesFilledByColumnPairsAndCategories()
+        {
+            DataContainer dc = new DataContainer();
+            DataColumnInfo name = new DataColumnInfo { ColumnName = "name" };
+            DataColumnInfo age = new DataColumnInfo { ColumnName = "age", DataType = typeof(int) };
+            Assert.True(dc.CreateTable("people", new ArrayList { name, age }));
+            Assert.Equal(new[] { "people" }, dc.GetTables().Cast<string>());
+            Assert.Equal(new[] { "name", "age" }, dc.GetColumns("people").Cast<DataColumnInfo>().Select(c => c.ColumnName));
+            Assert.Equal(1, dc.GetColumnOrdinalPosition("people", "AGE"));
+            dc.PutData("people", -1, "name", "Ann");
+            dc.PutData("people", 0, "age", 30);
+            Assert.Equal(new object[] { "Ann", 30 }, dc.Tables["people"].Rows[0].ItemArray);
+
+            NameValueCategories row = new NameValueCategories();
+            row.Add("0", "name", "Anna");
+            row.Add("0", "age", 31);
+            dc.PutData("people", row, DataContainer.PutDataNameValueCateogriesTypes.UpdateInsertALL);
+            Assert.Equal(new object[] { "Anna", 31 }, dc.Tables["people"].Rows[0].ItemArray);
+            // Without a database the column types come from nowhere, so every value is quoted as text.
+            Assert.Equal("select * from people where name='Anna' and age='31'",
+                dc.ReplaceSQLStringValues(0, "select * from people where name=<name> and age=<age>"));
+            Assert.False(dc.HasError, dc.ErrorMessage);
+        }
+
+        [Fact]
+        public void DataRecordsetPutsGetsAndFillsStatements()
+        {
+            DataRecordset rs = new DataRecordset { TableName = "people" };
+            rs.Columns.Add("name");
+            rs.Columns.Add("age", typeof(int));
+            rs.PutData(-1, 0, "Ann");
+            rs.PutData(0, 1, 30);
+            DataRow more = rs.GetEmptyDataRow();
+            more["name"] = "Bob";
+            more["age"] = 5;
+            rs.PutData(-1, more);
+            Assert.Equal(new object[] { 30, "Bob" }, new[] { rs.GetValue(0, 1), rs.GetValue(1, 0) });
+            Assert.Equal(1, rs.GetColumnPosition("AGE"));
+            Assert.Equal(typeof(int), rs.GetColumn("age").DataType);
+            Assert.Equal(new[] { "name", "age" }, rs.GetColumns().Cast<string>());
+            Assert.Equal(new[] { rs.Rows[0], rs.Rows[1] }, rs.GetDataRows(0, 1).Cast<DataRow>());
+            Assert.Equal("update people set age='30' where name='Ann'", rs.ReplaceSQLStringValues(0, "update people set age=<age> where name=<name>"));
+            Assert.Equal("insert into people values ('Bob', '5')", rs.ReplaceSQLStringValues(1, "insert into people values (@name, @age)"));
+            Assert.False(rs.HasError, rs.ErrorMessage);
+        }
+    }
+}
