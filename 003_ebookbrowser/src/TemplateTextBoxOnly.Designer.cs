@@ -167,6 +167,7 @@ namespace ebookbrowser
             this.monthCalendar1.TabIndex = 1;
             this.monthCalendar1.Visible = false;
             this.monthCalendar1.DateSelected += new System.Windows.Forms.DateRangeEventHandler(this.monthCalendar1_DateSelected);
+            this.monthCalendar1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.monthCalendar1_MouseDown);
             //
             // contextMenuStrip2
             //

@@ -279,8 +279,7 @@ namespace ebookbrowser
             get { return m_FileName; }
             set
             {
-                m_FileName = value;
-                LoadEditor(m_FileName);
+                LoadEditor(value);
             }
         }
 
@@ -410,8 +409,10 @@ namespace ebookbrowser
                     textBox1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
                     textBox1.ContextMenuStrip = this.contextMenuStrip1;
 
-                    m_FileName = m_HTMLDocItem.URL;
-                    LoadEditor(m_FileName);
+                    // LoadEditor sets m_FileName only for a file it loads into the box, so a
+                    // refused or handed-on file is never the one timer1 deletes when the box is
+                    // empty.
+                    LoadEditor(m_HTMLDocItem.URL);
                 }
 
                 // Sub-line character used by Shift+Enter in list mode; '-' if unset.
@@ -856,7 +857,7 @@ namespace ebookbrowser
 
             ArrayList AL = new ArrayList();
             obmeNo.SearchTypes eSearch = new obmeNo.SearchTypes();
-            eSearch.SearchType = obmeNo.NameValueCategories.GetItemTypes.Name;
+            eSearch.SearchType = obmeNo.NameValueCategories.GetItemTypes.byName;
             eSearch.SearchValue = "windowhandle";
             AL.Add(eSearch);
             // The old 'windowhandle' entry is removed before the new one is added, so the
@@ -987,7 +988,7 @@ namespace ebookbrowser
                                 default:
                                     // On failure the previous name is restored, so the window
                                     // keeps pointing at the last good file.
-                                    if (!(FIL.WriteFileSR(m_FileName, obmeNo.FilesLib.WriteFileTypes.None, textBox1.Text)))
+                                    if (!(FIL.WriteFileSR(m_FileName, obmeNo.FilesLib.WriteFileTypes.Overwrite, textBox1.Text)))
                                     {
                                         m_FileName = eOldFileName;
                                         MessageBox.Show("Unable to save file at this time!", "File Error");
@@ -1068,7 +1069,7 @@ namespace ebookbrowser
             if (saveCount >= saveXcount && !gen.IsEmpty(textBox1.Text))
             {
                 PutStatus("Auto-Saving this file");
-                FIL.WriteFileSR(m_FileName, obmeNo.FilesLib.WriteFileTypes.None, textBox1.Text);
+                FIL.WriteFileSR(m_FileName, obmeNo.FilesLib.WriteFileTypes.Overwrite, textBox1.Text);
                 saveCount = 0;
             }
             else if (gen.IsEmpty(textBox1.Text) && FIL.FileExist(m_FileName))
@@ -1812,6 +1813,9 @@ namespace ebookbrowser
                 // asking. The end-of-document prompt appears only once the pointer reaches the
                 // text length.
                 searchPtr = textBox1.Find(searchWord, searchPtr, RichTextBoxFinds.None);
+                // Mono's Find returns the match without selecting it, so the match is selected
+                // here as Windows does.
+                if (searchPtr > -1) textBox1.Select(searchPtr, searchWord.Length);
                 if (bfindreplace)
                 {
                     // Find-replace steps one match at a time. The replacement waits on the
@@ -2080,7 +2084,7 @@ namespace ebookbrowser
                             NVP.Add(FindText, ReplaceText);
                             // Rewrites the whole text at once, ignoring case unless the dialog
                             // asks for a case-sensitive match.
-                            textBox1.Text = gen.ReplaceChars(Docuber, NVP, obmeNo.GenericLib.ReplaceCharsTypes.Default, false, (!FR.CaseSensitiveReplacement ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal));
+                            textBox1.Text = gen.ReplaceChars(Docuber, NVP, obmeNo.GenericLib.ReplaceCharsTypes.ReplaceAsWholeWords, false, (!FR.CaseSensitiveReplacement ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal));
                         }
                         else
                         {
@@ -2140,7 +2144,7 @@ namespace ebookbrowser
                         // check if allow to edit this type
                         string Restricted = m_AppProperties.GetItemValueByCategoryName("ADMIN", "RestrictedExtensions");
                         ArrayList AL = gen.Split(Restricted, splitChar);
-                        if (!gen.ExistInArray(AL, fInfo.Extension, obmeNo.GenericLib.ExistInTypes.Identical))
+                        if (!gen.ExistInArray(AL, fInfo.Extension, obmeNo.GenericLib.ExistInTypes.SearchForIdentical))
                         {
                             switch (fInfo.Extension.ToLower())
                             {
@@ -2167,7 +2171,7 @@ namespace ebookbrowser
                                 default:
                                     string otherNames = m_AppProperties.GetItemValueByCategoryName("Application", "BrowserExtensions").ToString();
                                     ArrayList AL2 = gen.Split(otherNames, splitChar);
-                                    if (gen.ExistInArray(AL2, fInfo.Extension, obmeNo.GenericLib.ExistInTypes.Identical))
+                                    if (gen.ExistInArray(AL2, fInfo.Extension, obmeNo.GenericLib.ExistInTypes.SearchForIdentical))
                                     {
                                         if (!eFileName.ToLower().StartsWith("file:///")) eFileName = @"file:///" + eFileName;
                                         m_RequestNewURL = eFileName;
@@ -2365,7 +2369,7 @@ namespace ebookbrowser
             if (gen.IsEmpty(tmpFile)) tmpFile = FIL.GetUniqueFileName("", "txt");
             // The file is created with a single space before loading, so LoadEditor finds it
             // present.
-            FIL.WriteFileSR(tmpFile, obmeNo.FilesLib.WriteFileTypes.None, " ");
+            FIL.WriteFileSR(tmpFile, obmeNo.FilesLib.WriteFileTypes.Overwrite, " ");
             m_FileName = tmpFile;
             LoadEditor(m_FileName);
         }
@@ -2454,7 +2458,7 @@ namespace ebookbrowser
                     if (!gen.IsEmpty(RW))
                     {
                         NVP.Add(RS, RW);
-                        tURL = this.gen.ReplaceChars(tURL, NVP, obmeNo.GenericLib.ReplaceCharsTypes.Default);
+                        tURL = this.gen.ReplaceChars(tURL, NVP, obmeNo.GenericLib.ReplaceCharsTypes.ReplaceAsWholeWords);
                         if (!gen.IsEmpty(tURL))
                         {
                             this.m_RequestNewURL = tURL;
@@ -2567,7 +2571,7 @@ namespace ebookbrowser
                 string LSPChar = string.Empty;
 
                 int LineNum = textBox1.GetLineFromCharIndex(textBox1.GetFirstCharIndexOfCurrentLine());
-                string eVal = textBox1.Text[LineNum].ToString();
+                string eVal = (LineNum < textBox1.Lines.Length) ? textBox1.Lines[LineNum] : string.Empty;
                 if (!gen.IsEmpty(eVal))
                 {
                     SendKeys.SendWait("{ENTER}");
@@ -2576,7 +2580,7 @@ namespace ebookbrowser
 
                 // TextLineSeparatorCharacter overrides the default, which is 35 dashes padded onto
                 // an empty string.
-                LSPChar = gen.GetDefaultValue(m_AppProperties.GetItemValueByCategoryName("Application", "TextLineSeparatorCharacter"), gen.Pad(LSPChar, "-", 35, obmeNo.GenericLib.PadTypes.RightPad));
+                LSPChar = gen.GetDefaultValue(m_AppProperties.GetItemValueByCategoryName("Application", "TextLineSeparatorCharacter"), gen.Pad(LSPChar, "-", 35, obmeNo.GenericLib.PadTypes.PadRight));
                 SendKeys.SendWait(LSPChar);
                 SendKeys.SendWait("{ENTER}");
 
