@@ -345,6 +345,9 @@ namespace ebookbrowser
                 FIL.ErrorLogFile = ELog;
                 spk.ErrorLog = ELog;
                 spk.ThrowExceptions = ThrowErrors;
+                // Starts the speaker's status timer, without which IsSpeaking never falls back
+                // to false, as the browser window does in its Initialize.
+                spk.Initialize();
 
                 // Will not show in property tab otherwise.
                 this.Controls.Remove(statusStrip1);
@@ -1675,7 +1678,8 @@ namespace ebookbrowser
         }
 
         /// <summary>
-        /// Replaces the whole text with nLines, each followed by FIL.CR, the last one included. An
+        /// Replaces the whole text with nLines, each followed by "\n", the last one included: a
+        /// lone CR (FIL.CR) breaks the line in Windows' RichTextBox but not in Mono's. An
         /// empty list leaves the box untouched. When called from CountBack, PutCaret runs
         /// afterwards and sets the final caret.
         /// </summary>
@@ -1690,7 +1694,7 @@ namespace ebookbrowser
                     textBox1.Clear();
                     foreach (object o in nLines)
                     {
-                        this.textBox1.Text += o.ToString() + FIL.CR;
+                        this.textBox1.Text += o.ToString() + "\n";
                     }
                     textBox1.ResumeLayout();
                     textBox1.SelectionStart = selStart;
