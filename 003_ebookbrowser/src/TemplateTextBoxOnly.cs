@@ -2187,6 +2187,8 @@ namespace ebookbrowser
                                     }
                                     break;
                             }
+                            // Loading the text raised TextChanged; a file just opened is unchanged.
+                            m_TextHasChanged = false;
                         }
                     }
                 }
@@ -2322,9 +2324,11 @@ namespace ebookbrowser
                     {
                         case "rtf":
                             textBox1.SaveFile(m_FileName);
+                            m_TextHasChanged = false;
                             break;
                         case "txt":
                             FIL.WriteFileSR(m_FileName, textBox1.Text);
+                            m_TextHasChanged = false;
                             break;
                         default:
                             MessageBox.Show("Unrecognized File Format");
