@@ -212,6 +212,7 @@ namespace ebookbrowser.Tests
             {
                 Assert.Equal("first line\nsecond line\n", ed.textBox.Text.Replace("\r\n", "\n"));
                 Assert.Equal(dir + "plain.txt", ed.FileName);
+                Assert.False(ed.TextHasChanged);
                 Assert.Equal("File: " + dir + "plain.txt", ed.HTMLDocItem.URL);
                 Assert.True(ed.UpdateHTMLDocToDAT);
             }
@@ -251,6 +252,7 @@ namespace ebookbrowser.Tests
                 using (AnswerBoxes(ed, dir + "copy.txt", DialogResult.Yes))
                     Click(ed, "saveASToolStripMenuItem");
                 Assert.Equal("saved\n", File.ReadAllText(dir + "copy.txt"));
+                Assert.False(ed.TextHasChanged);
 
                 ed.textBox.Text = "saved on closing";
                 using (AnswerBoxes(ed, dir + "closed.txt", DialogResult.Yes))
@@ -291,7 +293,6 @@ namespace ebookbrowser.Tests
                 Assert.True(ed.AddProperty);
                 Assert.Equal("TextboxFont", ed.Aproperty.Name);
                 Assert.Equal(ed.textBox.Font.Name, ed.AppProperties.GetItemValueByCategoryName("Application", "TextboxFont"));
-                ed.TextHasChanged = false;
             }
         }
 
@@ -342,7 +343,6 @@ namespace ebookbrowser.Tests
                     Click(ed, "toolStripMenuItem23");
                 Assert.Equal("two", ed.textBox.SelectedText);
                 Assert.Equal("2", Clipboard.GetText());
-                ed.TextHasChanged = false;
             }
         }
 
@@ -357,7 +357,6 @@ namespace ebookbrowser.Tests
                 Assert.Equal("True", ed.HTMLDocItem.Properties.GetItemValueByCategoryName("Textbox", "ListMode"));
                 Click(ed, "toolStripMenuItem7");
                 Assert.Equal("1. a\n2. b\nnote\n\n1. c\n2. d", ed.textBox.Text.TrimEnd());
-                ed.TextHasChanged = false;
             }
         }
 
@@ -474,7 +473,6 @@ namespace ebookbrowser.Tests
                 }))
                     Click(ed, "toolStripMenuItem15");
                 Assert.Same(doc, offered);
-                ed.TextHasChanged = false;
             }
         }
 
