@@ -325,7 +325,7 @@ namespace ebookbrowser.Tests
         public void T04_FindReplaceReplacesAllOrStepsWithTheReplacementOnTheClipboard()
         {
             string dir = NewFolder();
-            File.WriteAllText(dir + "replace.txt", "one cat, two Cat, three");
+            File.WriteAllText(dir + "replace.txt", "cat one, two Cat, three cat");
             using (TemplateTextBoxOnly ed = OpenEditor(dir, dir + "replace.txt"))
             {
                 Action<Form> answer(string find, string replace, bool all) => box =>
@@ -337,7 +337,7 @@ namespace ebookbrowser.Tests
                 };
                 using (AnswerBoxes(ed, null, DialogResult.OK, answer("cat", "dog", true)))
                     Click(ed, "findReplaceToolStripMenuItem");
-                Assert.Equal("one dog, two dog, three", ed.textBox.Text.TrimEnd());
+                Assert.Equal("dog one, two dog, three dog", ed.textBox.Text.TrimEnd());
 
                 using (AnswerBoxes(ed, null, DialogResult.OK, answer("two", "2", false)))
                     Click(ed, "toolStripMenuItem23");
