@@ -30,7 +30,7 @@ namespace ebookbrowser
 		public enum GetListReturnTypes { NameURL, URLURL};
 		public enum ItemValueTypes { ByTitle, ByURL, ByName, ByBaseURL};
 		public enum GetHTMLDocsTypes { AbsoluteMatch, ExistIn, StartsWith};
-		public enum TreeviewTypes { History, Favorites, Library, Bookmarks, Unknown};
+		public enum TreeviewTypes { History, Favorites, Library, Bookmarks, Search, Unknown};
 		public enum InsertTypes { OverWrite, InsertWithNewID};
 		public enum AddHTMLDocTypes
 		{
@@ -1302,6 +1302,9 @@ namespace ebookbrowser
 								break;
 							case TreeviewTypes.Bookmarks:
 								tNode = gTreeView.Nodes.Add("BOOKMARKS");
+								break;
+							case TreeviewTypes.Search:
+								tNode = gTreeView.Nodes.Add("SEARCH");
 								break;
 						}
 						NameValueCategories nvc = GetHTMLDocs(cType, "", false);
