@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using System.Timers;
 
 using mshtml;
-using SpeechLib;
 
 using obmeNo;
 
@@ -195,13 +194,6 @@ public partial class TemplateBrowserOnly : Form
     {
         get { return m_AskReadingTagsBack; }
         set { m_AskReadingTagsBack = value; }
-    }
-    public enum SearchReadingTagState
-    {
-        Start,
-        Stop,
-        NextPage,
-        Done
     }
     SearchReadingTagState m_SearchReadingTag = SearchReadingTagState.Done;
     public SearchReadingTagState SearchReadingTag
@@ -601,11 +593,6 @@ public partial class TemplateBrowserOnly : Form
     private System.Collections.ArrayList GetMultipleItemsTags(string Source, string beginTag, string endTag) 
     {
         return GetMultipleItemsTags(Source, beginTag, endTag, GetMultipleItemsTagsTypes.ForReadTags);
-    }
-    private enum GetMultipleItemsTagsTypes
-    {
-        ForReadTags,
-        ForMusicTags
     }
     private System.Collections.ArrayList GetMultipleItemsTags(string Source, string beginTag, string endTag, GetMultipleItemsTagsTypes gType) 
     {

@@ -5,13 +5,6 @@ using System.Windows.Forms;
 
 using obmeNo;
 
-using NMsg;
-using StructLib;
-using Tran;
-
-using mshtml;
-
-using SAPI = SpeechLib;
 namespace ebookbrowser {
     public partial class TemplateBrowserOnly : Form {
         #region NextPageLink
@@ -551,11 +544,11 @@ namespace ebookbrowser {
                                         string tdelim = "||";
                                         string tFixedImg = tmpOuterHTML.Replace(delim, tdelim).Replace(delim2, tdelim).Replace(" =", "=").Replace("= ", "=");
 
-                                        string GetAlt = gen.Extract(tFixedImg, "alt=" + tdelim, tdelim, GenericLib.ExtractTypes.ExclueBeginAndEnding);
+                                        string GetAlt = gen.Extract(tFixedImg, "alt=" + tdelim, tdelim, GenericLib.ExtractTypes.ReturnExtraction);
                                         navRec.AddProperty("links", "aAlt", GetAlt.Trim(), RefCount, UniqueOnly);
-                                        string GetSrc = gen.Extract(tFixedImg, "src=" + tdelim, tdelim, GenericLib.ExtractTypes.ExclueBeginAndEnding);
+                                        string GetSrc = gen.Extract(tFixedImg, "src=" + tdelim, tdelim, GenericLib.ExtractTypes.ReturnExtraction);
                                         navRec.AddProperty("links", "aSrc", GetSrc.Trim(), RefCount, UniqueOnly);
-                                        string GetOnClick = gen.Extract(tFixedImg, "onclick=" + tdelim, tdelim, GenericLib.ExtractTypes.ExclueBeginAndEnding);
+                                        string GetOnClick = gen.Extract(tFixedImg, "onclick=" + tdelim, tdelim, GenericLib.ExtractTypes.ReturnExtraction);
                                         navRec.AddProperty("links", "aOnClick", GetOnClick.Trim(), RefCount, UniqueOnly);
                                     } // if image
                                 } // if( !gen.IsDuplicate( tmpHref...
@@ -690,7 +683,7 @@ namespace ebookbrowser {
                 // remove old window handle if it exists; set a new one
                 System.Collections.ArrayList d = new System.Collections.ArrayList();
                 SearchTypes stype = new SearchTypes();
-                stype.SearchType = NameValueCategories.GetItemTypes.Categories_name_only;
+                stype.SearchType = NameValueCategories.GetItemTypes.byName;
                 stype.SearchValue = "windowhandle";
                 d.Add(stype);
                 m_HTMLDocItem.Properties.Remove(d);

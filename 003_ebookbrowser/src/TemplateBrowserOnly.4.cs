@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using SpeechLib;
 using obmeNo;
-using NSMessenger;
 
 namespace ebookbrowser
 {
@@ -23,41 +21,41 @@ namespace ebookbrowser
                 spk.AutoSpeak = gen.CBool(m_HTMLDocItem.Properties.GetItemValueByCategoryName("Reading", "AutoSpeak"));
                 autoReadPagesToolStripMenuItem.Checked = spk.AutoSpeak;
                 
-                string tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("StartTag", NameValueCategories.GetItemValueTypes.ctValueList);
+                string tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("StartTag", NameValueCategories.GetItemValueTypes.ReturnName);
                 if (!gen.IsEmpty(tagvalue))
                 {
                     StartTag = tagvalue;
                 }
-                m_HTMLDocItem.Properties.GetItemValueByCategory("StartTagLink", NameValueCategories.GetItemValueTypes.ctValueList);
+                m_HTMLDocItem.Properties.GetItemValueByCategory("StartTagLink", NameValueCategories.GetItemValueTypes.ReturnName);
                 if (!gen.IsEmpty(tagvalue))
                 {
                     StartTag = tagvalue;
                 }
 
-                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("StartTagType", NameValueCategories.GetItemValueTypes.ctValueList);
+                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("StartTagType", NameValueCategories.GetItemValueTypes.ReturnName);
                 if (!gen.IsEmpty(tagvalue))
                 {
                     StartTagType = tagvalue;
                 }
 
-                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("StopTag", NameValueCategories.GetItemValueTypes.ctValueList);
+                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("StopTag", NameValueCategories.GetItemValueTypes.ReturnName);
                 if (!gen.IsEmpty(tagvalue))
                 {
                     StopTag = tagvalue;
                 }
-                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("StopTagLink", NameValueCategories.GetItemValueTypes.ctValueList);
+                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("StopTagLink", NameValueCategories.GetItemValueTypes.ReturnName);
                 if (!gen.IsEmpty(tagvalue))
                 {
                     StopTagLink = tagvalue;
                 }
                 
-                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("StopTagType", NameValueCategories.GetItemValueTypes.ctValueList);
+                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("StopTagType", NameValueCategories.GetItemValueTypes.ReturnName);
                 if (!gen.IsEmpty(tagvalue))
                 {
                     StopTagType = tagvalue;
                 }
 
-                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("NextPageTag", NameValueCategories.GetItemValueTypes.ctValueList);
+                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("NextPageTag", NameValueCategories.GetItemValueTypes.ReturnName);
                 if (!gen.IsEmpty(tagvalue))
                 {
                     NextPageTag = tagvalue;
@@ -65,7 +63,7 @@ namespace ebookbrowser
 
                 // NextPageTab is read as a single value and parsed to a number, unlike the
                 // list-valued text tags.
-                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("NextPageTab", NameValueCategories.GetItemValueTypes.ctValue);
+                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("NextPageTab", NameValueCategories.GetItemValueTypes.ReturnValue);
                 if (!gen.IsEmpty(tagvalue))
                 {
                     NextPageTab = gen.GetNumber(tagvalue);
@@ -94,25 +92,25 @@ namespace ebookbrowser
                     NextPageLocY = gen.GetNumber(tagvalue);
                 }
             
-                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("NextPageTagType", NameValueCategories.GetItemValueTypes.ctValue);
+                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("NextPageTagType", NameValueCategories.GetItemValueTypes.ReturnValue);
                 if (!gen.IsEmpty(tagvalue))
                 {
                     NextPageTagType = tagvalue;
                 }
 
-                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("NextPageTagRef", NameValueCategories.GetItemValueTypes.ctValue);
+                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("NextPageTagRef", NameValueCategories.GetItemValueTypes.ReturnValue);
                 if (!gen.IsEmpty(tagvalue))
                 {
                     NextPageTagRef = tagvalue;
                 }
 
-                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("PrintLinkTag", NameValueCategories.GetItemValueTypes.ctValueList);
+                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("PrintLinkTag", NameValueCategories.GetItemValueTypes.ReturnName);
                 if (!gen.IsEmpty(tagvalue))
                 {
                     PrintLinkTag = tagvalue;
                 }
 
-                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("PrintLinkTagType", NameValueCategories.GetItemValueTypes.ctValueList);
+                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("PrintLinkTagType", NameValueCategories.GetItemValueTypes.ReturnName);
                 if (!gen.IsEmpty(tagvalue))
                 {
                     PrintLinkTagType = tagvalue;
@@ -158,10 +156,10 @@ namespace ebookbrowser
             {
                 System.Collections.ArrayList m_items = new System.Collections.ArrayList();
                 obmeNo.SearchTypes m_search_types = new obmeNo.SearchTypes();
-                m_search_types.SearchType = obmeNo.NameValueCategories.GetItemTypes.gvtValue;
+                m_search_types.SearchType = obmeNo.NameValueCategories.GetItemTypes.byValue;
                 if (!sgood)
                 {
-                    StartTag = m_newReadingTags.GetItemValueByCategory("StartTag", obmeNo.NameValueCategories.GetItemValueTypes.ctValueList);
+                    StartTag = m_newReadingTags.GetItemValueByCategory("StartTag", obmeNo.NameValueCategories.GetItemValueTypes.ReturnName);
                     if (!gen.IsEmpty(StartTag))
                     {
                         m_search_types.SearchValue = "StartTag";
@@ -172,7 +170,7 @@ namespace ebookbrowser
                 }
                 if (!sSEgood)
                 {
-                    StopTag = m_newReadingTags.GetItemValueByCategory("StopTag", obmeNo.NameValueCategories.GetItemValueTypes.ctValueList);
+                    StopTag = m_newReadingTags.GetItemValueByCategory("StopTag", obmeNo.NameValueCategories.GetItemValueTypes.ReturnName);
                     if (!gen.IsEmpty(StopTag))
                     {
                         m_search_types.SearchValue = "StopTag";
@@ -189,7 +187,7 @@ namespace ebookbrowser
                 }
                 if (!sNgood)
                 {
-                    NextPageTag = m_newReadingTags.GetItemValueByCategory("NextPageTag", obmeNo.NameValueCategories.GetItemValueTypes.ctValueList);
+                    NextPageTag = m_newReadingTags.GetItemValueByCategory("NextPageTag", obmeNo.NameValueCategories.GetItemValueTypes.ReturnName);
                     if (!gen.IsEmpty(NextPageTag))
                     {
                         m_search_types.SearchValue = "NextPageTag";
@@ -1052,7 +1050,7 @@ namespace ebookbrowser
                             SetupSpk(false);
                             // Only the text Extract returns between "(" and ")" is spoken; the
                             // whole message is shown.
-                            string textmsg = gen.Extract(Message, "(", ")", obmeNo.GenericLib.ExtractTypes.GetBetween);
+                            string textmsg = gen.Extract(Message, "(", ")", obmeNo.GenericLib.ExtractTypes.ReturnExtraction);
                             spk.SpeakText(textmsg);
                             doneit = true;
                         }

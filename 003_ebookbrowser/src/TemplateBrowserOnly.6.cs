@@ -405,7 +405,7 @@ namespace ebookbrowser
                 if (gen.IsEmpty(cPDFFileName) && !gen.IsEmpty(PDFFileName) && useAutoName != false) cPDFFileName = PDFFileName;
                 if (gen.IsEmpty(cPDFFileName))
                 {
-                    string cValidTitle = gen.IsValidChars(webBrowser1.Document.Title, GenericLib.ValidCharsType.Document, @":\");
+                    string cValidTitle = gen.IsValidChars(webBrowser1.Document.Title, GenericLib.ValidCharsType.FileName, @":\");
                     cPDFFileName = GetOpenFileDialog("Select the PDF File Pattern", "", cValidTitle, "pdf");
                 }
                 if (useAutoName)
@@ -473,10 +473,10 @@ namespace ebookbrowser
                     tagStartText = "<" + tagStartText;
                     if (gen.IsEmpty(tagEndText)) tagEndText = tagStartText;
                     tagEndText = "</" + tagEndText.Trim();
-                    if (gen.ExistIn(RawDocument, tagStartText, GenericLibBE.ExistInTypes.IgnoreCase))
-                        if (gen.ExistIn(RawDocument, tagEndText, GenericLibBE.ExistInTypes.IgnoreCase))
+                    if (gen.ExistIn(RawDocument, tagStartText, GenericLibBE.ExistInTypes.SearchAsWholeWord))
+                        if (gen.ExistIn(RawDocument, tagEndText, GenericLibBE.ExistInTypes.SearchAsWholeWord))
                         {
-                            sResults = gen.Extract(RawDocument, tagStartText, tagEndText, GenericLib.ExtractTypes.TextTags, GenericLib.ExtractIncludes.Exclusive);
+                            sResults = gen.Extract(RawDocument, tagStartText, tagEndText, GenericLib.ExtractTypes.ReturnExtraction, GenericLib.ExtractIncludes.ExcludeBeginEndChar, "");
                             // The closing ">" is added only when something was extracted and the
                             // library reported no error; errors are reset above so earlier ones
                             // don't count.
@@ -511,7 +511,7 @@ namespace ebookbrowser
                         {
                             // The scheme is matched case-insensitively against the configured
                             // list, split on the configured separator, which defaults to a comma.
-                            bResults = gen.ExistInArray(aValidProtocols, sProtocol, GenericLibBE.ExistInTypes.IgnoreCase);
+                            bResults = gen.ExistInArray(aValidProtocols, sProtocol, GenericLibBE.ExistInTypes.SearchAsWholeWord);
                         }
                     }
                     else

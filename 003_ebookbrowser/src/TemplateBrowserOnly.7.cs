@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using obmeNo;
 using mpCommon;
-using NSMessenger;
 
 namespace ebookbrowser
 {
@@ -370,8 +369,8 @@ namespace ebookbrowser
 
         #region ResetPageTag
         /// <summary>
-        /// Removes every property whose category matches TagName, as SearchTypes.CategoryNameSearch
-        /// decides. An empty TagName does nothing.
+        /// Removes every property whose category contains TagName, so "NextPage" clears every
+        /// NextPage... category. An empty TagName does nothing.
         /// </summary>
         private void ResetPageTag(string TagName)
         {
@@ -384,8 +383,8 @@ namespace ebookbrowser
                     ArrayList sTypes = new ArrayList();
                     SearchTypes sSearchType = new SearchTypes();
 
-                    sSearchType.SearchType = NameValueCategories.GetItemTypes.Category;
-                    sSearchType.SearchTypeSearch = SearchTypes.GetSearchTypes.CategoryNameSearch;
+                    sSearchType.SearchType = NameValueCategories.GetItemTypes.byCategory;
+                    sSearchType.SearchTypeSearch = SearchTypes.GetSearchTypes.ExistInAnywhere;
                     sSearchType.SearchValue = TagName;
                     sTypes.Add(sSearchType);
                     ArrayList iists = m_HTMLDocItem.Properties.GetSearchIndexes(sTypes);
@@ -1050,10 +1049,10 @@ namespace ebookbrowser
                     string User = iCinfo.GetValueByName("username");
 
                     // Falls back to the host name when the page has no title. The result is then
-                    // filtered to the FormatWebDesired characters before it becomes the file name.
+                    // filtered to the FileName characters before it becomes the file name.
                     string sTitle = gen.GetDefaultValue(webBrowser1.DocumentTitle, webBrowser1.Url.Host);
 
-                    sTitle = gen.IsValidChars(sTitle, obmeNo.GenericLibBE.ValidCharsType.FormatWebDesired, "", true);
+                    sTitle = gen.IsValidChars(sTitle, obmeNo.GenericLibBE.ValidCharsType.FileName, "", true);
 
                     string sFile = @"C:\Documents and Settings\" + User + @"\Desktop\" + sTitle + ".url";
 
@@ -1078,7 +1077,7 @@ namespace ebookbrowser
                     // Errors are cleared first so HasError reflects only this write. The message
                     // is copied before the second reset clears it.
                     FIL.ResetErrors();
-                    FIL.WriteFile(sFile, FilesLib.WriteFileTypes.readwrite, aLines);
+                    FIL.WriteFile(sFile, FilesLib.WriteFileTypes.Overwrite, aLines);
                     if (FIL.HasError)
                     {
                         string s = FIL.ErrorMessage;
@@ -1108,13 +1107,13 @@ namespace ebookbrowser
                 // opens the URL for the open dictionary
                 string sURL = m_AppProperties.GetItemValueByCategoryName("Application", "LookUpURL");
 
-                // <lookupword> in the LookUpURL setting is replaced, in RegEx mode, by the trimmed
+                // <lookupword> in the LookUpURL setting is replaced, ignoring case, by the trimmed
                 // selected text.
                 NameValuePairs iTags = new NameValuePairs();
                 string sT = "<lookupword>";
                 string sTV = GetSelectedText().Trim();
                 iTags.Add(sT, sTV);
-                sURL = gen.ReplaceChars(sURL, iTags, obmeNo.GenericLib.ReplaceCharsTypes.RegEx);
+                sURL = gen.ReplaceChars(sURL, iTags, obmeNo.GenericLib.ReplaceCharsTypes.ReplaceAsWholeWords);
 
                 // The check is made after substitution, so it fails only when the result is empty,
                 // as with an unset LookUpURL.

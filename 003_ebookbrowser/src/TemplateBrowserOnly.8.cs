@@ -389,7 +389,7 @@ namespace ebookbrowser
             {
                 string cHost = webBrowser1.Url.Host;
                 if (!gen.IsEmpty(cHost))
-                    if (!gen.ExistIn(cURL, cHost, GenericLibBE.ExistInTypes.caseInsensitive))
+                    if (!gen.ExistIn(cURL, cHost, GenericLibBE.ExistInTypes.SearchAsWholeWord))
                     {
                         string cBase = "http://" + cHost;
                         tmpURL = cBase + cURL.Replace('"'.ToString(), string.Empty);
@@ -703,14 +703,14 @@ namespace ebookbrowser
 
                             ArrayList sTypesOne = new ArrayList();
                             SearchTypes tmpSV2 = new SearchTypes();
-                            tmpSV2.SearchType = NameValueCategories.GetItemTypes.ItemIsCategory;
-                            tmpSV2.SearchTypeSearch = SearchTypes.GetSearchTypes.ItemToSearchIsName;
+                            tmpSV2.SearchType = NameValueCategories.GetItemTypes.byCategory;
+                            tmpSV2.SearchTypeSearch = SearchTypes.GetSearchTypes.AbsoluteMatch;
                             tmpSV2.SearchValue = "DoNotSpeak";
                             tmpSV2.SearchValue = cValue;
                             sTypesOne.Add(tmpSV2);
                             SearchTypes tmpSV1 = new SearchTypes();
-                            tmpSV1.SearchType = NameValueCategories.GetItemTypes.ItemIsName;
-                            tmpSV1.SearchTypeSearch = SearchTypes.GetSearchTypes.ItemToSearchIsName;
+                            tmpSV1.SearchType = NameValueCategories.GetItemTypes.byName;
+                            tmpSV1.SearchTypeSearch = SearchTypes.GetSearchTypes.AbsoluteMatch;
                             tmpSV1.SearchValue = cValue;
                             sTypesOne.Add(tmpSV1);
                             m_HTMLDocItem.Properties.Remove(sTypesOne);
@@ -745,8 +745,8 @@ namespace ebookbrowser
                 m_DoNotSpeak.Clear();
                 ArrayList sTypes = new ArrayList();
                 SearchTypes tmpSV = new SearchTypes();
-                tmpSV.SearchType = NameValueCategories.GetItemTypes.ItemIsCategory;
-                tmpSV.SearchTypeSearch = SearchTypes.GetSearchTypes.ItemToSearchIsName;
+                tmpSV.SearchType = NameValueCategories.GetItemTypes.byCategory;
+                tmpSV.SearchTypeSearch = SearchTypes.GetSearchTypes.AbsoluteMatch;
                 tmpSV.SearchValue = "DoNotSpeak";
                 sTypes.Add(tmpSV);
                 m_HTMLDocItem.Properties.Remove(sTypes);

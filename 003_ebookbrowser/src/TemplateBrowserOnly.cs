@@ -2,12 +2,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Diagnostics;
 
-using TempFilesLib;
-using WIN32Lib;
-using FilesLib;
-using GenericLib;
-using NameValueCategoryLib;
-
 
 namespace ebookbrowser
 {
