@@ -232,7 +232,7 @@ namespace ebookbrowser
             m_HTMLDocItem.Properties.Add("Browser", "UseStatusBar", strStatus);
             m_UpdateHTMLDocToDAT = true;
             statusStrip1.Visible = bdisplayStatus;
-            m_useStatusBar = statusStrip1.Visible;
+            m_useStatusBar = bdisplayStatus;
             if (bsetMenu)
             {
                 toggleStatusBarToolStripMenuItem.Checked = m_useStatusBar;
@@ -344,10 +344,10 @@ namespace ebookbrowser
         #region NEW WINDOW
         private void newWindowToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            string webStatUrl = webBrowser1.StatusText.Trim();
+            string webStatUrl = gen.GetDefaultValue(webBrowser1.StatusText, string.Empty).Trim();
             if (!gen.IsValidURL(StatusBarText))
             {
-                StatusBarText = webBrowser1.Url.ToString();
+                StatusBarText = Convert.ToString(webBrowser1.Url);
             }
             ProcessURL(webStatUrl, true);
         }
