@@ -1,0 +1,306 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ebookbrowser.Tests
+{
+    /// <summary>
+    /// The browser window's jobs that need no browser engine, each driven through the window's
+    /// own menu items, created the way the main window creates it.
+    /// </summary>
+    public class BrowserWindowTests
+    {
+        /// <summary>
+        /// new, AppProperties (the shipped settings file, one value per name), HTMLDocItem,
+        /// NavigateTo, Pronounce, BadWords, CurWin, then Initialize once; then shown.
+        /// </summary>
+        static TemplateBrowserOnly Open(HTMLDoc page, params string[] settings)
+        {
+            obmeNo.NameValueCategories app = new obmeNo.NameValueCategories();
+            app.UseUniqueNamePerCategory = true;
+            new obmeNo.FilesLib().ReadINIFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ebookbrowser.ini"), "//", app);
+            for (int i = 0; i < settings.Length; i += 2)
+                app.Add("Application", settings[i], settings[i + 1]);
+            page.Properties.UseUniqueNamePerCategory = true;
+            TemplateBrowserOnly w = new TemplateBrowserOnly();
+            w.AppProperties = app;
+            w.HTMLDocItem = page;
+            w.NavigateTo = "http://example.com/book/1.html";
+            w.Pronounce = new obmeNo.NameValueCategories();
+            w.BadWords = new obmeNo.NameValueCategories();
+            w.CurWin = new CurrentWindows();
+            w.Initialize();
+            w.Show();
+            return w;
+        }
+
+        static HTMLDoc Page(params string[] categoryNameValue)
+        {
+            HTMLDoc page = new HTMLDoc();
+            page.URL = "http://example.com/book/1.html";
+            for (int i = 0; i < categoryNameValue.Length; i += 3)
+                page.Properties.Add(categoryNameValue[i], categoryNameValue[i + 1], categoryNameValue[i + 2]);
+            return page;
+        }
+
+        static ToolStripMenuItem Item(TemplateBrowserOnly w, string name)
+        {
+            ToolStripMenuItem found = Item(w.webBrowser.ContextMenuStrip.Items, name) ?? Item(w.ttbGroupBox.ContextMenuStrip.Items, name);
+            Assert.NotNull(found);
+            return found;
+        }
+
+        static ToolStripMenuItem Item(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem i in items)
+            {
+                ToolStripMenuItem m = i as ToolStripMenuItem;
+                if (m == null) continue;
+                if (m.Name == name) return m;
+                m = Item(m.DropDownItems, name);
+                if (m != null) return m;
+            }
+            return null;
+        }
+
+        static string Prop(TemplateBrowserOnly w, string category, string name)
+        {
+            return w.HTMLDocItem.Properties.GetItemValueByCategoryName(category, name);
+        }
+
+        static int CountCategory(TemplateBrowserOnly w, string category)
+        {
+            return w.HTMLDocItem.Properties.GetItemValuesByCategory(category, obmeNo.NameValueCategories.GetItemValueTypes.ReturnName).Count;
+        }
+
+        static Control Find(Control c, Func<Control, bool> match)
+        {
+            if (match(c)) return c;
+            foreach (Control k in c.Controls)
+            {
+                Control r = Find(k, match);
+                if (r != null) return r;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Runs the click while a timer answers each modal box it opens, in turn: the button text
+        /// to press, or "file:path" to pick a file in a file dialog. Every box still open after
+        /// 20 seconds is closed, so the test cannot hang.
+        /// </summary>
+        static List<string> ClickAnswering(ToolStripMenuItem item, params string[] answers)
+        {
+            Queue<string> queue = new Queue<string>(answers);
+            List<string> seen = new List<string>();
+            DateTime until = DateTime.Now.AddSeconds(20);
+            Timer t = new Timer();
+            t.Interval = 200;
+            t.Tick += delegate
+            {
+                foreach (Form f in new List<Form>(GetOpenForms()))
+                {
+                    if (!f.Modal) continue;
+                    if (DateTime.Now > until || queue.Count == 0) { f.Close(); continue; }
+                    seen.Add(f.Text);
+                    string answer = queue.Dequeue();
+                    if (answer.StartsWith("file:"))
+                    {
+                        Find(f, c => c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown && c.GetType().Name != "DirComboBox").Text = answer.Substring(5);
+                        answer = "Open";
+                    }
+                    ((Button)Find(f, c => c is Button && c.Text.Replace("&", "") == answer)).PerformClick();
+                }
+            };
+            t.Start();
+            try { item.PerformClick(); }
+            finally { t.Stop(); t.Dispose(); }
+            return seen;
+        }
+
+        static List<Form> GetOpenForms()
+        {
+            List<Form> forms = new List<Form>();
+            foreach (Form f in Application.OpenForms) forms.Add(f);
+            return forms;
+        }
+
+        static object Call(TemplateBrowserOnly w, string method, params object[] args)
+        {
+            MethodInfo m = typeof(TemplateBrowserOnly).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, Array.ConvertAll(args, a => a.GetType()), null);
+            return m.Invoke(w, args);
+        }
+
+        [Fact]
+        public void StatusBarGoesOffAndOnFromTheMenu()
+        {
+            using (TemplateBrowserOnly w = Open(Page()))
+            {
+                Control bar = w.ttbGroupBox.Controls["statusStrip1"];
+                ToolStripMenuItem item = Item(w, "toggleStatusBarToolStripMenuItem");
+                Assert.True(item.Checked && bar.Visible);
+                item.PerformClick();
+                Assert.False(bar.Visible);
+                Assert.Equal("False", Prop(w, "Browser", "UseStatusBar"));
+                Assert.True(w.webBrowser.Bottom > bar.Top);
+                item.PerformClick();
+                Assert.True(bar.Visible);
+                Assert.Equal("True", Prop(w, "Browser", "UseStatusBar"));
+                Assert.True(w.webBrowser.Bottom < bar.Top);
+                Assert.True(w.UpdateHTMLDocToDAT);
+            }
+        }
+
+        [Fact]
+        public void LockWindowFromTheMenuAndRestoredOnOpen()
+        {
+            using (TemplateBrowserOnly w = Open(Page(), "AppMode", "MdiWindows"))
+            {
+                ToolStripMenuItem item = Item(w, "toolStripMenuItem41");
+                item.PerformClick();
+                Assert.Equal(FormBorderStyle.None, w.FormBorderStyle);
+                Assert.Equal("True", Prop(w, "Window", "IsLocked"));
+                item.PerformClick();
+                Assert.Equal(FormBorderStyle.Sizable, w.FormBorderStyle);
+                Assert.Equal("False", Prop(w, "Window", "IsLocked"));
+            }
+            using (TemplateBrowserOnly w = Open(Page("Window", "IsLocked", "True"), "AppMode", "MdiWindows"))
+            {
+                Assert.Equal(FormBorderStyle.None, w.FormBorderStyle);
+                Assert.True(Item(w, "toolStripMenuItem41").Checked);
+            }
+        }
+
+        [Fact]
+        public void DoNotSpeakListIsCleared()
+        {
+            using (TemplateBrowserOnly w = Open(Page("DoNotSpeak", "Advertisement", "", "DoNotSpeak", "Next >>", "", "Reading", "useReadingTags", "True")))
+            {
+                Item(w, "clearListToolStripMenuItem").PerformClick();
+                Assert.Equal(0, CountCategory(w, "DoNotSpeak"));
+                Assert.Equal("True", Prop(w, "Reading", "useReadingTags"));
+                Assert.True(w.UpdateHTMLDocToDAT);
+            }
+        }
+
+        [Fact]
+        public void NextPageMethodNoneClearsEveryNextPageSetting()
+        {
+            HTMLDoc page = Page("NextPageTag", "ProgramName", "/bin/true", "NextPageTagParameters", "parameters", "noparams",
+                "NextPageTagType", "type", "RunProgram", "NextPageLoc", "X", "10", "StartTag", "Chapter", "");
+            using (TemplateBrowserOnly w = Open(page))
+            {
+                Assert.True(Item(w, "runProgramToolStripMenuItem").Checked);
+                Item(w, "nOTagEventSelectedToolStripMenuItem").PerformClick();
+                foreach (string c in new[] { "NextPageTag", "NextPageTagParameters", "NextPageTagType", "NextPageLoc" })
+                    Assert.Equal(0, CountCategory(w, c));
+                Assert.Equal(1, CountCategory(w, "StartTag"));
+                Assert.True(Item(w, "nOTagEventSelectedToolStripMenuItem").Checked);
+                Assert.False(Item(w, "runProgramToolStripMenuItem").Checked);
+            }
+        }
+
+        [Fact]
+        public void NextPageMethodAutoRefreshIsStoredOnlyOnYes()
+        {
+            using (TemplateBrowserOnly w = Open(Page()))
+            {
+                ToolStripMenuItem item = Item(w, "autoRefreshPageToolStripMenuItem");
+                Assert.Equal(new[] { "CONFIRMATION?" }, ClickAnswering(item, "No"));
+                Assert.Equal("", Prop(w, "NextPageTagType", "type"));
+                Assert.False(item.Checked);
+                ClickAnswering(item, "Yes");
+                Assert.Equal("webpagerefresh", Prop(w, "NextPageTagType", "type"));
+                Assert.True(item.Checked);
+                Assert.False(Item(w, "nOTagEventSelectedToolStripMenuItem").Checked);
+            }
+        }
+
+        [Fact]
+        public void NextPageMethodRunProgramIsStoredInThePageProperties()
+        {
+            using (TemplateBrowserOnly w = Open(Page()))
+            {
+                ToolStripMenuItem item = Item(w, "runProgramToolStripMenuItem");
+                List<string> boxes = ClickAnswering(item, "file:/bin/sh", "No", "Yes");
+                Assert.Equal(new[] { "Select the Program is Run - do not worry about parameters", "Parameters Required?", "REFRESH page before program is run?" }, boxes);
+                Assert.Equal("/bin/sh", Prop(w, "NextPageTag", "ProgramName"));
+                Assert.Equal("noparams", Prop(w, "NextPageTagParameters", "parameters"));
+                Assert.Equal("True", Prop(w, "NextPageTagParameters", "refreshpage"));
+                Assert.Equal("RunProgram", Prop(w, "NextPageTagType", "type"));
+                Assert.True(item.Checked);
+            }
+        }
+
+        [Fact]
+        public void ReadingTagsPushedByTheMainWindowFillOnlyTheMissingOnes()
+        {
+            using (TemplateBrowserOnly w = Open(Page("StartTag", "Chapter", "")))
+            {
+                obmeNo.NameValueCategories tags = new obmeNo.NameValueCategories();
+                tags.Add("StartTag", "Prologue", "");
+                tags.Add("StopTag", "The End", "");
+                tags.Add("NextPageTag", "http://example.com/book/2.html", "");
+                w.NewReadingTags = tags;
+                Assert.Equal("Chapter", w.HTMLDocItem.Properties.GetItemValueByCategory("StartTag", obmeNo.NameValueCategories.GetItemValueTypes.ReturnName));
+                Assert.Equal(1, CountCategory(w, "StartTag"));
+                Assert.Equal("The End", w.HTMLDocItem.Properties.GetItemValueByCategory("StopTag", obmeNo.NameValueCategories.GetItemValueTypes.ReturnName));
+                Assert.Equal("http://example.com/book/2.html", w.HTMLDocItem.Properties.GetItemValueByCategory("NextPageTag", obmeNo.NameValueCategories.GetItemValueTypes.ReturnName));
+            }
+        }
+
+        [Fact]
+        public void WindowCommandsRaiseTheFlagsTheMainWindowPolls()
+        {
+            using (TemplateBrowserOnly w = Open(Page()))
+            {
+                Item(w, "closeALLButThisOneToolStripMenuItem").PerformClick();
+                Item(w, "convertToTabsToolStripMenuItem").PerformClick();
+                Assert.True(w.DeleteALLButThisOne && w.ConvertToTabs && !w.DeleteThisOne);
+                Item(w, "closeWindowToolStripMenuItem").PerformClick();
+                Assert.True(w.DeleteThisOne);
+                w.DeleteThisOne = false;
+                w.Close();
+                Assert.True(w.DeleteThisOne);
+            }
+        }
+
+        [Fact]
+        public void NewWindowRequestsComeFromLinksAndShortcutTexts()
+        {
+            using (TemplateBrowserOnly w = Open(Page()))
+            {
+                Item(w, "newWindowToolStripMenuItem1").PerformClick();
+                Assert.False(w.RequestNewWindow);
+                Call(w, "ProcessURL", "javascript:void(0)", true);
+                Assert.False(w.RequestNewWindow);
+                Call(w, "ProcessURL", "Shortcut to book/2.html at example.com", false);
+                Assert.True(w.RequestNewWindow);
+                Assert.Equal("http://example.com/book/2.html", w.RequestNewURL);
+                Call(w, "ProcessURL", "http://example.org/", true);
+                Assert.Equal("http://example.org/", w.RequestNewURL);
+            }
+        }
+
+        [Fact]
+        public void ProtocolCheckFollowsValidateWindowProtocols()
+        {
+            using (TemplateBrowserOnly w = Open(Page(), "ValidWindowProtocols", "http,https,FILE"))
+            {
+                foreach (string ok in new[] { "http://example.com/", "HTTPS://example.com/", "file:///tmp/a.htm" })
+                    Assert.True((bool)Call(w, "IsValidProtocol", ok), ok);
+                foreach (string no in new[] { "ftp://example.com/", "mailto:a@example.com", "about:blank", "" })
+                    Assert.False((bool)Call(w, "IsValidProtocol", no), no);
+            }
+            using (TemplateBrowserOnly w = Open(Page(), "ValidateWindowProtocols", "False"))
+            {
+                Assert.True((bool)Call(w, "IsValidProtocol", "ftp://example.com/"));
+                Assert.False((bool)Call(w, "IsValidProtocol", "about:blank"));
+                Assert.False((bool)Call(w, "IsValidProtocol", "mailto:a@example.com"));
+            }
+        }
+    }
+}
