@@ -478,7 +478,7 @@ namespace ebookbrowser
         /// </summary>
         private void ShowSpeakStatus()
         {
-            if (spk.IsSpeaking)
+            if (spk.IsSpeaking && !spk.IsPaused)
             {
 
                 if (gen.CBool(m_AppProperties.GetItemValueByCategoryName("Application", "GiveSpeakerWindowFocus")))
