@@ -21,7 +21,7 @@ namespace ebookbrowser.Tests
         {
             obmeNo.NameValueCategories app = new obmeNo.NameValueCategories();
             app.UseUniqueNamePerCategory = true;
-            new obmeNo.FilesLib().ReadINIFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ebookbrowser.ini"), "//", app);
+            new obmeNo.FilesLib().ReadINIFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ebookbrowser.settings.txt"), "//", app);
             for (int i = 0; i < settings.Length; i += 2)
                 app.Add("Application", settings[i], settings[i + 1]);
             page.Properties.UseUniqueNamePerCategory = true;
@@ -94,6 +94,11 @@ namespace ebookbrowser.Tests
         /// </summary>
         static List<string> ClickAnswering(ToolStripMenuItem item, params string[] answers)
         {
+            return ClickAnswering(item, null, answers);
+        }
+
+        static List<string> ClickAnswering(ToolStripMenuItem item, Action<Form> whileUp, params string[] answers)
+        {
             Queue<string> queue = new Queue<string>(answers);
             List<string> seen = new List<string>();
             DateTime until = DateTime.Now.AddSeconds(20);
@@ -106,6 +111,7 @@ namespace ebookbrowser.Tests
                     if (!f.Modal) continue;
                     if (DateTime.Now > until || queue.Count == 0) { f.Close(); continue; }
                     seen.Add(f.Text);
+                    if (whileUp != null) whileUp(f);
                     string answer = queue.Dequeue();
                     if (answer.StartsWith("file:"))
                     {
@@ -132,6 +138,79 @@ namespace ebookbrowser.Tests
         {
             MethodInfo m = typeof(TemplateBrowserOnly).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, Array.ConvertAll(args, a => a.GetType()), null);
             return m.Invoke(w, args);
+        }
+
+        /// <summary>
+        /// Puts a stand-in for espeak-ng first on PATH (there is no sound card here): it keeps the
+        /// text it is given and "speaks" for ten seconds. Returns the file that receives the text.
+        /// </summary>
+        static string WithSpeakingEngine(Action run)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "browserwindow_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "espeak-ng"), "#!/bin/sh\ncat >> \"$0.text\"\nexec sleep 10\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(dir, "espeak-ng")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            try
+            {
+                Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+                run();
+                string text = Path.Combine(dir, "espeak-ng.text");
+                return File.Exists(text) ? File.ReadAllText(text) : "";
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 100 && !condition(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            return condition();
+        }
+
+        [Fact]
+        public void PauseResumeAndStopReadingFromTheMenu()
+        {
+            using (TemplateBrowserOnly w = Open(Page()))
+            {
+                ToolStripMenuItem pause = Item(w, "toolStripMenuItem10");
+                string spoken = WithSpeakingEngine(delegate
+                {
+                    w.Spk.SpeakText("Chapter one. It was a dark and stormy night.");
+                    pause.PerformClick();
+                    Assert.True(w.Spk.IsPaused && pause.Checked);
+                    Assert.True(WaitFor(() => ((StatusStrip)w.ttbGroupBox.Controls["statusStrip1"]).Items["statusSpeak"].Text == "= PAUSED ="));
+                    pause.PerformClick();
+                    Assert.False(w.Spk.IsPaused || pause.Checked);
+                    Assert.True(w.Spk.IsSpeaking);
+                    Item(w, "toolStripMenuItem9").PerformClick();
+                    Assert.True(WaitFor(() => !w.ByServerStopSpeaking));
+                });
+                Assert.Contains("stormy night", spoken);
+            }
+        }
+
+        [Fact]
+        public void TalkingMessageBoxSpeaksWhileItIsUp()
+        {
+            using (TemplateBrowserOnly w = Open(Page(), "useTalkingDialogs", "True"))
+            {
+                bool speakingWhileUp = false;
+                string spoken = WithSpeakingEngine(delegate
+                {
+                    ClickAnswering(Item(w, "hELPWithAUDIOBooksToolStripMenuItem"), f => speakingWhileUp = w.ByServerStopSpeaking, "OK");
+                    Assert.True(WaitFor(() => !w.ByServerStopSpeaking));
+                });
+                Assert.True(speakingWhileUp);
+                Assert.Contains("To turn your web pages into an AUDIO BOOK", spoken);
+            }
         }
 
         [Fact]
