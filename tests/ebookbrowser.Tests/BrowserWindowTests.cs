@@ -106,10 +106,12 @@ namespace ebookbrowser.Tests
             t.Interval = 200;
             t.Tick += delegate
             {
-                foreach (Form f in new List<Form>(GetOpenForms()))
+                Form f = GetOpenForms().Find(o => o.Modal);
+                if (f == null) return;
+                t.Stop();
+                if (DateTime.Now > until || queue.Count == 0) f.Close();
+                else
                 {
-                    if (!f.Modal) continue;
-                    if (DateTime.Now > until || queue.Count == 0) { f.Close(); continue; }
                     seen.Add(f.Text);
                     if (whileUp != null) whileUp(f);
                     string answer = queue.Dequeue();
@@ -120,6 +122,7 @@ namespace ebookbrowser.Tests
                     }
                     ((Button)Find(f, c => c is Button && c.Text.Replace("&", "") == answer)).PerformClick();
                 }
+                t.Start();
             };
             t.Start();
             try { item.PerformClick(); }
@@ -142,9 +145,9 @@ namespace ebookbrowser.Tests
 
         /// <summary>
         /// Puts a stand-in for espeak-ng first on PATH (there is no sound card here): it keeps the
-        /// text it is given and "speaks" for ten seconds. Returns the file that receives the text.
+        /// text it is given and "speaks" for ten seconds. run gets what it has been given so far.
         /// </summary>
-        static string WithSpeakingEngine(Action run)
+        static void WithSpeakingEngine(Action<Func<string>> run)
         {
             string dir = Path.Combine(Path.GetTempPath(), "browserwindow_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -154,9 +157,8 @@ namespace ebookbrowser.Tests
             try
             {
                 Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
-                run();
                 string text = Path.Combine(dir, "espeak-ng.text");
-                return File.Exists(text) ? File.ReadAllText(text) : "";
+                run(() => File.Exists(text) ? File.ReadAllText(text) : "");
             }
             finally
             {
@@ -181,9 +183,10 @@ namespace ebookbrowser.Tests
             using (TemplateBrowserOnly w = Open(Page()))
             {
                 ToolStripMenuItem pause = Item(w, "toolStripMenuItem10");
-                string spoken = WithSpeakingEngine(delegate
+                WithSpeakingEngine(spoken =>
                 {
                     w.Spk.SpeakText("Chapter one. It was a dark and stormy night.");
+                    Assert.True(WaitFor(() => spoken().Contains("stormy night")));
                     pause.PerformClick();
                     Assert.True(w.Spk.IsPaused && pause.Checked);
                     Assert.True(WaitFor(() => ((StatusStrip)w.ttbGroupBox.Controls["statusStrip1"]).Items["statusSpeak"].Text == "= PAUSED ="));
@@ -193,7 +196,6 @@ namespace ebookbrowser.Tests
                     Item(w, "toolStripMenuItem9").PerformClick();
                     Assert.True(WaitFor(() => !w.ByServerStopSpeaking));
                 });
-                Assert.Contains("stormy night", spoken);
             }
         }
 
@@ -203,13 +205,12 @@ namespace ebookbrowser.Tests
             using (TemplateBrowserOnly w = Open(Page(), "useTalkingDialogs", "True"))
             {
                 bool speakingWhileUp = false;
-                string spoken = WithSpeakingEngine(delegate
+                WithSpeakingEngine(spoken =>
                 {
-                    ClickAnswering(Item(w, "hELPWithAUDIOBooksToolStripMenuItem"), f => speakingWhileUp = w.ByServerStopSpeaking, "OK");
+                    ClickAnswering(Item(w, "hELPWithAUDIOBooksToolStripMenuItem"), f => speakingWhileUp = w.ByServerStopSpeaking && WaitFor(() => spoken().Contains("To turn your web pages into an AUDIO BOOK")), "OK");
                     Assert.True(WaitFor(() => !w.ByServerStopSpeaking));
                 });
                 Assert.True(speakingWhileUp);
-                Assert.Contains("To turn your web pages into an AUDIO BOOK", spoken);
             }
         }
 
