@@ -706,7 +706,6 @@ namespace ebookbrowser
                             tmpSV2.SearchType = NameValueCategories.GetItemTypes.byCategory;
                             tmpSV2.SearchTypeSearch = SearchTypes.GetSearchTypes.AbsoluteMatch;
                             tmpSV2.SearchValue = "DoNotSpeak";
-                            tmpSV2.SearchValue = cValue;
                             sTypesOne.Add(tmpSV2);
                             SearchTypes tmpSV1 = new SearchTypes();
                             tmpSV1.SearchType = NameValueCategories.GetItemTypes.byName;
