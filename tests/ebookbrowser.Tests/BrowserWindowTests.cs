@@ -89,8 +89,9 @@ namespace ebookbrowser.Tests
 
         /// <summary>
         /// Runs the click while a timer answers each modal box it opens, in turn: the button text
-        /// to press, or "file:path" to pick a file in a file dialog. Every box still open after
-        /// 20 seconds is closed, so the test cannot hang.
+        /// to press, "file:path" to pick a file in a file dialog, or "pick:entry" to choose an
+        /// entry of a list and press OK. Every box still open after 20 seconds is closed, so the
+        /// test cannot hang.
         /// </summary>
         static List<string> ClickAnswering(ToolStripMenuItem item, params string[] answers)
         {
@@ -119,6 +120,11 @@ namespace ebookbrowser.Tests
                     {
                         Find(f, c => c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown && c.GetType().Name != "DirComboBox").Text = answer.Substring(5);
                         answer = "Open";
+                    }
+                    if (answer.StartsWith("pick:"))
+                    {
+                        ((ComboBox)Find(f, c => c is ComboBox && c.Visible)).SelectedItem = answer.Substring(5);
+                        answer = "OK";
                     }
                     ((Button)Find(f, c => c is Button && c.Text.Replace("&", "") == answer)).PerformClick();
                 }
@@ -262,6 +268,18 @@ namespace ebookbrowser.Tests
                 Item(w, "clearListToolStripMenuItem").PerformClick();
                 Assert.Equal(0, CountCategory(w, "DoNotSpeak"));
                 Assert.Equal("True", Prop(w, "Reading", "useReadingTags"));
+                Assert.True(w.UpdateHTMLDocToDAT);
+            }
+        }
+
+        [Fact]
+        public void DoNotSpeakEntryIsRemovedFromTheList()
+        {
+            using (TemplateBrowserOnly w = Open(Page("DoNotSpeak", "Advertisement", "", "DoNotSpeak", "Next >>", "")))
+            {
+                ClickAnswering(Item(w, "removeONEToolStripMenuItem"), "pick:Advertisement");
+                Assert.Equal("Next >>", w.HTMLDocItem.Properties.GetItemValueByCategory("DoNotSpeak", obmeNo.NameValueCategories.GetItemValueTypes.ReturnName));
+                Assert.Equal(1, CountCategory(w, "DoNotSpeak"));
                 Assert.True(w.UpdateHTMLDocToDAT);
             }
         }
