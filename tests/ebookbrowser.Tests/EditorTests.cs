@@ -66,12 +66,12 @@ namespace ebookbrowser.Tests
             return ed;
         }
 
-        private static object Field(object o, string name)
+        internal static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
-        private static void Click(Form form, string item)
+        internal static void Click(Form form, string item)
         {
             ((ToolStripItem)Field(form, item)).PerformClick();
         }
@@ -87,7 +87,7 @@ namespace ebookbrowser.Tests
             mi.Invoke(control, new object[] { e });
         }
 
-        private static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+        internal static T Find<T>(Control parent, Func<T, bool> match) where T : Control
         {
             foreach (Control c in parent.Controls)
             {
@@ -104,7 +104,7 @@ namespace ebookbrowser.Tests
             while (sw.ElapsedMilliseconds < milliseconds) { Application.DoEvents(); Thread.Sleep(10); }
         }
 
-        private static bool WaitFor(Func<bool> condition)
+        internal static bool WaitFor(Func<bool> condition)
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (!condition() && sw.ElapsedMilliseconds < 5000) { Application.DoEvents(); Thread.Sleep(20); }
@@ -117,7 +117,7 @@ namespace ebookbrowser.Tests
         /// other box closes with answer. Buttons are pressed after the tick returns, so a box
         /// they open is answered in turn.
         /// </summary>
-        private static System.Windows.Forms.Timer AnswerBoxes(Form window, string fileName, DialogResult answer, Action<Form> act = null)
+        internal static System.Windows.Forms.Timer AnswerBoxes(Form window, string fileName, DialogResult answer, Action<Form> act = null)
         {
             List<Form> answered = new List<Form>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
