@@ -791,6 +791,23 @@ namespace ebookbrowser
                 UpdateTrees(tree.BrowserType);
             }
             if (tree.UpdateTreeView) { tree.UpdateTreeView = false; FillTree(tree); }
+            // Docked as a separate window, the tree goes inside this window; undocked it is a window of its own again
+            if (m_AppMode == mpCommon.AppMode.Windows && !tree.IsMdiChild && tree.TopLevel == (tree.Dock != DockStyle.None))
+            {
+                tree.Hide();
+                if (tree.TopLevel)
+                {
+                    tree.TopLevel = false;
+                    Controls.Add(tree);
+                    tree.BringToFront();
+                }
+                else
+                {
+                    Controls.Remove(tree);
+                    tree.TopLevel = true;
+                }
+                tree.Show();
+            }
             if (tree.UpdateHTMLDocToDAT) { tree.UpdateHTMLDocToDAT = false; UpdateHTMLDocToDAT(tree.HTMLDocItem); }
             if (tree.AddProperty) { tree.AddProperty = false; AddAProperty(tree.Aproperty); }
             if (tree.ConvertToTabs) { tree.ConvertToTabs = false; SetAppMode(mpCommon.AppMode.Tabs); }

@@ -220,7 +220,7 @@ namespace ebookbrowser.Tests
         }
 
         [Fact]
-        public void TheTreeGroupsByBaseURLOrByDay()
+        public void TheTreeGroupsByBaseURLOrByDayAndDocksInTheMainWindow()
         {
             using (Form1 main = NewMain(false, "CategorizeBy", "Date"))
             {
@@ -232,9 +232,19 @@ namespace ebookbrowser.Tests
             }
             using (Form1 main = NewMain(true, "CategorizeBy", "BaseURL"))
             {
-                TreeNode history = main.OpenTree(HTMLDoc.HTMLDocsTypes.History).treeView1.Nodes[0];
+                TemplateTreeBrowserForm tree = main.OpenTree(HTMLDoc.HTMLDocsTypes.History);
+                TreeNode history = tree.treeView1.Nodes[0];
                 Assert.Equal(Page, history.Nodes[0].Nodes[0].ToolTipText);
                 Assert.NotEqual(DateTime.Now.ToLongDateString(), history.Nodes[0].Text);
+
+                // docked, the tree goes inside the main window; undocked it is a window again
+                EditorTests.Click(tree, "rightToolStripMenuItem");
+                main.PollWindows();
+                Assert.Same(main, tree.Parent);
+                Assert.Equal(main.ClientSize.Width, tree.Right);
+                EditorTests.Click(tree, "uNDockThisWindowToolStripMenuItem");
+                main.PollWindows();
+                Assert.True(tree.TopLevel && tree.Visible);
             }
         }
 
