@@ -194,12 +194,13 @@ namespace ebookbrowser
         }
 
         /// <summary>
-        /// The source defaults to the current page URL and the title to "Internal Viewer". The
-        /// viewer is kept open by pumping messages until it loses activation, then disposed.
+        /// The source defaults to the current page URL (the page's stored address while the
+        /// browser holds none) and the title to "Internal Viewer". The viewer is kept open by
+        /// pumping messages until it loses activation, then disposed.
         /// </summary>
         private void GetInternalViewer(string Title, string SourceURL, EditorViewerTypes vType)
         {
-            string sSource = gen.GetDefaultValue(SourceURL, webBrowser1.Url.ToString());
+            string sSource = gen.GetDefaultValue(SourceURL, gen.GetDefaultValue(Convert.ToString(webBrowser1.Url), m_HTMLDocItem.URL));
 
             if (gen.IsEmpty(Title))
                 Title = "Internal Viewer";
