@@ -196,9 +196,11 @@ namespace ebookbrowser
             switch (spMode)
             {
                 // spMode starts at 0, so the ten-second tick calls CloseForm. That call sets
-                // spMode to 1 or 2, and later ticks then move or shrink the form instead.
+                // spMode to 1 or 2, and later ticks then move or shrink the form instead. It runs
+                // once this tick has returned: Mono does not tick a timer again inside its own
+                // Tick handler, so CloseForm's loop would wait for the wipe for ever.
                 case 0:     // close the form  setting 1st
-                    CloseForm();
+                    BeginInvoke(new MethodInvoker(CloseForm));
                     break;
 
                 case 1:     // animation

@@ -27,7 +27,7 @@ namespace ebookbrowser.Tests
         /// Starts the main window on the shipped settings (with one setting changed) and, unless
         /// restarting, without the data of an earlier run
         /// </summary>
-        private static Form1 NewMain(bool restart = false, string setting = null, string value = null)
+        internal static Form1 NewMain(bool restart = false, string setting = null, string value = null, bool closeSplash = true)
         {
             if (!restart)
             {
@@ -38,7 +38,7 @@ namespace ebookbrowser.Tests
                 File.WriteAllText(Settings, File.ReadAllText(Settings).Replace("\n" + setting + "=", "\n" + setting + "=" + value + "\n//"));
             Form1 main = new Form1();
             main.Show();
-            main.Splash.Close();
+            if (closeSplash) main.Splash.Close();
             return main;
         }
 
