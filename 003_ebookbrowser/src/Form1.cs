@@ -361,15 +361,9 @@ namespace ebookbrowser
         {
             if (gen.IsEmpty(NoteDate)) return;
             if (gen.IsEmpty(NoteData))
-                RemoveDayNote(NoteDate);
+                m_DayNotes.RemoveByCategoryName("DayNotes", NoteDate);
             else
                 m_DayNotes.Add("DayNotes", NoteDate, NoteData);
-            SaveData(m_DayNotes, "DayNotes");
-        }
-
-        private void RemoveDayNote(string NoteDate)
-        {
-            m_DayNotes.RemoveByCategoryName("DayNotes", NoteDate);
             SaveData(m_DayNotes, "DayNotes");
         }
 
@@ -620,11 +614,6 @@ namespace ebookbrowser
             }
         }
 
-        private void SetCurrent(Form child)
-        {
-            m_CurrentWindow = child;
-        }
-
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (tabControl1.SelectedTab != null) m_CurrentWindow = (Form)tabControl1.SelectedTab.Tag;
@@ -711,7 +700,7 @@ namespace ebookbrowser
                 browser.RequestNewURL = string.Empty;
                 OpenURL(url, null);
             }
-            if (browser.SetCurrentElement) { browser.SetCurrentElement = false; SetCurrent(browser); }
+            if (browser.SetCurrentElement) { browser.SetCurrentElement = false; m_CurrentWindow = browser; }
             if (browser.GetFocus) { browser.GetFocus = false; FocusWindow(browser); }
             if (browser.AddToHistory) { browser.AddToHistory = false; AddToList(browser.HTMLDocItem, HTMLDoc.HTMLDocsTypes.History); }
             if (browser.AddToHTMLDocs != HTMLDoc.HTMLDocsTypes.undefined)
@@ -743,7 +732,7 @@ namespace ebookbrowser
                 editor.RequestNewURL = string.Empty;
                 OpenURL(url, null);
             }
-            if (editor.SetCurrentElement) { editor.SetCurrentElement = false; SetCurrent(editor); }
+            if (editor.SetCurrentElement) { editor.SetCurrentElement = false; m_CurrentWindow = editor; }
             if (editor.UpdateHTMLDocToDAT)
             {
                 editor.UpdateHTMLDocToDAT = false;
@@ -758,7 +747,7 @@ namespace ebookbrowser
                 AddToPronounce(word);
             }
             if (editor.UpdateDayNote) { editor.UpdateDayNote = false; PutDayNote(editor.DayNoteDate, editor.DayNoteData); editor.DayNotes = m_DayNotes; }
-            if (editor.DeleteDayNote) { editor.DeleteDayNote = false; RemoveDayNote(editor.DayNoteDate); editor.DayNotes = m_DayNotes; }
+            if (editor.DeleteDayNote) { editor.DeleteDayNote = false; PutDayNote(editor.DayNoteDate, string.Empty); editor.DayNotes = m_DayNotes; }
             if (editor.ConvertToTabs) { editor.ConvertToTabs = false; SetAppMode(mpCommon.AppMode.Tabs); }
             if (editor.DeleteALLButThisOne) { editor.DeleteALLButThisOne = false; CloseALLButThisOne(editor); }
             if (editor.DeleteThisOne)
@@ -781,7 +770,7 @@ namespace ebookbrowser
                 tree.RequestNewID = -1;
                 OpenURL(url, (item != null && item.ID > 0) ? CopyDocItem(item, HTMLDoc.HTMLDocsTypes.Browser) : null);
             }
-            if (tree.SetCurrentElement) { tree.SetCurrentElement = false; SetCurrent(tree); }
+            if (tree.SetCurrentElement) { tree.SetCurrentElement = false; m_CurrentWindow = tree; }
             if (tree.DeleteNode)
             {
                 tree.DeleteNode = false;
