@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Net;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace ebookbrowser
@@ -956,7 +955,7 @@ namespace ebookbrowser
                     {
                         page = client.DownloadString(address);
                     }
-                    m_Content = WebUtility.HtmlDecode(Regex.Replace(page, "<[^>]*>", string.Empty));
+                    m_Content = HTMLEditor.GetTextOnly(page);
                 }
                 catch (Exception ex)
                 {

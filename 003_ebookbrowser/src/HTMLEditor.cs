@@ -87,7 +87,7 @@ namespace ebookbrowser
         /// Drops scripts, styles, comments and tags, starts a line at each block tag, decodes the
         /// entities and keeps only the lines that hold text.
         /// </summary>
-        private string GetTextOnly(string sSource)
+        internal static string GetTextOnly(string sSource)
         {
             string sText = Regex.Replace(sSource, @"<(script|style)\b.*?</\1\s*>|<!--.*?-->", " ", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             sText = Regex.Replace(sText, @"</?(br|p|div|li|tr|h[1-6]|title|table|ul|ol)\b[^>]*>", "\n", RegexOptions.IgnoreCase);
@@ -96,7 +96,7 @@ namespace ebookbrowser
             foreach (string sLine in sText.Split('\n'))
             {
                 string sWords = Regex.Replace(sLine, @"\s+", " ").Trim();
-                if (!gen.IsEmpty(sWords))
+                if (sWords.Length > 0)
                     sb.Append(sWords).Append(Environment.NewLine);
             }
             return sb.ToString();
