@@ -1234,7 +1234,7 @@ namespace ebookbrowser
 				String protocol = GetProtocol(sRetVal);
 				if(!gen.IsEmpty(protocol))
 				{
-					sRetVal = sRetVal.Replace(protocol, "");
+					sRetVal = sRetVal.Replace(protocol + ":", "");
 				}
 				sRetVal = sRetVal.Replace("/", "");
 			}

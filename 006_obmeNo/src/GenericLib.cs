@@ -483,7 +483,7 @@ namespace obmeNo
 						NameValuePair np3 = new NameValuePair();
 						np3.Name = " ";
 						np3.Value = "&nbsp;";
-						nvp.Add(np3);
+						nvp.Insert(np3, 0);
 						// "&lt;", "&gt;" and "&nbsp;" contain none of the three search strings.
 						// Because of that, the order of the pairs does not change the result.
 						hRet = ReplaceChars(hItem, nvp, ReplaceCharsTypes.ReplaceAsWholeWords,false,StringComparison.OrdinalIgnoreCase);
@@ -602,8 +602,7 @@ namespace obmeNo
 					for (int i = 0; i<=PrcList.GetUpperBound(0); i++) 
 					{ 
 						string PrcName =PrcList[i].ProcessName.Trim(); 
-						// The match is on process name only, through IsDuplicate.
-						if (IsDuplicate(Mename, PrcName)) 
+						if (IsDuplicate(Mename, PrcName) && PrcList[i].Id != Me.Id) 
 						{ 
 							bRet = true;
 							if(IfAlreadyRunningStartItCloseMe)
@@ -729,9 +728,8 @@ namespace obmeNo
                                     nvpCat.Value = cKey.GetValue(cName);
 
                                     // The property subkey shares its name with the value just
-                                    // read. Its subkey names are listed, but each one is read with
-                                    // GetValue on pKey, so only values of that same name are
-                                    // found.
+                                    // read. Each of its subkeys is a property category holding
+                                    // the properties' values.
                                     Microsoft.Win32.RegistryKey pKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\" + CompanyName + "\\" + AppName + "\\" + kName + "\\" + cName);
                                     if (!IsEmpty(pKey))
                                     {
@@ -741,11 +739,15 @@ namespace obmeNo
                                             string[] pNames = pKey.GetSubKeyNames();
                                             foreach (string pName in pNames)
                                             {
-                                                NameValueCategoryBase pCat = new NameValueCategoryBase();
-                                                pCat.Category = cName;
-                                                pCat.Name = pName;
-                                                pCat.Value = pKey.GetValue(pName);
-                                                nvpCat.Properties.Add(pCat);
+                                                Microsoft.Win32.RegistryKey vKey = pKey.OpenSubKey(pName);
+                                                foreach (string vName in vKey.GetValueNames())
+                                                {
+                                                    NameValueCategoryBase pCat = new NameValueCategoryBase();
+                                                    pCat.Category = pName;
+                                                    pCat.Name = vName;
+                                                    pCat.Value = vKey.GetValue(vName);
+                                                    nvpCat.Properties.Add(pCat);
+                                                }
                                             }
                                         }
                                     }
@@ -778,9 +780,7 @@ namespace obmeNo
             {
                 if (!IsEmpty(CompanyName) && !IsEmpty(AppName))
                 {
-                    // CompanyName is opened directly under HKLM, not under Software as the other
-                    // registry methods use.
-                    Microsoft.Win32.RegistryKey myKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(CompanyName);
+                    Microsoft.Win32.RegistryKey myKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\" + CompanyName, true);
                     if (!IsEmpty(myKey) && myKey.SubKeyCount > 0)
                     {
                         string[] keys = myKey.GetSubKeyNames();
@@ -788,7 +788,7 @@ namespace obmeNo
                         {
                             if (IsDuplicate(keys[i], AppName))
                             {
-                                myKey.DeleteSubKey(AppName);
+                                myKey.DeleteSubKeyTree(AppName);
                             }
                         }
                         // True once the company key has subkeys, whether or not AppName was among
@@ -2277,7 +2277,7 @@ namespace obmeNo
 		/// <param name="ThisFileName">FilePath as String to be shelled</param>
 		public void ExecCmd(string ThisFileName)
 		{
-			ExecCmd(ThisFileName, "", System.Diagnostics.ProcessWindowStyle.Normal, false);
+			ExecCmd(ThisFileName, "", System.Diagnostics.ProcessWindowStyle.Normal, true);
 		}
 
 		/// <summary>

@@ -1187,9 +1187,8 @@ namespace obmeNo
 			// caller.
 			ProcessStartInfo psi = new ProcessStartInfo(executable, arguments);
 			psi.CreateNoWindow = true;
-			// The .NET Process API requires UseShellExecute to be false when output is redirected,
-			// so passing useShell true makes Start throw.
-			psi.RedirectStandardOutput = true;
+			// The .NET Process API requires UseShellExecute to be false when output is redirected.
+			psi.RedirectStandardOutput = !useShell;
 			psi.UseShellExecute = useShell;
 
 
@@ -1200,6 +1199,7 @@ namespace obmeNo
 			StringBuilder sb = new StringBuilder();
 			// Output is drained before WaitForExit; waiting first could hang a child that blocks
 			// on a full output pipe. The collected text is never returned, only the exit code.
+			if (!useShell)
 			using (StreamReader sr = p.StandardOutput)
 			{
 				string strLine = sr.ReadLine();

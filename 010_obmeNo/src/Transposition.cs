@@ -415,8 +415,8 @@ namespace obmeNo
                                                     {
                                                         int pos = gen.GetNumber(swapAry[c]);
                                                         string txtStr = cipheredTextArray[c].ToString();
-                                                        int txtStrInt = gen.ASC(txtStr);
-                                                        int origKeyInt = gen.ASC(endChars[pos].ToString());
+                                                        int txtStrInt = (int)txtStr[0];
+                                                        int origKeyInt = gen.ASC(endChars[c].ToString());
                                                         txtStrInt = txtStrInt - origKeyInt;
                                                         if (txtStrInt < 32)
                                                         {
@@ -587,7 +587,7 @@ namespace obmeNo
                         if (current < KeyCnt)
                         {
                             int pos = gen.GetNumber(KeyIdx[current]);
-                            int val = gen.GetNumber(orgKeyAsIntAry[pos]);
+                            int val = gen.GetNumber(orgKeyAsIntAry[pos - 1]);
                             int summary = txtInt + val;
                             if (summary > 31 && summary <= 255)
                             {

@@ -25,13 +25,15 @@ namespace ebookbrowser.Tests
         }
 
         [Fact]
-        public void WriteRegistryAndReadItBack()
+        public void WriteRegistryReadItBackWithItsPropertiesAndDeleteIt()
         {
             // Mono keeps the registry in files; a user who may not write /etc/mono/registry gets a store of his own.
             if (Type.GetType("Mono.Runtime") != null && Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
                 Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "obmeNoRegistry_" + Environment.UserName));
             NameValueCategories nvc = new NameValueCategories();
             nvc.Add("Window", "Width", "800"); nvc.Add("Window", "Height", "600"); nvc.Add("Paths", "Data", "/tmp/data");
+            nvc.GetItem("Window", "Height").AddProperty("Limits", "Max", "1200");
+            nvc.GetItem("Window", "Height").AddProperty("Limits", "Min", "200");
             NameValuePairs pairs = new NameValuePairs();
             pairs.Add("Mode", "Windows");
             try
@@ -44,6 +46,11 @@ namespace ebookbrowser.Tests
                 NameValueCategories back = gen.ReadRegistry("obmeNoTests", "LibTests");
                 Assert.Equal(4, back.Count);
                 Assert.Equal("/tmp/data", back.GetItemValueByCategoryName("Paths", "Data"));
+                NameValueCategory height = back.GetItem("Window", "Height");
+                Assert.Equal("1200", height.GetPropertyValueByCategoryName("Limits", "Max"));
+                Assert.Equal("200", height.GetPropertyValueByCategoryName("Limits", "Min"));
+                Assert.True(gen.DeleteRegistry("obmeNoTests", "LibTests"));
+                Assert.Equal(0, gen.ReadRegistry("obmeNoTests", "LibTests").Count);
             }
             finally
             {
@@ -56,13 +63,18 @@ namespace ebookbrowser.Tests
         {
             Assert.Equal(0, gen.RunCommand("sh", "-c \"echo one; echo two\""));
             Assert.Equal(3, gen.RunCommand("sh", "-c \"exit 3\""));
+            string script = Path.Combine(dir, "write.sh"), written = Path.Combine(dir, "written.txt");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$1\" > \"$2\"\n");
+            gen.RunCommand("chmod", "+x \"" + script + "\"");
+            gen.RunCommand(script, "through-shell \"" + written + "\"", true);
+            Assert.Equal("through-shell", File.ReadAllText(written).Trim());
             Assert.Equal(Environment.GetCommandLineArgs().Skip(1), gen.GetCommandLine().Cast<string>());
         }
 
         [Fact]
         public void HtmlAndUrlTexts()
         {
-            Assert.Equal("&lt;b&gt;x&lt;/b&gt;", gen.HTMLEncode("<b>x</b>"));
+            Assert.Equal("&lt;b&gt;x&nbsp;y&lt;/b&gt;", gen.HTMLEncode("<b>x y</b>"));
             Assert.Equal("a <b> c", gen.HTMLDeEncode("a&nbsp;&LT;b&gt;&nbsp;c"));
             Assert.Equal("T", gen.GetHTMLAttribute("<a href=\"x.htm\" title=\"T\">", "title"));
             Assert.Equal("http://www.example.com/a.htm", gen.MakeValidURI("www.example.com/a.htm").ToString());

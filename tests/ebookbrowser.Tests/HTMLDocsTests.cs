@@ -142,6 +142,7 @@ namespace ebookbrowser.Tests
             Assert.Equal("Once upon", byDate.GetItemByIndex(0).GetPropertyValueByCategoryName("ReadingTags", "StartTag"));
             Assert.Equal(2, docs.GetHTMLDocs(HTMLDocs.CategorizeBy.BaseURL, "http://a.org/y", false).Count);
             Assert.Equal(2, docs.GetHTMLDocs(HTMLDocs.CategorizeBy.Title, "alp", false, HTMLDocs.GetHTMLDocsTypes.StartsWith).Count);
+            Assert.Equal("example.combook", docs.GetTitle("http://example.com/book"));
 
             Assert.Equal(2, docs.GetNames("", HTMLDocs.GetNamesTypes.UniqueNames, HTMLDocs.GetNamesValuesTypes.ALL).Count);
             Assert.Equal(3, docs.GetDropDownList(HTMLDocs.GetDropDownListTypes.URL).Items.Count);

@@ -17,6 +17,7 @@ namespace ebookbrowser.Tests
         [Theory]
         [InlineData(Transposition.EncryptType.Transposition, Transposition.EncodeTypes.Alphabetized)]
         [InlineData(Transposition.EncryptType.Numerical, Transposition.EncodeTypes.Random)]
+        [InlineData(Transposition.EncryptType.Substitution, Transposition.EncodeTypes.Alphabetized)]
         public void EncryptBlockIsReadBackByDeEncryptBlock(Transposition.EncryptType type, Transposition.EncodeTypes encode)
         {
             // 17 letters: EncryptBlock pads them to whole key blocks, DeEncryptBlock cuts the padding off.
