@@ -115,8 +115,10 @@ namespace ebookbrowser
         {
             try
             {
-                // Frames complete one by one; the page is done when the browser says so.
-                if (webBrowser1.ReadyState == WebBrowserReadyState.Complete)
+                // Frames complete one by one; the page is done when the browser says so. A form page
+                // composed in Content (SendReceiveWS) is done at the server's reply, not at itself.
+                if (webBrowser1.ReadyState == WebBrowserReadyState.Complete
+                    && !(gen.IsEmpty(m_URL) && e.Url.ToString() == "about:blank" && gen.ExistIn(m_Content, "<form")))
                 {
                     m_Timer.Stop();
                     m_RESULTS = webBrowser1.DocumentText;

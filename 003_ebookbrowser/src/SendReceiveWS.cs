@@ -177,7 +177,7 @@ namespace ebookbrowser
         /// This can be used by this application to see any information being
         /// stored on the web server or just for debugging purposes
         /// </summary>
-        public string ResultsRAW { get { return m_ResultsRAW; } }
+        public string ResultsRAW { get { return RESULTS; } }
 
         /// <summary>
         /// Since the web browser is very large and has a lot of extra
@@ -190,7 +190,7 @@ namespace ebookbrowser
         /// This can be used by this application to see any information being
         /// stored on the web server or just for debugging purposes
         /// </summary>
-        public string ResultsText { get { return m_ResultsText; } }
+        public string ResultsText { get { return InnerResults; } }
 
         #endregion
 

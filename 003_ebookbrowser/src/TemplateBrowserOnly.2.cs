@@ -358,6 +358,7 @@ public partial class TemplateBrowserOnly : Form
             // Used only when the page enables it; otherwise the rate stays at 600.
             iRefreshURLRate = gen.GetDefaultValue(gen.GetNumber(m_HTMLDocItem.Properties.GetItemValueByCategoryName("Pages", "WindowRefreshRate")), iRefreshURLRate);
             toolStripMenuItem34.Checked = bWindowRefreshRate;
+            bRefreshURL = bWindowRefreshRate;
         }
         PutStatus();
         PagePropertiesFrm.HTMLDocItem = m_HTMLDocItem;
@@ -515,7 +516,7 @@ public partial class TemplateBrowserOnly : Form
     private bool ReadTagExist(string rDocument) 
     {
         bool retVar = false;
-        string cBody = string.Empty;
+        string cBody = rDocument;
         try {
             bool bServerSideReadTags = gen.CBool(m_AppProperties.GetItemValueByCategoryName("Application", "ReadServerSideReadTags"));
             if (bServerSideReadTags) {

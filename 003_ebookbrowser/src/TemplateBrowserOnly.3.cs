@@ -716,6 +716,7 @@ namespace ebookbrowser {
                 retHTMLDoc.FormID = this.Handle.ToString();
                 retHTMLDoc.HtmlPage = tmpdoc.HtmlPage;
                 retHTMLDoc.Name = tmpdoc.Name;
+                retHTMLDoc.Properties.UseUniqueNamePerCategory = tmpdoc.Properties.UseUniqueNamePerCategory;
                 for (int io = 0; io < tmpdoc.Properties.Count; io++) {
                     retHTMLDoc.Properties.Add(tmpdoc.Properties.GetItem(io));
                 } // for( int io...

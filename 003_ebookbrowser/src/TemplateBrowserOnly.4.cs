@@ -669,6 +669,7 @@ namespace ebookbrowser
                             {
                                 m_RequestNewURL = e.Url.ToString();
                                 e.Cancel = true;
+                                bIsNavigating = false;
                                 m_RequestNewWindow = true;
                                 m_getNewWindow = false;
                             }

@@ -435,14 +435,15 @@ namespace ebookbrowser
         }
 
         /// <summary>
-        /// Without the AJAX menu option, the result only reflects auto-read, or audio-book mode
-        /// with a file name. With the option on, the result is forced true. When reading tags are
+        /// Without the AJAX menu option, a completed document is always processed, and a timer
+        /// tick only with auto-read, or audio-book mode with a file name. With the option on, the
+        /// result is forced true. When reading tags are
         /// in use and tags are waited for, it is true only once both the start and stop links
         /// appear in the body text. An empty start or stop link counts as present.
         /// </summary>
         private bool AjaxCheck(bool WaitForReadingTagsIfExist, AjaxCheckTypes aType)
         {
-            bool bAJAX= autoReadPagesToolStripMenuItem.Checked 
+            bool bAJAX= aType == AjaxCheckTypes.EventFromDocComplete || autoReadPagesToolStripMenuItem.Checked 
                         || (bAUDIOBook && !gen.IsEmpty(AUDIOBookFileName));
             try
             {

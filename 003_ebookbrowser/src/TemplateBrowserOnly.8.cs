@@ -474,7 +474,7 @@ namespace ebookbrowser
 
             #region ajax
             if (AjaxCheck(true, AjaxCheckTypes.EventFromDocTimer))
-                webDocumentChanged(thesePagesUseAJAXToolStripMenuItem.Checked);
+                webDocumentChanged();
             #endregion
 
             // Ordinary timer work is skipped in audiobook-only mode.
@@ -485,9 +485,9 @@ namespace ebookbrowser
             {
                 #region reading_audiobook_data
                 string tmptext = GetBodyDocument();
-                lastPageURL = m_HTMLDocItem.Properties.GetItemValueByCategoryName("NextPageTag", "LastPageURL");
+                string lastPageBody = m_HTMLDocItem.Properties.GetItemValueByCategoryName("NextPageTag", "LastPageURL");
 
-                if (isReadyState && !gen.IsDuplicate(tmptext, lastPageURL))
+                if (isReadyState && !gen.IsDuplicate(tmptext, lastPageBody))
                 {
                     // The counter grows once per five ticks, so 25 steps are 125 ticks without
                     // reaching the last page before a forced refresh.

@@ -334,6 +334,17 @@ namespace ebookbrowser.Tests
         }
 
         [Fact]
+        public void ATimedRefreshStoredWithThePageCountsDownWhenItIsOpened()
+        {
+            using (TemplateBrowserOnly w = Open(Page("Pages", "useWindowRefreshRate", "True", "Pages", "WindowRefreshRate", "300")))
+            {
+                Assert.True(Item(w, "toolStripMenuItem34").Checked);
+                ToolStripItem status = ((StatusStrip)w.ttbGroupBox.Controls["statusStrip1"]).Items["toolStripStatusLabel7"];
+                Assert.True(WaitFor(() => status.Text == "Refreshing in: 5 min."));
+            }
+        }
+
+        [Fact]
         public void ReadingTagsPushedByTheMainWindowFillOnlyTheMissingOnes()
         {
             using (TemplateBrowserOnly w = Open(Page("StartTag", "Chapter", "")))
