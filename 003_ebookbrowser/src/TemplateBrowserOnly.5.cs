@@ -1116,8 +1116,10 @@ namespace ebookbrowser
             try
             {
                 bool bRefreshPage = gen.CBool(m_HTMLDocItem.Properties.GetItemValueByCategoryName("NextPageTagParameters", "refreshpage"));
-                string sProgramName = m_HTMLDocItem.Properties.GetItemValueByCategoryName("NextPageTab", "ProgramName");
+                string sProgramName = m_HTMLDocItem.Properties.GetItemValueByCategoryName("NextPageTag", "ProgramName");
                 string sParameters = m_HTMLDocItem.Properties.GetItemValueByCategoryName("NextPageTagParameters", "parameters");
+                // noparams is stored for a program that takes no parameters.
+                if (gen.IsDuplicate(sParameters, "noparams")) sParameters = string.Empty;
                 // Nothing happens without a program name. When the refresh option is set, the page
                 // is reloaded before the program runs.
                 if (!gen.IsEmpty(sProgramName))

@@ -90,7 +90,7 @@ namespace ebookbrowser.Tests
         /// <summary>
         /// Runs the click while a timer answers each modal box it opens, in turn: the button text
         /// to press, "file:path" to pick a file in a file dialog, or "pick:entry" to choose an
-        /// entry of a list and press OK. Every box still open after 20 seconds is closed, so the
+        /// entry of a list and press OK, "text:words" to type into a question box and press OK. Every box still open after 20 seconds is closed, so the
         /// test cannot hang.
         /// </summary>
         static List<string> ClickAnswering(ToolStripMenuItem item, params string[] answers)
@@ -120,6 +120,11 @@ namespace ebookbrowser.Tests
                     {
                         Find(f, c => c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown && c.GetType().Name != "DirComboBox").Text = answer.Substring(5);
                         answer = "Open";
+                    }
+                    if (answer.StartsWith("text:"))
+                    {
+                        Find(f, c => c is TextBox).Text = answer.Substring(5);
+                        answer = "OK";
                     }
                     if (answer.StartsWith("pick:"))
                     {
@@ -318,19 +323,30 @@ namespace ebookbrowser.Tests
         }
 
         [Fact]
-        public void NextPageMethodRunProgramIsStoredInThePageProperties()
+        public void NextPageMethodRunProgramIsStoredAndRunWithItsParametersOnTestNextPage()
         {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "runprogram_" + Guid.NewGuid().ToString("N"))).FullName;
+            string script = Path.Combine(dir, "next.sh"), ran = Path.Combine(dir, "ran.txt");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$#:$*\" > \"" + ran + "\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
             using (TemplateBrowserOnly w = Open(Page()))
             {
                 ToolStripMenuItem item = Item(w, "runProgramToolStripMenuItem");
-                List<string> boxes = ClickAnswering(item, "file:/bin/sh", "No", "Yes");
+                List<string> boxes = ClickAnswering(item, "file:" + script, "No", "No");
                 Assert.Equal(new[] { "Select the Program is Run - do not worry about parameters", "Parameters Required?", "REFRESH page before program is run?" }, boxes);
-                Assert.Equal("/bin/sh", Prop(w, "NextPageTag", "ProgramName"));
+                Assert.Equal(script, Prop(w, "NextPageTag", "ProgramName"));
                 Assert.Equal("noparams", Prop(w, "NextPageTagParameters", "parameters"));
-                Assert.Equal("True", Prop(w, "NextPageTagParameters", "refreshpage"));
+                Assert.Equal("False", Prop(w, "NextPageTagParameters", "refreshpage"));
                 Assert.Equal("RunProgram", Prop(w, "NextPageTagType", "type"));
                 Assert.True(item.Checked);
+                Item(w, "toolStripMenuItem18").PerformClick();
+                Assert.Equal("0:", File.ReadAllText(ran).Trim());
+
+                ClickAnswering(item, "file:" + script, "Yes", "text:/r /h", "Yes", "No");
+                Item(w, "toolStripMenuItem18").PerformClick();
+                Assert.Equal("2:/r /h", File.ReadAllText(ran).Trim());
             }
+            Directory.Delete(dir, true);
         }
 
         [Fact]
