@@ -1348,12 +1348,12 @@ namespace ebookbrowser
             {
                 textBox1.Font = fontDialog1.Font;
                 // Name and size are stored as separate settings. Aproperty with AddProperty
-                // publishes the full font description.
+                // publishes the name.
                 m_AppProperties.Add("Application", "TextboxFont", textBox1.Font.Name);
                 m_AppProperties.Add("Application", "TextboxFontSize", textBox1.Font.Size.ToString());
                 m_Aproperty.Category = "Application";
                 m_Aproperty.Name = "TextboxFont";
-                m_Aproperty.Value = textBox1.Font.ToString();
+                m_Aproperty.Value = textBox1.Font.Name;
                 m_AddProperty = true;
             }
         }
@@ -2332,7 +2332,9 @@ namespace ebookbrowser
                             break;
                         default:
                             MessageBox.Show("Unrecognized File Format");
-                            break;
+                            // Only a written file renames the document.
+                            m_FileName = m_HTMLDocItem.URL.Replace("File:", "").Trim();
+                            return;
                     }
                     m_HTMLDocItem.Name = "File: " + m_FileName;
                     m_HTMLDocItem.URL = m_FileName;

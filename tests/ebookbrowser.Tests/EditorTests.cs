@@ -254,6 +254,13 @@ namespace ebookbrowser.Tests
                 Assert.Equal("saved\n", File.ReadAllText(dir + "copy.txt"));
                 Assert.False(ed.TextHasChanged);
 
+                // refused: nothing written, the document keeps its name
+                using (AnswerBoxes(ed, dir + "notes.md", DialogResult.OK))
+                    Click(ed, "saveASToolStripMenuItem");
+                Assert.False(File.Exists(dir + "notes.md"));
+                Assert.Equal(dir + "copy.txt", ed.FileName);
+                Assert.Equal(dir + "copy.txt", ed.HTMLDocItem.URL);
+
                 ed.textBox.Text = "saved on closing";
                 using (AnswerBoxes(ed, dir + "closed.txt", DialogResult.Yes))
                     ed.Close();

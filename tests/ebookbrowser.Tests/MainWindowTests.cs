@@ -170,6 +170,22 @@ namespace ebookbrowser.Tests
             main.Dispose();
         }
 
+        [Fact]
+        public void AFontChosenInTheEditorIsTheFontOfTheNextEditor()
+        {
+            using (Form1 main = NewMain())
+            {
+                TemplateTextBoxOnly editor = main.OpenEditor(TextFile("first"), false);
+                editor.textBox.Font = new System.Drawing.Font("DejaVu Serif", 14);
+                using (EditorTests.AnswerBoxes(editor, null, DialogResult.OK))
+                    EditorTests.Click(editor, "toolStripMenuItem2");
+                main.PollWindows();
+                System.Drawing.Font font = main.OpenEditor(TextFile("second"), false).textBox.Font;
+                Assert.Equal("DejaVu Serif", font.Name);
+                Assert.Equal(14, font.Size);
+            }
+        }
+
         #endregion
 
         #region Page lists and the tree window (issue 8)
