@@ -137,6 +137,7 @@ namespace ebookbrowser
 		private System.Windows.Forms.ToolStripMenuItem bookMarksToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem favoritesToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem asNewLibraryToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem addToSearchToolStripMenuItem;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
 		private System.Windows.Forms.ToolTip toolTip1;
 		/// <summary>
