@@ -793,6 +793,8 @@ namespace ebookbrowser
                 {
                     Controls.Remove(tree);
                     tree.TopLevel = true;
+                    // Mono keeps a removed form's window under a hidden parent; a new handle makes it a window of its own
+                    typeof(Control).GetMethod("RecreateHandle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tree, null);
                 }
                 tree.Show();
             }

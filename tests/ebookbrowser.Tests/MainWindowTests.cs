@@ -258,9 +258,12 @@ namespace ebookbrowser.Tests
                 main.PollWindows();
                 Assert.Same(main, tree.Parent);
                 Assert.Equal(main.ClientSize.Width, tree.Right);
+                // Mono maps the window of its own only under a new handle
+                IntPtr docked = tree.Handle;
                 EditorTests.Click(tree, "uNDockThisWindowToolStripMenuItem");
                 main.PollWindows();
                 Assert.True(tree.TopLevel && tree.Visible);
+                Assert.NotEqual(docked, tree.Handle);
             }
         }
 
