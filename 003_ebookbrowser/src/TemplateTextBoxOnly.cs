@@ -1726,7 +1726,10 @@ namespace ebookbrowser
 
         private void toolStripMenuItem13_Click(object sender, EventArgs e)
         {
-            this.textBox1.Paste();
+            // Mono's RichTextBox cannot read back the rich text it copies (accents, braces, a missing
+            // rich text ends the program), so there the text is pasted as plain text.
+            if (Type.GetType("Mono.Runtime") != null) this.textBox1.Paste(DataFormats.GetFormat(DataFormats.UnicodeText));
+            else this.textBox1.Paste();
         }
 
         private void wTimer_Tick(object sender, EventArgs e)
