@@ -19,26 +19,6 @@ namespace ebookbrowser.Tests
         const string PageSource = "<html><head><title>Chapter One</title><style>p{color:red}</style></head>\n"
             + "<body><h1>Chapter One</h1><p>It was a dark &amp; <b>stormy</b> night.</p><script>var x = 1;</script></body></html>\n";
 
-        /// <summary>
-        /// Created the way the main window creates a browser window, with the shipped settings
-        /// (HTMLEditor and TextEditor "Internal").
-        /// </summary>
-        static TemplateBrowserOnly Open(HTMLDoc page)
-        {
-            obmeNo.NameValueCategories app = new obmeNo.NameValueCategories();
-            app.UseUniqueNamePerCategory = true;
-            new obmeNo.FilesLib().ReadINIFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ebookbrowser.settings.txt"), "//", app);
-            TemplateBrowserOnly w = new TemplateBrowserOnly();
-            w.AppProperties = app;
-            w.HTMLDocItem = page;
-            w.Pronounce = new obmeNo.NameValueCategories();
-            w.BadWords = new obmeNo.NameValueCategories();
-            w.CurWin = new CurrentWindows();
-            w.Initialize();
-            w.Show();
-            return w;
-        }
-
         static HTMLDoc Page(string url)
         {
             HTMLDoc page = new HTMLDoc();
@@ -119,7 +99,7 @@ namespace ebookbrowser.Tests
             obmeNo.NameValueCategories links = new obmeNo.NameValueCategories();
             links.Add("A", "Next", "Next");
             links.Add("A", "", "<img src=\"next.gif\">");
-            using (TemplateBrowserOnly w = Open(Page("http://127.0.0.1/book/1.html")))
+            using (TemplateBrowserOnly w = BrowserWindowTests.Open(Page("http://127.0.0.1/book/1.html")))
             {
                 object[] shown = null;
                 int pick = -2;
@@ -143,7 +123,7 @@ namespace ebookbrowser.Tests
         [Fact]
         public void AutoScrollWindowValueSetsTheScrollTimer()
         {
-            using (TemplateBrowserOnly w = Open(Page("http://127.0.0.1/book/1.html")))
+            using (TemplateBrowserOnly w = BrowserWindowTests.Open(Page("http://127.0.0.1/book/1.html")))
             {
                 autoscroll speed = Field<autoscroll>(w, "AutoScrollFrm");
                 System.Windows.Forms.Timer timer2 = Field<System.Windows.Forms.Timer>(w, "timer2");
@@ -168,7 +148,7 @@ namespace ebookbrowser.Tests
         public void PagePropertiesShownAndKeptUpToDate()
         {
             HTMLDoc page = Page("http://127.0.0.1/book/1.html");
-            using (TemplateBrowserOnly w = Open(page))
+            using (TemplateBrowserOnly w = BrowserWindowTests.Open(page))
             {
                 PageProperties props = Field<PageProperties>(w, "PagePropertiesFrm");
                 ListView list = Find<ListView>(props, "lvProperties");
@@ -221,7 +201,7 @@ namespace ebookbrowser.Tests
                 serve.IsBackground = true;
                 serve.Start();
 
-                using (TemplateBrowserOnly w = Open(Page(url)))
+                using (TemplateBrowserOnly w = BrowserWindowTests.Open(Page(url)))
                 {
                     string source = null, text = null, tab = null, textTab = null;
                     Answering<HTMLEditor>(() => w.ViewSource(TemplateBrowserOnly.EditorViewerTypes.HTML), f =>

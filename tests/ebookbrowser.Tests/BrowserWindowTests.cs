@@ -17,7 +17,7 @@ namespace ebookbrowser.Tests
         /// new, AppProperties (the shipped settings file, one value per name), HTMLDocItem,
         /// NavigateTo, Pronounce, BadWords, CurWin, then Initialize once; then shown.
         /// </summary>
-        static TemplateBrowserOnly Open(HTMLDoc page, params string[] settings)
+        internal static TemplateBrowserOnly Open(HTMLDoc page, params string[] settings)
         {
             obmeNo.NameValueCategories app = new obmeNo.NameValueCategories();
             app.UseUniqueNamePerCategory = true;
@@ -28,7 +28,7 @@ namespace ebookbrowser.Tests
             TemplateBrowserOnly w = new TemplateBrowserOnly();
             w.AppProperties = app;
             w.HTMLDocItem = page;
-            w.NavigateTo = "http://example.com/book/1.html";
+            w.NavigateTo = page.URL;
             w.Pronounce = new obmeNo.NameValueCategories();
             w.BadWords = new obmeNo.NameValueCategories();
             w.CurWin = new CurrentWindows();
