@@ -1709,7 +1709,9 @@ namespace ebookbrowser
 
         private void toolStripMenuItem10_Click(object sender, EventArgs e)
         {
-            textBox1.SelectAll();
+            // Mono's RichTextBox.SelectAll() selects nothing when the caret stands on an empty last line,
+            // so the whole text is selected by its length.
+            textBox1.Select(0, textBox1.TextLength);
         }
 
         private void toolStripMenuItem12_Click(object sender, EventArgs e)

@@ -280,14 +280,15 @@ namespace ebookbrowser.Tests
             File.WriteAllText(dir + "edit.txt", "abc");
             using (TemplateTextBoxOnly ed = OpenEditor(dir, dir + "edit.txt"))
             {
-                ed.textBox.Text = "abc";
+                // Select ALL with the caret at the end of the text.
+                ed.textBox.Text = "Line A.\nLine B.\n";
+                ed.textBox.Select(ed.textBox.TextLength, 0);
                 Click(ed, "toolStripMenuItem10");
-                Assert.Equal(3, ed.textBox.SelectionLength);
+                Assert.Equal(ed.textBox.Text, ed.textBox.SelectedText);
                 Click(ed, "toolStripMenuItem12");
-                Assert.Equal("abc", Clipboard.GetText());
-                ed.textBox.Select(3, 0);
+                ed.textBox.Select(ed.textBox.TextLength, 0);
                 Click(ed, "toolStripMenuItem13");
-                Assert.Equal("abcabc", ed.textBox.Text.TrimEnd());
+                Assert.Equal("Line A.\nLine B.\nLine A.\nLine B.", ed.textBox.Text.TrimEnd());
 
                 // timer1 keeps the menu's check mark in step with the box.
                 Pump(300);
