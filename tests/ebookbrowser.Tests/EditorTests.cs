@@ -280,12 +280,13 @@ namespace ebookbrowser.Tests
             File.WriteAllText(dir + "edit.txt", "abc");
             using (TemplateTextBoxOnly ed = OpenEditor(dir, dir + "edit.txt"))
             {
-                // Select ALL with the caret at the end of the text.
+                // Select ALL with the caret on the empty last line.
                 ed.textBox.Text = "Line A.\nLine B.\n";
                 ed.textBox.Select(ed.textBox.TextLength, 0);
                 Click(ed, "toolStripMenuItem10");
                 Assert.Equal(ed.textBox.Text, ed.textBox.SelectedText);
                 Click(ed, "toolStripMenuItem12");
+                Assert.Equal("Line A.\nLine B.\n", Clipboard.GetText());
                 ed.textBox.Select(ed.textBox.TextLength, 0);
                 Click(ed, "toolStripMenuItem13");
                 Assert.Equal("Line A.\nLine B.\nLine A.\nLine B.", ed.textBox.Text.TrimEnd());
