@@ -145,7 +145,13 @@ namespace obmeNo
                             for (int i = 0; i < dt.Columns.Count; i++)
                             {
                                 DataColumnInfo dci = new DataColumnInfo();
-                                dci = (DataColumnInfo)dt.Columns[i];
+                                if (dt.Columns[i] is DataColumnInfo)
+                                    dci = (DataColumnInfo)dt.Columns[i];
+                                else
+                                {
+                                    dci.ColumnName = dt.Columns[i].ColumnName;
+                                    dci.DataType = dt.Columns[i].DataType;
+                                }
 
 								for (int j = 0; j <= dcPrimekeys.GetUpperBound(0); j++)
 								{
@@ -289,6 +295,7 @@ namespace obmeNo
                             Tables[TableName].Rows[RowIndex][ColumnPosition] = cValue;
                             Tables[TableName].Rows[RowIndex].EndEdit();
                             Tables[TableName].AcceptChanges();
+                            lResult = true;
                         }
                         else 
                             Err.SetErrors("Column Name [" + ColumnName + "] NOT found in Table: " + TableName);
@@ -298,6 +305,7 @@ namespace obmeNo
                         DataRow drNewRow = this.Tables[TableName].NewRow();
                         drNewRow[ColumnPosition] = cValue;
                         this.Tables[TableName].Rows.Add(drNewRow);
+                        lResult = true;
                     }
                 }
             }
@@ -345,7 +353,7 @@ namespace obmeNo
                 if (TableName.Trim() != "" && nvp.Count > 0)
                 {
                     bool lUpdateTable = false;
-                    int FIELDIndex = 0;
+                    int FIELDIndex = -1;
                     int ROWIndex = BeginRowIndex;
                     int COLPos = -1;
 
@@ -365,7 +373,7 @@ namespace obmeNo
 								FIELDIndex = 0;
 							}
 
-							if ((EndRowIndex < (i + ROWIndex)))
+							if ((EndRowIndex < ROWIndex))
 							{
 								// Break if no more elements to put...
 								break;
@@ -387,7 +395,7 @@ namespace obmeNo
 					else if (BeginRowIndex < 0)
 					{
 						DataRow drNewRow = this.Tables[TableName].NewRow();
-						FIELDIndex = -1;
+						FIELDIndex = 0;
 
 						for (int i = 0; i < nvp.Count; i++)
 						{
@@ -395,8 +403,6 @@ namespace obmeNo
 							if (FIELDIndex == FieldCount)
 							{
 								ROWIndex++;
-								FIELDIndex = 0;
-								drNewRow = this.Tables[TableName].NewRow();
 
 								nvpElement.Reset();
 								nvpElement = nvp.GetItem(i);
@@ -413,6 +419,9 @@ namespace obmeNo
 
 									lUpdateTable = true;				
 								}
+
+								FIELDIndex = 0;
+								drNewRow = this.Tables[TableName].NewRow();
 							}
 							else
 							{
@@ -431,6 +440,7 @@ namespace obmeNo
                     if (lUpdateTable)
                     {
                         Tables[TableName].AcceptChanges();
+                        lResult = true;
                     }
                 }
             }
@@ -533,6 +543,8 @@ namespace obmeNo
                         }
                     }
 
+                    lResult = true;
+
                     #endregion
                 }
             }
@@ -593,7 +605,8 @@ namespace obmeNo
                         string InsertString = ReplaceSQLStringValues(i, insertString);
                         string CmdString = string.Empty;
 
-                        lResult = true;
+                        if (i == 0)
+                            lResult = true;
 
                         if (gen.CBool(dat.GetSQLCount(SQLString)))
                         {
@@ -691,9 +704,10 @@ namespace obmeNo
 
                         string lDelimiter = " ,')";
 
-                        for (i = 0; i < strReturn.Length; i++)
+                        // the end of the statement also ends a variable
+                        for (i = 0; i <= strReturn.Length; i++)
                         {
-                            txt = strReturn.Substring(i, 1);
+                            txt = (strReturn + " ").Substring(i, 1);
 
                             if (txt.CompareTo("@")==0)
                             {

@@ -1123,7 +1123,9 @@ namespace obmeNo {
 									break;
 								case ColumnInfoTypes.ReturnAsDataColumnInfo:
 									DataColumnInfo dCI		= new DataColumnInfo();
-									dCI						= (DataColumnInfo)(object)c;
+									dCI.ColumnName			= c.ColumnName;
+									dCI.DataType			= c.DataType;
+									dCI.AllowDBNull			= c.AllowDBNull;
 									rlist.Add(dCI);
 									break;
 							}

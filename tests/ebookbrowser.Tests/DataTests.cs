@@ -57,18 +57,39 @@ namespace ebookbrowser.Tests
             Assert.Equal(new[] { "people" }, dc.GetTables().Cast<string>());
             Assert.Equal(new[] { "name", "age" }, dc.GetColumns("people").Cast<DataColumnInfo>().Select(c => c.ColumnName));
             Assert.Equal(1, dc.GetColumnOrdinalPosition("people", "AGE"));
-            dc.PutData("people", -1, "name", "Ann");
-            dc.PutData("people", 0, "age", 30);
+            Assert.True(dc.PutData("people", -1, "name", "Ann"));
+            Assert.True(dc.PutData("people", 0, "age", 30));
             Assert.Equal(new object[] { "Ann", 30 }, dc.Tables["people"].Rows[0].ItemArray);
 
             NameValueCategories row = new NameValueCategories();
             row.Add("0", "name", "Anna");
             row.Add("0", "age", 31);
-            dc.PutData("people", row, DataContainer.PutDataNameValueCateogriesTypes.UpdateInsertALL);
+            Assert.True(dc.PutData("people", row, DataContainer.PutDataNameValueCateogriesTypes.UpdateInsertALL));
             Assert.Equal(new object[] { "Anna", 31 }, dc.Tables["people"].Rows[0].ItemArray);
             // Without a database the column types come from nowhere, so every value is quoted as text.
             Assert.Equal("select * from people where name='Anna' and age='31'",
                 dc.ReplaceSQLStringValues(0, "select * from people where name=<name> and age=<age>"));
+            Assert.Equal("select * from people where name='Anna'", dc.ReplaceSQLStringValues(0, "select * from people where name=@name"));
+            DataTable towns = new DataTable("towns");
+            towns.Columns.Add("town");
+            dc.Tables.Add(towns);
+            Assert.Equal(new[] { "town" }, dc.GetColumns("towns").Cast<DataColumnInfo>().Select(c => c.ColumnName));
+            Assert.False(dc.HasError, dc.ErrorMessage);
+        }
+
+        [Fact]
+        public void DataContainerPutsRowsOfNameValuePairs()
+        {
+            DataContainer dc = new DataContainer();
+            dc.CreateTable("people", new ArrayList { new DataColumnInfo { ColumnName = "name" }, new DataColumnInfo { ColumnName = "age", DataType = typeof(int) } });
+            NameValuePairs rows = new NameValuePairs { useUniqueNames = false };
+            rows.Add("name", "Ann"); rows.Add("age", 30); rows.Add("name", "Bob"); rows.Add("age", 5);
+            Assert.True(dc.PutData("people", -1, 0, 2, rows));
+            Assert.Equal(new[] { "Ann", "Bob" }, dc.Tables["people"].Rows.Cast<DataRow>().Select(r => r["name"]));
+            NameValuePairs change = new NameValuePairs { useUniqueNames = false };
+            change.Add("name", "Anna"); change.Add("age", 31); change.Add("name", "Bert"); change.Add("age", 6);
+            Assert.True(dc.PutData("people", 0, 0, 2, change));
+            Assert.Equal(new object[] { "Anna", 31, "Bert", 6 }, dc.Tables["people"].Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
             Assert.False(dc.HasError, dc.ErrorMessage);
         }
 
