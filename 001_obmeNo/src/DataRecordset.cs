@@ -207,27 +207,27 @@ namespace obmeNo
 				{
 					if( dr.ItemArray.GetUpperBound(0) == Rows[0].ItemArray.GetUpperBound(0) )
 					{
-						for( int i = 0; i < dr.ItemArray.GetUpperBound(0);i++ )
+						for( int i = 0; i <= dr.ItemArray.GetUpperBound(0);i++ )
 						{
-							Rows[RowIndex].ItemArray.SetValue( dr.ItemArray.GetValue( i ), i );
+							Rows[RowIndex][i] = dr.ItemArray.GetValue( i );
 						}
 					}
 					else
 					{
-						for( int i = 0; i < dr.ItemArray.GetUpperBound(0);i++ )
+						for( int i = 0; i <= dr.ItemArray.GetUpperBound(0);i++ )
 						{
-							DataColumn dc = (DataColumn)dr.ItemArray[i];
+							DataColumn dc = dr.Table.Columns[i];
 							int iPos = GetColumnPosition(dc.ColumnName);
 							if( IsValidColumnElement( iPos ) )
 							{
-								Rows[RowIndex].ItemArray.SetValue( dr.ItemArray.GetValue( i ), iPos );
+								Rows[RowIndex][iPos] = dr.ItemArray.GetValue( i );
 							}
 						}
 
 					}
 
 				}
-				else if( dr.ItemArray.GetUpperBound(0) == Rows[0].ItemArray.GetUpperBound(0) )
+				else if( dr.ItemArray.GetUpperBound(0) == Columns.Count - 1 )
 				{
 					Rows.Add( dr );
 				}
@@ -235,13 +235,13 @@ namespace obmeNo
 				{
 					DataRow temp = NewRow();
 
-					for( int i = 0; i < dr.ItemArray.GetUpperBound(0);i++ )
+					for( int i = 0; i <= dr.ItemArray.GetUpperBound(0);i++ )
 					{
-						DataColumn dc = (DataColumn)dr.ItemArray[i];
+						DataColumn dc = dr.Table.Columns[i];
 						int iPos = GetColumnPosition(dc.ColumnName);
 						if( IsValidColumnElement( iPos ) )
 						{
-							temp.ItemArray.SetValue( dr.ItemArray.GetValue( i ), iPos );
+							temp[iPos] = dr.ItemArray.GetValue( i );
 						}
 					}
 					
@@ -308,7 +308,10 @@ namespace obmeNo
 						string sInsert = ReplaceSQLStringValues( iCount, insertString );
 
 						string sWorkSQL = String.Empty;
-						bRetVal = true;
+						if( iCount == 0 )
+						{
+							bRetVal = true;
+						}
 
 						//-- Make sure there is a row to update.
 						if( gen.CBool( dat.GetSQLCount( sSelect ) ) )
@@ -620,9 +623,10 @@ namespace obmeNo
 					string EndOfVariableDelimiters = " ,')";
 
 					//-- Parse the source and build the RET Value return.
-					for( i = 0; i < workSQL.Length; i++ )
+					//-- The end of the statement also ends a variable.
+					for( i = 0; i <= workSQL.Length; i++ )
 					{
-						workStr = workSQL.Substring( i, 1);
+						workStr = ( workSQL + " " ).Substring( i, 1);
 						if( workStr.CompareTo("@") == 0 )
 						{
 							bStartSearch = true;

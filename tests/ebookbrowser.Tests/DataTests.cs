@@ -112,6 +112,33 @@ namespace ebookbrowser.Tests
             Assert.Equal(new[] { rs.Rows[0], rs.Rows[1] }, rs.GetDataRows(0, 1).Cast<DataRow>());
             Assert.Equal("update people set age='30' where name='Ann'", rs.ReplaceSQLStringValues(0, "update people set age=<age> where name=<name>"));
             Assert.Equal("insert into people values ('Bob', '5')", rs.ReplaceSQLStringValues(1, "insert into people values (@name, @age)"));
+            Assert.Equal("update people set age='30' where name='Ann'", rs.ReplaceSQLStringValues(0, "update people set age=@age where name=@name"));
+            Assert.False(rs.HasError, rs.ErrorMessage);
+        }
+
+        [Fact]
+        public void DataRecordsetTakesWholeRows()
+        {
+            DataRecordset rs = new DataRecordset { TableName = "people" };
+            rs.Columns.Add("name");
+            rs.Columns.Add("age", typeof(int));
+            DataRow first = rs.GetEmptyDataRow();
+            first["name"] = "Ann";
+            first["age"] = 30;
+            rs.PutData(-1, first);
+            DataRow copy = rs.GetEmptyDataRow();
+            copy["name"] = "Bob";
+            copy["age"] = 5;
+            rs.PutData(0, copy);
+            Assert.Equal(new object[] { "Bob", 5 }, rs.Rows[0].ItemArray);
+            // A row of another shape goes in by its column names.
+            DataTable other = new DataTable();
+            other.Columns.Add("age", typeof(int));
+            DataRow part = other.NewRow();
+            part["age"] = 7;
+            rs.PutData(0, part);
+            rs.PutData(-1, part);
+            Assert.Equal(new object[] { "Bob", 7, DBNull.Value, 7 }, rs.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
             Assert.False(rs.HasError, rs.ErrorMessage);
         }
     }
