@@ -788,11 +788,12 @@ namespace obmeNo
                             }
                         }
 
-                        // If an /A: switch is already present, " -D" is appended after it.
-                        // Otherwise a separate /A:-D is added to exclude folders.
+                        // If an /A: switch is already present (it is the last switch so far),
+                        // "-D" is joined to it, as in /A:H-D. Otherwise a separate /A:-D is added
+                        // to exclude folders.
                         if (gp.FilesONLY && sCmdLine.IndexOf("/A:") > -1)
                         {
-                            sCmdLine += " -D";
+                            sCmdLine += "-D";
                         }
                         else if (gp.FilesONLY)
                         {
@@ -825,9 +826,9 @@ namespace obmeNo
                     String tmpFile = GetUniqueFileName(tmpPath, "out");
 
                     String Contents = "@echo off" + gen.CRLF;
-                    // The output file path is quoted so that paths with spaces survive the
-                    // redirect.
-                    Contents += "DIR " + sCmdLine + " > \"" + tmpFile + "\"" + gen.CRLF;
+                    // The drive, path and search pattern and the output file path are quoted so
+                    // that paths with spaces survive.
+                    Contents += "DIR \"" + StripCommandChars(gp.DrivePathSearchPattern.Trim()) + "\"" + sCmdLine + " > \"" + tmpFile + "\"" + gen.CRLF;
                     Contents += "@exit";
 
                     // A marker is written to the output file first. If DIR never overwrites it,
@@ -1390,11 +1391,12 @@ namespace obmeNo
                                             i_nvh.Name = gen.GetDefaultValue(names[0], "NoName").ToString();
                                             i_nvh.Value = gen.GetDefaultValue(names[1], String.Empty).ToString();
 
-                                            // This walks down only when the level went up compared
-                                            // with the previous header. For each level from 2
-                                            // upward, it steps into the child whose index is
-                                            // stored in Hierarchy.
-                                            if (curLevel < curHierLevelDown)
+                                            // This starts at the top-level item and, for a header
+                                            // deeper than level 2, steps for each level from 2
+                                            // upward into the child whose index is stored in
+                                            // Hierarchy.
+                                            curNVH = nvh;
+                                            if (curLevel > 2)
                                             {
                                                 for (int i = 2; i < curLevel; i++)
                                                 {

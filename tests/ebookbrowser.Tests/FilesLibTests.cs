@@ -21,13 +21,17 @@ namespace ebookbrowser.Tests
         [Fact]
         public void ReadINIFileReadsCategoriesItemsAndContinuationLines()
         {
-            File.WriteAllText(F("app.ini"), "// comment\n[Main]\nName=Alpha\nText=line one\nline two\nline three\nEq=a=b=c\n[[Sub]]\nx=1\n[Other]\nk=v\n");
+            File.WriteAllText(F("app.ini"), "// comment\n[Main]\nName=Alpha\nText=line one\nline two\nline three\nEq=a=b=c\n[[Sub]]\nx=1\n[[[Deep]]]\ny=2\n[[Sub2]]\nz=3\n[Other]\nk=v\n");
             NameValueCategories ini = FIL.ReadINIFile(F("app.ini"));
             Assert.Equal(4, ini.Count);
             Assert.Equal("line one\r\nline two\r\nline three", ini.GetItemValueByCategoryName("Main", "Text"));
             Assert.Equal("a=b=c", ini.GetItemValueByCategoryName("Main", "Eq"));
             NameValueCategoryBase sub = (NameValueCategoryBase)ini.GetItem("Main", "Eq").Properties[0];
             Assert.Equal("Sub x=1", sub.Category + " " + sub.Name + "=" + sub.Value);
+            // a deeper header's items go under the item of the header above it
+            Assert.Equal(2, ini.GetItem("Main", "Eq").Properties.Count);
+            NameValueCategoryBase deep = (NameValueCategoryBase)((NameValueCategory)sub).Properties[0];
+            Assert.Equal("Deep y=2", deep.Category + " " + deep.Name + "=" + deep.Value);
             Assert.Equal("v", ini.GetItemValueByCategoryName("Other", "k"));
         }
 
