@@ -367,8 +367,8 @@ namespace obmeNo
                         SearchTypes sT = new SearchTypes();
                         sT.SearchType = GetItemTypes.byCategory;
                         sT.SearchValue = N.Category;
-                        // When the flag is false, SearchTypeSearch keeps its default, so
-                        // GetSearchItemIndex uses ExistIn instead of IsDuplicate for this
+                        // When the flag is false, SearchTypeSearch keeps its default,
+                        // AbsoluteMatch, so GetSearchItemIndex still uses IsDuplicate for this
                         // criterion.
                         if (this.CategoryIsCaseSensitive)
                             sT.SearchTypeSearch = SearchTypes.GetSearchTypes.AbsoluteMatch;
@@ -1561,8 +1561,8 @@ namespace obmeNo
         /// <param name="Name">String value to be compared on the Name</param>
         public void RemoveByCategoryName(string Category,string Name)
         {
-            // No SearchTypeSearch is set, so GetSearchItemIndex uses ExistIn for both criteria,
-            // with case decided by the collection flags.
+            // No SearchTypeSearch is set, so both criteria keep the default AbsoluteMatch, with
+            // case decided by the collection flags.
             ArrayList sItem = new ArrayList();
             bool found = false;
             if (!this.genbe.IsEmpty(Category))
@@ -1831,10 +1831,9 @@ namespace obmeNo
                                 switch(ssType)
                                 {
                                     case SortTypes.Ascending:
-                                        // Only the incoming value has a null guard. A placed row
-                                        // with a null Value throws, and the exception is recorded
-                                        // with the list left unsorted.
-                                        if(valItem.CompareTo(sortedItem.Value.ToString())>0)
+                                        // A null Value, incoming or placed, compares as an empty
+                                        // string.
+                                        if(valItem.CompareTo(Convert.ToString(sortedItem.Value))>0)
                                         {
                                             continue;
                                         }
@@ -1845,7 +1844,7 @@ namespace obmeNo
                                         }
                                         break;
                                     case SortTypes.Descending:
-                                        if(valItem.CompareTo(sortedItem.Value.ToString())<0)
+                                        if(valItem.CompareTo(Convert.ToString(sortedItem.Value))<0)
                                         {
                                             continue;
                                         }

@@ -62,6 +62,11 @@ namespace ebookbrowser.Tests
             Assert.Equal(new[] { "almond", "banana", "carrot", "Pea", "pecan" }, Names(n));
             n.Sort(NameValueCategories.SortFieldTypes.Value, NameValueCategories.SortTypes.Descending);
             Assert.Equal(new[] { "banana", "almond", "carrot", "Pea", "pecan" }, Names(n));
+            // a row without a value sorts as an empty value, wherever it is placed
+            n.Add("Nut", "cashew", null);
+            n.Sort(NameValueCategories.SortFieldTypes.Name);
+            n.Sort(NameValueCategories.SortFieldTypes.Value);
+            Assert.Equal(new[] { "cashew", "pecan", "Pea", "carrot", "almond", "banana" }, Names(n));
 
             NameValueCategories unique = new NameValueCategories { UseUniqueNamePerCategory = true };
             unique.Add("Fruit", "apple", "green");
