@@ -880,7 +880,7 @@ namespace ebookbrowser
 													case "id":
 														int tmpID = gen.GetNumber(config[1]);
 														//id must be unique so lets check
-														if (GetElementByID(tmpID) <= 0)
+														if (GetElementByID(tmpID) < 0)
 															iDoc.ID = tmpID;
 														break;
 													case "url":

@@ -96,7 +96,7 @@ namespace ebookbrowser.Tests
         }
 
         [Fact]
-        public void ReadINIMergesByURLAndIDAndDropsEntriesWithoutURLOrBrowserType()
+        public void ReadINIMergesByURLRenumbersATakenIDAndDropsEntriesWithoutURLOrBrowserType()
         {
             string dir = TempDir();
             try
@@ -111,14 +111,20 @@ namespace ebookbrowser.Tests
                 HTMLDocs docs = new HTMLDocs();
                 docs.ReadINI(file);
 
-                Assert.Equal(1, docs.Count);
-                HTMLDoc only = docs.GetItemByElement(0, false);
-                Assert.Equal("Last", only.Name);
-                Assert.Equal(HTMLDoc.HTMLDocsTypes.Bookmarks, only.BrowserType);
+                Assert.Equal(2, docs.Count);
+                HTMLDoc first = docs.GetItemByElement(0, false);
+                Assert.Equal("First again", first.Name);
+                Assert.Equal(HTMLDoc.HTMLDocsTypes.Library, first.BrowserType);
+                // the ID of the first entry in the list is taken, so the last entry gets one of its own
+                HTMLDoc last = docs.GetItemByElement(1, false);
+                Assert.Equal("Last", last.Name);
+                Assert.Equal(HTMLDoc.HTMLDocsTypes.Bookmarks, last.BrowserType);
+                Assert.NotEqual(first.ID, last.ID);
 
                 // a page added after reading gets an ID of its own
                 int id = docs.AddHTMLDoc(Page("New", "http://a.org/new", HTMLDoc.HTMLDocsTypes.History), HTMLDocs.AddHTMLDocTypes.byURL);
-                Assert.NotEqual(only.ID, id);
+                Assert.NotEqual(first.ID, id);
+                Assert.NotEqual(last.ID, id);
             }
             finally
             {
