@@ -274,8 +274,10 @@ namespace ebookbrowser
 					
 					SpeechVoiceSpeakFlags Flags = 0;
 					// The call returns at once; the timer then tracks when speech ends. Any
-					// previous output is purged first.
-					Flags = SpeechVoiceSpeakFlags.SVSFlagsAsync | SpeechVoiceSpeakFlags.SVSFPurgeBeforeSpeak | SpeechVoiceSpeakFlags.SVSFNLPSpeakPunc;
+					// previous output is purged first. The engine speaks punctuation only when
+					// SpeakPuncuation is on.
+					Flags = SpeechVoiceSpeakFlags.SVSFlagsAsync | SpeechVoiceSpeakFlags.SVSFPurgeBeforeSpeak;
+					if (m_speakPuncuation) Flags |= SpeechVoiceSpeakFlags.SVSFNLPSpeakPunc;
 
 					if (tmrSpeaking.Enabled == false)
 						tmrSpeaking.Enabled = true ;

@@ -71,6 +71,12 @@ namespace ebookbrowser.Tests
                 spk.StopSpeaking();
                 Assert.True(WaitFor(() => !spk.IsSpeaking && ProcessState(pid) == "gone"));
                 Assert.False(spk.HasError, spk.ErrorMessage);
+
+                File.Delete(engine + ".pid");
+                spk.SpeakPuncuation = false;
+                spk.SpeakText("one, two.");
+                Assert.True(WaitFor(() => File.Exists(engine + ".pid")));
+                Assert.DoesNotContain("--punct", File.ReadAllText(engine + ".args"));
             }
             finally
             {
