@@ -41,8 +41,8 @@ namespace ebookbrowser
         // generic library
         private obmeNo.GenericLib gen = new obmeNo.GenericLib();
         /// <summary>
-        /// Used both inside SoftEncrypt and directly on row values when EncryptData is set, and its
-        /// errors are folded into srErrorMessage.
+        /// Used inside SoftEncrypt when EncryptData is set, and its errors are folded into
+        /// srErrorMessage.
         /// </summary>
         private obmeNo.Transposition tran = new obmeNo.Transposition();
 
@@ -500,10 +500,6 @@ namespace ebookbrowser
                             {
                                 // A DBNull cell gives an empty string through ToString.
                                 field_value = dr.ItemArray.GetValue(k).ToString();
-                                if (this.m_encryptData)
-                                {
-                                    field_value = tran.SoftEncrypt(field_value);
-                                }
                                 // The row field name is row then column index, so row 2, column 0
                                 // is "2_0". The indexes restart for every table, so the receiver
                                 // can only tell which table a row belongs to by its place in the

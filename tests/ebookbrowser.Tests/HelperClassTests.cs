@@ -114,6 +114,7 @@ namespace ebookbrowser.Tests
             string secret = ComposePage(true);
             Assert.Contains("name='username' value='" + tran.SoftEncrypt("u") + "'", secret);
             Assert.Contains("name='0_0_1' value='" + tran.SoftEncrypt("v2") + "'", secret);
+            Assert.Contains("name='0_1' value='" + tran.SoftEncrypt("Ann") + "'", secret);
             Assert.Contains("<textarea name='content'>" + tran.SoftEncrypt("<b>text</b>") + "</textarea>", secret);
             Assert.DoesNotContain("'Ann'", secret);
 
