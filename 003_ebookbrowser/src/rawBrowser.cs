@@ -79,6 +79,9 @@ namespace ebookbrowser
             {
                 m_webBrowser = value;
                 webBrowser1 = m_webBrowser;
+                // The given browser reports its loads here too, so PrintDoc waits for its page.
+                webBrowser1.Navigating += new WebBrowserNavigatingEventHandler(this.webBrowser1_Navigating);
+                webBrowser1.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(this.webBrowser1_DocumentCompleted);
                 frmSelection = 3;
             }
         }
@@ -95,10 +98,10 @@ namespace ebookbrowser
         {
             if (!gen.IsEmpty(m_HTMLDocumentText))
             {
+                // Setting DocumentText loads the text like a navigation, and DocumentCompleted
+                // sets the flag again, so PrintDoc waits for this page.
+                m_DocumentComplete = false;
                 webBrowser1.DocumentText = m_HTMLDocumentText;
-                // Setting DocumentText counts as already complete, so PrintDoc does not wait for
-                // it.
-                m_DocumentComplete = true;
             }
             else if (!gen.IsEmpty(m_URL))
             {

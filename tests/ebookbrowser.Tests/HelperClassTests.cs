@@ -127,6 +127,50 @@ namespace ebookbrowser.Tests
             }
         }
 
+        // This machine's WebBrowser has no engine: the test reports the page done as the engine
+        // would, and Mono's Print, which is not implemented, shows that printing was reached.
+        private static void ReportPageDone(WebBrowser browser)
+        {
+            typeof(WebBrowser).GetMethod("OnDocumentCompleted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(browser, new object[] { new WebBrowserDocumentCompletedEventArgs(new Uri("about:blank")) });
+        }
+
+        [Fact]
+        public void RawBrowserPrintsOnceItsPageHasLoaded()
+        {
+            using (rawBrowser raw = new rawBrowser())
+            using (Timer giveUp = new Timer())
+            {
+                giveUp.Interval = 500;
+                giveUp.Tick += delegate { raw.IsActive = false; };
+                raw.HTMLDocumentText = "<html><body>Page</body></html>";
+                raw.Initialize();
+                giveUp.Start();
+                Stopwatch watch = Stopwatch.StartNew();
+                raw.PrintDoc("", "");
+                Assert.True(watch.ElapsedMilliseconds >= 400, "printed before the text had loaded");
+                giveUp.Stop();
+
+                raw.IsActive = true;
+                ReportPageDone(raw.WebBrowser);
+                Assert.Throws<NotImplementedException>(() => raw.PrintDoc("", ""));
+            }
+
+            // a browser handed in reports its own page
+            using (rawBrowser raw = new rawBrowser())
+            using (Timer giveUp = new Timer())
+            {
+                giveUp.Interval = 2000;
+                giveUp.Tick += delegate { raw.IsActive = false; };
+                raw.WebBrowser = new WebBrowser();
+                raw.URL = "about:blank";
+                raw.Initialize();
+                ReportPageDone(raw.WebBrowser);
+                giveUp.Start();
+                Assert.Throws<NotImplementedException>(() => raw.PrintDoc("", ""));
+            }
+        }
+
         [Fact]
         public void ClsUserInfoGivesUserAndComputerValuesAsANameValueList()
         {
