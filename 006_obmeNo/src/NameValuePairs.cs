@@ -175,10 +175,10 @@ namespace obmeNo
                 
                 if (useUniqueNames && IsValidElement(i))
                 {
-                    // Remove before Insert so the index i is still in range and the list length
-                    // stays the same.
-                    this.RemoveAT(i);
+                    // Insert before Remove so the index i is still in range when the match is the
+                    // last entry, and the list length stays the same.
                     this.Insert(n, i);
+                    this.RemoveAT(i + 1);
                 }
                 else if (IsValidElement(i) && AllowInserts)
                 {

@@ -119,7 +119,7 @@ namespace ebookbrowser.Tests
         public void PairsAreAddedFoundSortedAndRemoved()
         {
             NameValuePairs p = new NameValuePairs();
-            p.Add("b", "3"); p.Add("a", "20"); p.Add("c", "100"); p.Add(" B ", "5");
+            p.Add("b", "3"); p.Add("a", "20"); p.Add("c", "1"); p.Add(" B ", "5"); p.Add("c", "100");
             Assert.Equal(new[] { "B", "a", "c" }, p.GetNames().Cast<string>());
             Assert.Equal(new[] { 1, 2 }, new[] { p.ItemExists("A"), p.ItemExists((object)"100") });
             Assert.Equal("5", p.GetItemValue("b"));
