@@ -79,15 +79,12 @@ namespace obmeNo
 
 				if(!IsEmpty(TempSource))
 				{
-					// The source is lowered but tagname is not, so a tagname with capitals is
-					// never found. When IndexOf returns -1 begin becomes tagname.Length - 1, which
-					// is still positive for names of two or more characters, so the scan then
-					// starts near the front of the source.
-					int begin = TempSource.ToLower().IndexOf(tagname) + tagname.Length;
+					// Source and tagname are both lowered, so the name matches in any case. When
+					// IndexOf returns -1 begin becomes tagname.Length - 1.
+					int begin = TempSource.ToLower().IndexOf(tagname.ToLower()) + tagname.Length;
 
-					// Only an empty tagname with no match reaches zero or less here; every other
-					// miss still enters the scan.
-					if (begin > 0)
+					// A name that is empty or not found never enters the scan.
+					if (begin > 0 && begin >= tagname.Length)
 					{
 						int quoteCount = 0;
 						int startAt = 0;
@@ -1057,13 +1054,13 @@ namespace obmeNo
 		/// <returns>Value as Int32. -1 if fails.</returns>
 		public int GetNumber(object Value)
 		{
-			// -1 is returned only for empty input. A non-numeric value returns 0, the default
-			// passed on below, so 0 cannot be told apart from a real zero.
+			// -1 is returned for empty input and, as the default passed on below, for a
+			// non-numeric value.
 			int retVal = -1;
 
 			if (!IsEmpty(Value))
 			{
-				retVal = GetNumber(Value.ToString(), 0);
+				retVal = GetNumber(Value.ToString(), -1);
 			}	
 
 			return retVal;
