@@ -199,7 +199,8 @@ namespace obmeNo
 				{
 					myProcInfo = new System.Diagnostics.ProcessStartInfo(oneProcessName);
 				}
-				prc = new System.Diagnostics.Process();
+				// The modules are read from the running process of that name.
+				prc = System.Diagnostics.Process.GetProcessesByName(oneProcessName)[0];
 				prc.StartInfo = myProcInfo;
 				myModules = prc.Modules;
 				for  (int i=0;i<myModules.Count;i++)
@@ -1008,7 +1009,7 @@ namespace obmeNo
 				{
 					SplitChar = m_splitcharacter;
 				}
-				if (!IsEmpty(Source) && !IsEmpty(SplitChar))
+				if (!IsEmpty(Source) && !IsEmpty(SplitChar) && ExistIn(Source, SplitChar))
 				{
 					if(ExistIn(Source, SplitChar))
 					{
@@ -1057,8 +1058,8 @@ namespace obmeNo
 				}
 				else 
 				{
-					// Without a usable separator, the whole source comes back as a single entry,
-					// trimmed if TrimEach is true.
+					// Without a usable separator in the source, the whole source comes back as a
+					// single entry, trimmed if TrimEach is true.
 					if (!IsEmpty(Source))
 					{
 						if(TrimEach)
@@ -1236,7 +1237,7 @@ namespace obmeNo
 							}
 						}
 					}
-                    if(!IsEmpty(CurBeginChar) && IsEmpty(CurEndChar))
+                    if(IsEmpty(CurBeginChar) && !IsEmpty(CurEndChar))
                     {
                         CurBeginCharLy = 0;
                         switch (fiType)
@@ -1263,7 +1264,7 @@ namespace obmeNo
                                 }
                         }
                     }
-                    if (IsEmpty(CurBeginChar) && !IsEmpty(CurEndChar))
+                    if (!IsEmpty(CurBeginChar) && IsEmpty(CurEndChar))
                     {
                         CurEndCharLy = xRet.Length;
                         switch (fiType)
@@ -1390,7 +1391,7 @@ namespace obmeNo
 						bool blank = IsEmpty(BeginChar);
 						bool blankEnd = IsEmpty(EndChar);
 						int first = 0;
-						int last = retStr.Length;
+						int last = retStr.Length - 1;
 						do 
 						{
 							if (!blank) 
@@ -1401,11 +1402,13 @@ namespace obmeNo
 							{ 
 								last = retStr.IndexOf(EndChar);
 							}
-							// An end marker not found (-1) or one before the begin marker stops
-							// the loop. This is also how it ends once every pair has been masked.
-							if (last <= first) break;
+							// No begin marker left, an end marker not found (-1) or one before the
+							// begin marker stops the loop. This is also how it ends once every pair
+							// has been masked.
+							if (first < 0 || last <= first) break;
 							// The length is last - first + 1, so the span includes the first
-							// character of EndChar. ReplaceChar was cut to one character above, so
+							// character of EndChar (or runs to the end of the source when EndChar
+							// is empty). ReplaceChar was cut to one character above, so
 							// the result keeps the source length: "a[bc]d" with "[", "]" and "*"
 							// gives "a****d".
 							string ext = retStr.Substring(first, last - first + 1);
@@ -1413,7 +1416,8 @@ namespace obmeNo
 							// the next begin marker, because the masked text no longer contains
 							// it.
 							retStr = retStr.Replace(ext, GetString(ReplaceChar, ext.Length));
-						} while (first > 0);
+						// A blank marker masks a single span, from the start or to the end.
+						} while (!blank && !blankEnd);
 					}
 				}
             }
@@ -1499,10 +1503,8 @@ namespace obmeNo
 				string ss = iURL.Trim();
 				if (!IsEmpty(ss))
 				{
-					// Substring(0, 7) needs at least seven characters. A shorter input throws and
-					// null is returned. The check goes through IsDuplicate, so it follows that
-					// method's comparison rules.
-					if (!IsDuplicate(ss.Substring(0, checkStr.Length), checkStr))
+					// An address that already starts with http:// or https:// (in any case) is kept.
+					if (!ss.ToLower().StartsWith(checkStr) && !ss.ToLower().StartsWith("https://"))
 					{
 						if(ss.Substring(0,1) == "/")
 						{

@@ -72,12 +72,22 @@ namespace ebookbrowser.Tests
         }
 
         [Fact]
+        public void GetRunningProcessListsTheModulesOfTheNamedProcess()
+        {
+            Assert.NotEmpty(gen.GetRunningProcess(System.Diagnostics.Process.GetCurrentProcess().ProcessName));
+            Assert.False(gen.HasError, gen.ErrorMessage);
+        }
+
+        [Fact]
         public void HtmlAndUrlTexts()
         {
             Assert.Equal("&lt;b&gt;x&nbsp;y&lt;/b&gt;", gen.HTMLEncode("<b>x y</b>"));
             Assert.Equal("a <b> c", gen.HTMLDeEncode("a&nbsp;&LT;b&gt;&nbsp;c"));
             Assert.Equal("T", gen.GetHTMLAttribute("<a href=\"x.htm\" title=\"T\">", "title"));
+            Assert.Equal("T|", gen.GetHTMLAttribute("<a href=\"x.htm\" title=\"T\">", "TITLE") + "|" + gen.GetHTMLAttribute("<a href=\"x.htm\">", "title"));
             Assert.Equal("http://www.example.com/a.htm", gen.MakeValidURI("www.example.com/a.htm").ToString());
+            Assert.Equal("https://www.example.com/a.htm", gen.MakeValidURI("https://www.example.com/a.htm").ToString());
+            Assert.Equal("http://ab.de/", gen.MakeValidURI("ab.de").ToString());
             Assert.True(gen.IsValidURI(new Uri("http://www.example.com/a.htm")));
         }
 
@@ -86,6 +96,7 @@ namespace ebookbrowser.Tests
         {
             Assert.Equal(new[] { "a", "b", "c" }, gen.Split("a, b ,c"));
             Assert.Equal(new[] { "a", "b", "", "c" }, gen.Split("a;b;;c;", ";", false).Cast<string>());
+            Assert.Equal(new[] { "abc" }, gen.Split("abc", ";", false).Cast<string>());
             Assert.Equal(new[] { "k", "v=w" }, gen.SplitOnce("k=v=w", "="));
             Assert.Equal(new[] { "k=v", "w" }, gen.SplitOnce("k=v=w", "=", GenericLib.SplitOnceTypes.FromRight));
             Assert.Equal("a|b", gen.ArrayListToString(new ArrayList { "a", "b" }, "|"));
@@ -97,9 +108,11 @@ namespace ebookbrowser.Tests
         public void ExtractFilterAndReplaceTexts()
         {
             Assert.Equal("bc", gen.Extract("a[bc]d", "[", "]"));
+            Assert.Equal("bc|ab", gen.Extract("a[bc", "[", "") + "|" + gen.Extract("ab]c", "", "]"));
             Assert.Equal("ad[bc]", gen.Extract("a[bc]d[bc]", "[", "]", GenericLib.ExtractTypes.RemoveExtraction, GenericLib.ExtractIncludes.IncludeBeginEndChar, ""));
             gen.ExtractReplaceForThreads("a[bc]d", "[", "]", "*");
             Assert.Equal("a****d", gen.ExtractReplaceResult);
+            Assert.Equal("***b***|a***", gen.ExtractReplace("[a]b[c]", "[", "]", "*") + "|" + gen.ExtractReplace("a[bc", "[", "", "*"));
             Assert.Equal("red", gen.ValidValues("the red car", new ArrayList { "blue", "red" }, GenericLib.ValidValuesTypes.ExistIn));
             Assert.Equal("abc", gen.FilterChars("a\tb\u00e9c"));
             Assert.Equal("a b c", gen.RemoveExtraCharacters("a   b  c"));
@@ -144,7 +157,7 @@ namespace ebookbrowser.Tests
             Assert.Equal(1, gen.ExistInArrayGetIndex(new ArrayList { "one", "two" }, "TWO ", GenericLibBE.ExistInTypes.SearchForIdentical));
             Assert.True(gen.ArrayInSource("the cat", new ArrayList { "dog", "cat" }));
             Assert.Equal(new[] { true, false, true }, new[] { gen.CBool("yes", true), gen.CBool("yes", false), gen.CBool("2", false) });
-            Assert.Equal(new[] { 42, -1 }, new[] { gen.GetNumber("42", -1), gen.GetNumber("4x", -1) });
+            Assert.Equal(new[] { 42, -1, 42, -1 }, new[] { gen.GetNumber("42", -1), gen.GetNumber("4x", -1), gen.GetNumber((object)"42"), gen.GetNumber((object)"4x") });
             Assert.Equal(5, gen.GetDefaultValue(15, 5, 1, 10));
             Assert.Equal(50, gen.RankMatchByPercent("ABCD", "ab"));
         }
