@@ -414,8 +414,9 @@ namespace ebookbrowser
 
                     // LoadEditor sets m_FileName only for a file it loads into the box, so a
                     // refused or handed-on file is never the one timer1 deletes when the box is
-                    // empty.
-                    LoadEditor(m_HTMLDocItem.URL);
+                    // empty. A stored item's URL carries the 'File: ' prefix, stripped as SaveFile
+                    // does.
+                    LoadEditor(m_HTMLDocItem.URL.Replace("File:", "").Trim());
                 }
 
                 // Sub-line character used by Shift+Enter in list mode; '-' if unset.
@@ -431,8 +432,8 @@ namespace ebookbrowser
 
         /// <summary>
         /// Fills the year list newest first. A YearBegin outside 1920-2020 becomes 1920, and a
-        /// YearEnd outside next year to 2020 becomes 2020. If begin still ends up after end, both
-        /// reset to 1920-2020.
+        /// YearEnd before next year becomes next year. If begin still ends up after end, both
+        /// reset to 1920 and next year.
         /// </summary>
         private void PutcboYears()
         {
@@ -441,8 +442,8 @@ namespace ebookbrowser
                 int YearB = gen.GetNumber(m_AppProperties.GetItemValueByCategoryName("Application", "YearBegin"));
                 int YearE = gen.GetNumber(m_AppProperties.GetItemValueByCategoryName("Application", "YearEnd"));
                 if (!gen.IsNumberInRange(YearB, 1920, 2020)) YearB = 1920;
-                if (!gen.IsNumberInRange(YearE, DateTime.Now.Year + 1, 2020)) YearE = 2020;
-                if (YearB > YearE) { YearB = 1920; YearE = 2020; }
+                if (!gen.IsNumberInRange(YearE, DateTime.Now.Year + 1, DateTime.MaxValue.Year)) YearE = DateTime.Now.Year + 1;
+                if (YearB > YearE) { YearB = 1920; YearE = DateTime.Now.Year + 1; }
                 // reload
                 System.Collections.ArrayList arrYear = new System.Collections.ArrayList();
                 int i = 0;
@@ -455,9 +456,9 @@ namespace ebookbrowser
                 for (i = 0; i < arrYear.Count; i++)
                 {
                     cboYear.Items.Add(arrYear[i].ToString());
-                    // Selecting the current year raises cboYear_SelectedIndexChanged, which
-                    // applies the combo's year to the selected date.
-                    if (gen.IsDuplicate(arrYear[i].ToString(), DateTime.Now.Year.ToString()))
+                    // Selecting the shown date's year raises cboYear_SelectedIndexChanged, which
+                    // applies the combo's year to the selected date, so the date keeps its year.
+                    if (gen.IsDuplicate(arrYear[i].ToString(), monthCalendar1.SelectionStart.Year.ToString()))
                         cboYear.SelectedIndex = i;
                 }
 
@@ -506,11 +507,11 @@ namespace ebookbrowser
                 int[] arr80Tabs = new int[20];
                 int i = 0;
                 int j = 0;
-                while (i <= 20)
+                while (j < 20)
                 {
                     i = i + 4;
                     arr80Tabs[j] = i;
-                    i++;
+                    j++;
                 }
                 textBox1.AcceptsTab = true;
                 textBox1.SelectionTabs = arr80Tabs;
@@ -653,8 +654,8 @@ namespace ebookbrowser
             {
                 // save the file just to be sure
                 obmeNo.clsFileInfo fInfo = FIL.GetFileInfo(m_FileName);
-                // The page handler prints from the file on disk, so the text box is written out
-                // first. .rtf keeps its rich format; every other extension is written as plain
+                // The text box is written out first. .rtf keeps its rich format; every other
+                // extension is written as plain text. The page handler prints the box's plain
                 // text.
                 switch (fInfo.Extension.ToLower())
                 {
@@ -731,9 +732,9 @@ namespace ebookbrowser
         }
 
         /// <summary>
-        /// Page handler for docToPrint. It reads m_FileName from disk, not the text box, so each
-        /// page reopens the file and skips the lines that earlier pages printed. printLineOffset
-        /// carries that count from one call to the next.
+        /// Page handler for docToPrint. It reads the text box's plain text, not m_FileName, so an
+        /// .rtf file prints its text and not its markup; each page skips the lines that earlier
+        /// pages printed. printLineOffset carries that count from one call to the next.
         /// </summary>
         private void docToPrint_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs ev)
         {
@@ -748,7 +749,7 @@ namespace ebookbrowser
             // This is how many lines fit between the margins in the text box font. With a margin
             // height of 900 and a font height of 18 that is 50 lines per page.
             linesPerPage = ev.MarginBounds.Height / textBox1.Font.GetHeight(ev.Graphics);
-            using (StreamReader sr = new StreamReader(m_FileName))
+            using (StringReader sr = new StringReader(textBox1.Text))
             {
                 // skip the lines already printed on earlier pages
                 for (int skip = 0; skip < printLineOffset && sr.ReadLine() != null; skip++) { }
@@ -1075,9 +1076,10 @@ namespace ebookbrowser
                 FIL.WriteFileSR(m_FileName, obmeNo.FilesLib.WriteFileTypes.Overwrite, textBox1.Text);
                 saveCount = 0;
             }
-            else if (gen.IsEmpty(textBox1.Text) && FIL.FileExist(m_FileName))
+            else if (gen.IsEmpty(textBox1.Text) && !m_TextHasChanged && FIL.FileExist(m_FileName))
             {
-                // An empty editor removes its file from disk on each tick while that file exists.
+                // An empty editor unchanged since its file was loaded or saved (so the file is blank
+                // too, like the one LoadEditor creates for a new name) removes that file from disk.
                 FIL.DeleteFile(m_FileName);
             }
 
@@ -1945,9 +1947,9 @@ namespace ebookbrowser
                 //
                 // form
                 //
-                ImageList IL = new ImageList();
-                IL.Images.Add(Image.FromFile(ImageFileName));
-                this.BackgroundImage = IL.Images[0];
+                // An ImageList would hand back a 16x16 copy, so the image is used as loaded.
+                Image bgImage = Image.FromFile(ImageFileName);
+                this.BackgroundImage = bgImage;
                 this.BackgroundImageLayout = iType;
                 this.BackColor = bgColor;
                 this.Update();
@@ -1955,47 +1957,45 @@ namespace ebookbrowser
                 //
                 //  objects
                 //
-                groupBox1.BackgroundImage = IL.Images[0];
+                groupBox1.BackgroundImage = bgImage;
                 groupBox1.BackgroundImageLayout = iType;
                 groupBox1.BackColor = bgColor;
                 groupBox1.Update();
 
-                tabPage1.BackgroundImage = IL.Images[0];
+                tabPage1.BackgroundImage = bgImage;
                 tabPage1.BackgroundImageLayout = iType;
                 tabPage1.BackColor = bgColor;
                 tabPage1.Update();
 
-                tabPage2.BackgroundImage = IL.Images[0];
+                tabPage2.BackgroundImage = bgImage;
                 tabPage2.BackgroundImageLayout = iType;
                 tabPage2.BackColor = bgColor;
                 tabPage2.Update();
 
-                menuStrip1.BackgroundImage = IL.Images[0];
+                menuStrip1.BackgroundImage = bgImage;
                 menuStrip1.BackgroundImageLayout = iType;
                 menuStrip1.BackColor = bgColor;
                 menuStrip1.Update();
 
-                statusStrip1.BackgroundImage = IL.Images[0];
+                statusStrip1.BackgroundImage = bgImage;
                 statusStrip1.BackgroundImageLayout = iType;
                 statusStrip1.BackColor = bgColor;
                 statusStrip1.Update();
 
-                contextMenuStrip1.BackgroundImage = IL.Images[0];
+                contextMenuStrip1.BackgroundImage = bgImage;
                 contextMenuStrip1.BackgroundImageLayout = iType;
                 contextMenuStrip1.BackColor = bgColor;
                 contextMenuStrip1.Update();
 
-                contextMenuStrip2.BackgroundImage = IL.Images[0];
+                contextMenuStrip2.BackgroundImage = bgImage;
                 contextMenuStrip2.BackgroundImageLayout = iType;
                 contextMenuStrip2.BackColor = bgColor;
                 contextMenuStrip2.Update();
 
-                contextMenuStrip3.BackgroundImage = IL.Images[0];
+                contextMenuStrip3.BackgroundImage = bgImage;
                 contextMenuStrip3.BackgroundImageLayout = iType;
                 contextMenuStrip3.BackColor = bgColor;
                 contextMenuStrip3.Update();
-
-                IL.Dispose();
             }
         }
 
@@ -2125,7 +2125,7 @@ namespace ebookbrowser
         /// <summary>
         /// An empty name opens the file dialog, and getting no name at all raises DeleteThisOne. A
         /// missing file is created holding four spaces so there is something to open. Extensions
-        /// listed in ADMIN RestrictedExtensions, compared exactly, are not opened.
+        /// listed in ADMIN RestrictedExtensions, compared ignoring case, are not opened.
         /// </summary>
         private void LoadEditor(string eFileName)
         {
@@ -2161,8 +2161,8 @@ namespace ebookbrowser
                                     m_FileName = eFileName;
                                     textBox1.LoadFile(m_FileName);
                                     m_HTMLDocItem.Name = "File: " + m_FileName;
-                                    // URL gets the same 'File: ' prefix as Name; SaveFile strips
-                                    // it off again.
+                                    // URL gets the same 'File: ' prefix as Name; Initialize and
+                                    // SaveFile strip it off again.
                                     m_HTMLDocItem.URL = m_HTMLDocItem.Name;
                                     //-- update the properties object..
                                     m_HTMLDocItem.Properties.Add("Window", "Filename", m_FileName);

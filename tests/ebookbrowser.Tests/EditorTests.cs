@@ -215,6 +215,9 @@ namespace ebookbrowser.Tests
                 Assert.False(ed.TextHasChanged);
                 Assert.Equal("File: " + dir + "plain.txt", ed.HTMLDocItem.URL);
                 Assert.True(ed.UpdateHTMLDocToDAT);
+                // reopened from the stored item
+                using (TemplateTextBoxOnly again = OpenEditor(dir, ed.HTMLDocItem.URL))
+                    Assert.Equal("first line\nsecond line\n", again.textBox.Text.Replace("\r\n", "\n"));
             }
             using (TemplateTextBoxOnly ed = OpenEditor(dir, dir + "rich.rtf"))
                 Assert.Equal("rich text", ed.textBox.Text.Trim());
@@ -240,6 +243,10 @@ namespace ebookbrowser.Tests
             File.WriteAllText(dir + "notes.txt", "first");
             using (TemplateTextBoxOnly ed = OpenEditor(dir, dir + "notes.txt"))
             {
+                // a box emptied for a moment leaves the file alone
+                ed.textBox.Text = "";
+                Pump(600);
+                Assert.Equal("first", File.ReadAllText(dir + "notes.txt"));
                 ed.textBox.Text = "saved as";
                 Assert.True(ed.TextHasChanged);
                 using (AnswerBoxes(ed, dir + "copy.txt", DialogResult.Yes))
@@ -483,6 +490,22 @@ namespace ebookbrowser.Tests
                     Click(ed, "toolStripMenuItem15");
                 Assert.Same(doc, offered);
             }
+
+            // A rich text file prints its text, on one page, not its markup.
+            using (RichTextBox rich = new RichTextBox())
+            {
+                rich.Text = "rich text";
+                rich.SaveFile(dir + "rich.rtf");
+            }
+            using (TemplateTextBoxOnly ed = OpenEditor(dir, dir + "rich.rtf"))
+            using (Bitmap page = new Bitmap(400, 400))
+            using (Graphics g = Graphics.FromImage(page))
+            {
+                Rectangle margins = new Rectangle(10, 10, 300, (int)(ed.textBox.Font.GetHeight(g) * 1.5));
+                PrintPageEventArgs only = new PrintPageEventArgs(g, margins, margins, null);
+                ed.GetType().GetMethod("docToPrint_PrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ed, new object[] { null, only });
+                Assert.False(only.HasMorePages);
+            }
         }
 
         [Fact]
@@ -533,6 +556,7 @@ namespace ebookbrowser.Tests
                 MonthCalendar calendar = (MonthCalendar)Field(ed, "monthCalendar1");
                 TabControl tabs = (TabControl)Field(ed, "tabControl1");
                 Assert.Equal(new[] { piDay }, calendar.BoldedDates);
+                Assert.True(((ToolStripComboBox)Field(ed, "cboYear")).Items.Contains(DateTime.Now.Year.ToString()));
 
                 calendar.SetDate(piDay);
                 Raise(calendar, "OnDateSelected", new DateRangeEventArgs(piDay, piDay));
