@@ -772,7 +772,9 @@ namespace ebookbrowser
     {
       try
       {
-        m_RequestNewURL = ProcessURL(treeView1.SelectedNode.ToolTipText);
+        m_RequestNewURL = treeView1.SelectedNode.ToolTipText.Trim();
+        // A "Shortcut to" link is rewritten into m_RequestNewURL here.
+        ProcessURL(m_RequestNewURL);
         m_RequestNewID = gen.GetNumber(treeView1.SelectedNode.Tag);
         m_RequestNewWindow = true;
       }
@@ -999,29 +1001,29 @@ namespace ebookbrowser
     {
       if (FIL.FileExist(ImageFileName))
       {
-        ImageList myImages = new ImageList();
-        myImages.Images.Add(Image.FromFile(ImageFileName));
-        this.BackgroundImage = myImages.Images[0];
+        // An ImageList would hand back a 16x16 copy, so the image is used as loaded.
+        Image myImage = Image.FromFile(ImageFileName);
+        this.BackgroundImage = myImage;
         this.BackgroundImageLayout = iType;
         this.BackColor = bgColor;
         this.Update();
 
-        this.groupBox1.BackgroundImage = myImages.Images[0];
+        this.groupBox1.BackgroundImage = myImage;
         this.groupBox1.BackgroundImageLayout = iType;
         this.groupBox1.BackColor = bgColor;
         this.groupBox1.Update();
 
-        this.statusBar.BackgroundImage = myImages.Images[0];
+        this.statusBar.BackgroundImage = myImage;
         this.statusBar.BackgroundImageLayout = iType;
         this.statusBar.BackColor = bgColor;
         this.statusBar.Update();
 
-        this.contextMenuTreeView.BackgroundImage = myImages.Images[0];
+        this.contextMenuTreeView.BackgroundImage = myImage;
         this.contextMenuTreeView.BackgroundImageLayout = iType;
         this.contextMenuTreeView.BackColor = bgColor;
         this.contextMenuTreeView.Update();
 
-        this.contextMenuStrip3.BackgroundImage = myImages.Images[0];
+        this.contextMenuStrip3.BackgroundImage = myImage;
         this.contextMenuStrip3.BackgroundImageLayout = iType;
         this.contextMenuStrip3.BackColor = bgColor;
         this.contextMenuStrip3.Update();

@@ -236,6 +236,22 @@ namespace ebookbrowser.Tests
         }
 
         [Fact]
+        public void BrowseOpensAShortcutLinkAtItsSite()
+        {
+            using (Form1 main = NewMain())
+            {
+                TemplateTreeBrowserForm tree = main.OpenTree(HTMLDoc.HTMLDocsTypes.History);
+                TreeNode node = tree.treeView1.Nodes.Add("ch2");
+                node.ToolTipText = "Shortcut to ch2.html at 127.0.0.1/book";
+                node.Tag = "0";
+                tree.treeView1.SelectedNode = node;
+                EditorTests.Click(tree, "deleteToolStripMenuItem");
+                main.PollWindows();
+                Assert.Equal("http://127.0.0.1/book/ch2.html", Last<TemplateBrowserOnly>(main).HTMLDocItem.URL);
+            }
+        }
+
+        [Fact]
         public void TheTreeGroupsByBaseURLOrByDayAndDocksInTheMainWindow()
         {
             using (Form1 main = NewMain(false, "CategorizeBy", "Date"))
@@ -355,14 +371,20 @@ namespace ebookbrowser.Tests
             using (Form1 main = NewMain())
             {
                 TemplateBrowserOnly browser = main.OpenBrowserWindow(Page, null);
+                TemplateTreeBrowserForm tree = main.OpenTree(HTMLDoc.HTMLDocsTypes.History);
+                string image = Path.Combine(Path.GetTempPath(), "main_" + Guid.NewGuid().ToString("N") + ".png");
+                using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(100, 80)) bmp.Save(image, System.Drawing.Imaging.ImageFormat.Png);
                 Click(main.MainMenuStrip, "Options", "Preferences");
                 TemplateTextBoxOnly preferences = Last<TemplateTextBoxOnly>(main);
-                preferences.textBox.Text = preferences.textBox.Text.Replace("AppName=eBook Browser", "AppName=Talking Books");
+                preferences.textBox.Text = preferences.textBox.Text.Replace("AppName=eBook Browser", "AppName=Talking Books\nToolbarsImageFile=" + image);
                 using (EditorTests.AnswerBoxes(main, Settings, DialogResult.Yes))
                     EditorTests.Click(preferences, "saveASToolStripMenuItem");
                 main.PollWindows();
                 Assert.Equal("Talking Books", main.Text);
                 Assert.Equal("Talking Books", browser.AppProperties.GetItemValueByCategoryName("Application", "AppName"));
+                // the background image at its own size
+                Assert.Equal(new System.Drawing.Size(100, 80), tree.BackgroundImage.Size);
+                Assert.Equal(new System.Drawing.Size(100, 80), preferences.BackgroundImage.Size);
             }
         }
 
