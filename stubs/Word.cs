@@ -1,6 +1,7 @@
 // Stands in for Word automation (namespace Microsoft.Office.Interop.Word, the Office primary interop
 // assembly) as the browser window uses it to save a page: a plain document that keeps the text put
-// into its range and writes that text to the file on SaveAs.
+// into its range and writes that text to the file on SaveAs. As in Word, a saved document holds its
+// file open (others may only read it) until it is closed, and each new Document has a Word of its own.
 using System.IO;
 using System.Windows.Forms;
 
@@ -9,6 +10,11 @@ namespace Microsoft.Office.Interop.Word
     public enum WdSaveFormat
     {
         wdFormatDocument = 0,
+    }
+
+    public enum WdSaveOptions
+    {
+        wdDoNotSaveChanges = 0,
     }
 
     public enum WdOrientation
@@ -37,9 +43,29 @@ namespace Microsoft.Office.Interop.Word
         }
     }
 
+    public class Application
+    {
+        internal Document m_Document;
+
+        /// <summary>Ends this Word: its document is closed as SaveChanges says.</summary>
+        public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
+        {
+            m_Document.Close(ref SaveChanges, ref OriginalFormat, ref RouteDocument);
+        }
+    }
+
     public class Document
     {
         private Range m_Range = new Range();
+        private FileStream m_File;
+
+        public Document()
+        {
+            Application = new Application();
+            Application.m_Document = this;
+        }
+
+        public Application Application { get; }
 
         public PageSetup PageSetup { get; } = new PageSetup();
 
@@ -57,8 +83,19 @@ namespace Microsoft.Office.Interop.Word
             ref object SaveNativePictureFormat, ref object SaveFormsData, ref object SaveAsAOCELetter, ref object Encoding,
             ref object InsertLineBreaks, ref object AllowSubstitutions, ref object LineEnding, ref object AddBiDiMarks)
         {
-            File.WriteAllText(FileName.ToString(), m_Range.Text);
+            if (m_File != null) m_File.Dispose();
+            m_File = new FileStream(FileName.ToString(), FileMode.Create, FileAccess.Write, FileShare.Read);
+            byte[] text = new System.Text.UTF8Encoding(false).GetBytes(m_Range.Text);
+            m_File.Write(text, 0, text.Length);
+            m_File.Flush();
             Saved = true;
+        }
+
+        /// <summary>Closes the document and lets its file go; only wdDoNotSaveChanges is used here, so changes since the last save are dropped.</summary>
+        public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
+        {
+            if (m_File != null) m_File.Dispose();
+            m_File = null;
         }
     }
 }

@@ -53,6 +53,7 @@ public partial class TemplateBrowserOnly : Form
     private int NextPageLocX = -1;
     private int NextPageLocY = -1;
     private int NextPageLocClicks = -1;
+    private int NextPageLocDelta = -1;
     private string NextPageTagType = string.Empty;
     private string NextPageTagRef = string.Empty;
     private string PrintLinkTag = string.Empty;

@@ -395,10 +395,11 @@ namespace ebookbrowser {
                                     break;
                             } // switch( tType ) 
                             if (!gen.IsEmpty(tmpRetLink)) {
-                                // Only the last 15 characters are kept as the marker, e.g. a
-                                // 40-character slice gives Substring(25), characters 25 to 39.
+                                // Only the 15 characters next to the link are kept as the marker:
+                                // the last 15 before it, e.g. a 40-character slice gives
+                                // Substring(25), characters 25 to 39; the first 15 after it.
                                 if (tmpRetLink.Length >= 15) {
-                                    retLink = tmpRetLink.Substring(tmpRetLink.Length - 15);
+                                    retLink = tType == GetLinkSearchTypes.StopTag ? tmpRetLink.Substring(0, 15) : tmpRetLink.Substring(tmpRetLink.Length - 15);
                                 } else {
                                     retLink = tmpRetLink;
                                 } // if( tmpRetLink.Length >= 15 ) else
@@ -426,8 +427,10 @@ namespace ebookbrowser {
                     if (!gen.IsEmpty(StartTagText)) {
                         // The markers match without regard to case, and the text starts just after
                         // the start marker. Example: "abcSTARThello" with "start" gives IndexOf 3
-                        // + 5 = 8, so the text begins at "hello".
+                        // + 5 = 8, so the text begins at "hello". A start marker not in the text
+                        // gives -1, so the text is kept whole.
                         StartAtPosition = int.Parse(gen.GetDefaultValue(retPageText.ToLower().IndexOf(StartTagText.ToLower()) + StartTagText.Length, 0).ToString());
+                        if (retPageText.ToLower().IndexOf(StartTagText.ToLower()) < 0) StartAtPosition = -1;
                         NeedSubStringing = true;
                     } // if( !gen.IsEmpty...
 

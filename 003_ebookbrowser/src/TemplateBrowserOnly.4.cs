@@ -26,10 +26,10 @@ namespace ebookbrowser
                 {
                     StartTag = tagvalue;
                 }
-                m_HTMLDocItem.Properties.GetItemValueByCategory("StartTagLink", NameValueCategories.GetItemValueTypes.ReturnName);
+                tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("StartTagLink", NameValueCategories.GetItemValueTypes.ReturnName);
                 if (!gen.IsEmpty(tagvalue))
                 {
-                    StartTag = tagvalue;
+                    StartTagLink = tagvalue;
                 }
 
                 tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("StartTagType", NameValueCategories.GetItemValueTypes.ReturnName);
@@ -89,7 +89,7 @@ namespace ebookbrowser
                 tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategoryName("NextPageLoc", "delta");
                 if (!gen.IsEmpty(tagvalue))
                 {
-                    NextPageLocY = gen.GetNumber(tagvalue);
+                    NextPageLocDelta = gen.GetNumber(tagvalue);
                 }
             
                 tagvalue = m_HTMLDocItem.Properties.GetItemValueByCategory("NextPageTagType", NameValueCategories.GetItemValueTypes.ReturnValue);
@@ -345,9 +345,9 @@ namespace ebookbrowser
         private void newWindowToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             string webStatUrl = gen.GetDefaultValue(webBrowser1.StatusText, string.Empty).Trim();
-            if (!gen.IsValidURL(StatusBarText))
+            if (!gen.IsValidURL(webStatUrl))
             {
-                StatusBarText = Convert.ToString(webBrowser1.Url);
+                webStatUrl = Convert.ToString(webBrowser1.Url);
             }
             ProcessURL(webStatUrl, true);
         }

@@ -136,12 +136,14 @@ namespace ebookbrowser
                     // Truncates to whole milliseconds, e.g. 0.25 seconds becomes 250.
                     wTimer.Interval = (int)(SecondsToWait * 1000);
                     wTimer.Start();
+                    DateTime WaitUntil = DateTime.Now.AddSeconds(SecondsToWait);
                     // Pumps the message loop until the timer's Tick sets the flag, so other event
-                    // handlers, including ones that call Wait again, can run during the wait.
+                    // handlers, including ones that call Wait again, can run during the wait. A
+                    // nested Wait stops the shared timer as it ends, so the time is checked too.
                     do
                     {
                         Application.DoEvents();
-                    } while (wTimerDone == false);
+                    } while (wTimerDone == false && DateTime.Now < WaitUntil);
                 }
             }
             catch (Exception except)
@@ -225,14 +227,18 @@ namespace ebookbrowser
                 string DocTag = HeadTag + BodyTag;
                 WebBrowser PrintSourceOnly = new WebBrowser();
                 PrintSourceOnly.DocumentText = DocTag;
-                // The printer dialog is shown only the first time; later prints reuse the settings
-                // until the flag is cleared.
-                if (!bWebPrinterSettings)
+                // The composed page loads after this method returns; it is printed once loaded.
+                PrintSourceOnly.DocumentCompleted += delegate
                 {
-                    PrintSourceOnly.ShowPrintDialog();
-                    bWebPrinterSettings = true;
-                }
-                PrintSourceOnly.Print();
+                    // The printer dialog is shown only the first time; later prints reuse the
+                    // settings until the flag is cleared.
+                    if (!bWebPrinterSettings)
+                    {
+                        PrintSourceOnly.ShowPrintDialog();
+                        bWebPrinterSettings = true;
+                    }
+                    PrintSourceOnly.Print();
+                };
             }
             catch { }
         }
@@ -259,6 +265,7 @@ namespace ebookbrowser
         private bool CreateWordFile(string Contents, string FileNameDOC, CreateWordFileTypes cType, Microsoft.Office.Interop.Word.WdSaveFormat wType, bool refresh)
         {
             bool bResults = false;
+            bool bTopLevel = TopLevel;
             Microsoft.Office.Interop.Word.Document doc = new Microsoft.Office.Interop.Word.Document();
             try
             {
@@ -332,6 +339,10 @@ namespace ebookbrowser
             }
             finally
             {
+                TopLevel = bTopLevel;
+                object NoSave = Microsoft.Office.Interop.Word.WdSaveOptions.wdDoNotSaveChanges, NotGiven = Type.Missing;
+                doc.Close(ref NoSave, ref NotGiven, ref NotGiven);
+                doc.Application.Quit(ref NoSave, ref NotGiven, ref NotGiven);
                 gen.MakeNothing(doc);
             }
             return bResults;

@@ -833,29 +833,29 @@ namespace ebookbrowser
             // the form, groupBox1, the status strip and both context menus.
             if (FIL.FileExist(ImageFileName))
             {
-                ImageList mil = new ImageList();
-                mil.Images.Add(Image.FromFile(ImageFileName));
-                this.BackgroundImage = mil.Images[0];
+                // The image keeps its own size (an ImageList would scale it to 16 x 16).
+                Image BackImage = Image.FromFile(ImageFileName);
+                this.BackgroundImage = BackImage;
                 this.BackgroundImageLayout = iType;
                 this.BackColor = bgColor;
                 this.Update();
 
-                groupBox1.BackgroundImage = mil.Images[0];
+                groupBox1.BackgroundImage = BackImage;
                 groupBox1.BackgroundImageLayout = iType;
                 groupBox1.BackColor = bgColor;
                 groupBox1.Update();
 
-                statusStrip1.BackgroundImage = mil.Images[0];
+                statusStrip1.BackgroundImage = BackImage;
                 statusStrip1.BackgroundImageLayout = iType;
                 statusStrip1.BackColor = bgColor;
                 statusStrip1.Update();
 
-                contextMenuStrip1.BackgroundImage = mil.Images[0];
+                contextMenuStrip1.BackgroundImage = BackImage;
                 contextMenuStrip1.BackgroundImageLayout = iType;
                 contextMenuStrip1.BackColor = bgColor;
                 contextMenuStrip1.Update();
 
-                contextMenuStrip2.BackgroundImage = mil.Images[0];
+                contextMenuStrip2.BackgroundImage = BackImage;
                 contextMenuStrip2.BackgroundImageLayout = iType;
                 contextMenuStrip2.BackColor = bgColor;
                 contextMenuStrip2.Update();

@@ -154,6 +154,11 @@ namespace ebookbrowser.Tests
             return m.Invoke(w, args);
         }
 
+        static FieldInfo Field(string name)
+        {
+            return typeof(TemplateBrowserOnly).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+        }
+
         /// <summary>
         /// Puts a stand-in for espeak-ng first on PATH (there is no sound card here): it keeps the
         /// text it is given and "speaks" for ten seconds. run gets what it has been given so far.
@@ -375,6 +380,76 @@ namespace ebookbrowser.Tests
                 Assert.Equal("The End", w.HTMLDocItem.Properties.GetItemValueByCategory("StopTag", obmeNo.NameValueCategories.GetItemValueTypes.ReturnName));
                 Assert.Equal("http://example.com/book/2.html", w.HTMLDocItem.Properties.GetItemValueByCategory("NextPageTag", obmeNo.NameValueCategories.GetItemValueTypes.ReturnName));
             }
+        }
+
+        [Fact]
+        public void ReadingSettingsStoredWithThePageAreLoadedEachIntoItsOwnPlace()
+        {
+            using (TemplateBrowserOnly w = Open(Page("StartTag", "Chapter", "", "StartTagLink", "chapter2.html", "",
+                "NextPageLoc", "Y", "200", "NextPageLoc", "delta", "120")))
+            {
+                Call(w, "GetReadingTags");
+                Assert.Equal("Chapter", Field("StartTag").GetValue(w));
+                Assert.Equal("chapter2.html", Field("StartTagLink").GetValue(w));
+                Assert.Equal(200, Field("NextPageLocY").GetValue(w));
+                Assert.Equal(120, Field("NextPageLocDelta").GetValue(w));
+            }
+        }
+
+        [Fact]
+        public void PageTextIsCutAfterTheStartMarkerAndKeptWholeWithoutIt()
+        {
+            using (TemplateBrowserOnly w = Open(Page()))
+            {
+                Assert.Equal("It was a dark and stormy night.", Call(w, "GetPageText", "Chapter One It was a dark and stormy night.", "chapter one", "", false));
+                Assert.Equal("Once upon a time there was a book.", Call(w, "GetPageText", "Once upon a time there was a book.", "Chapter", "", false));
+            }
+        }
+
+        [Fact]
+        public void AWaitStartedDuringAnotherWaitLetsBothEnd()
+        {
+            using (TemplateBrowserOnly w = Open(Page()))
+            {
+                bool innerEnded = false, rescued = false;
+                Timer inner = new Timer(), rescue = new Timer();
+                inner.Interval = 100;
+                inner.Tick += delegate { inner.Stop(); w.Wait(0.2); innerEnded = true; };
+                rescue.Interval = 5000;
+                rescue.Tick += delegate { rescue.Stop(); rescued = true; Field("wTimerDone").SetValue(w, true); };
+                inner.Start();
+                rescue.Start();
+                w.Wait(1);
+                rescue.Stop();
+                inner.Dispose();
+                rescue.Dispose();
+                Assert.True(innerEnded);
+                Assert.False(rescued);
+            }
+        }
+
+        [Fact]
+        public void ABackgroundImageFileIsShownAtItsOwnSize()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "background_" + Guid.NewGuid().ToString("N") + ".png");
+            using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(120, 40)) b.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+            using (TemplateBrowserOnly w = Open(Page(), "ToolbarsImageFile", file))
+                Assert.Equal(new System.Drawing.Size(120, 40), w.BackgroundImage.Size);
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void TextSavedAsAWordFileLeavesTheWindowAsItWasAndTheFileFree()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "wordfile_" + Guid.NewGuid().ToString("N") + ".doc");
+            using (TemplateBrowserOnly w = Open(Page()))
+            {
+                Call(w, "CreateWordFile", "Chapter one.", file);
+                Assert.Equal("Chapter one.", File.ReadAllText(file));
+                Assert.True(w.TopLevel && w.Visible);
+                File.WriteAllText(file, "the file is no longer held by Word");
+            }
+            File.Delete(file);
         }
 
         [Fact]
