@@ -437,7 +437,7 @@ namespace ebookbrowser {
                     if (!gen.IsEmpty(StopTagText)) {
                         // The stop marker is searched only beyond the start marker, so a stop
                         // marker repeated earlier in the page is ignored.
-                        EndingAtPosition = int.Parse(gen.GetDefaultValue(retPageText.ToLower().IndexOf(StopTagText.ToLower(), StartAtPosition + StartTagText.Length), 0).ToString());
+                        EndingAtPosition = int.Parse(gen.GetDefaultValue(retPageText.ToLower().IndexOf(StopTagText.ToLower(), Math.Max(StartAtPosition, 0)), 0).ToString());
                         NeedSubStringing = true;
                     } // if( !gen.IsEmpty...
 

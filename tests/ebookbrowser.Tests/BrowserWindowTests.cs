@@ -403,6 +403,18 @@ namespace ebookbrowser.Tests
             {
                 Assert.Equal("It was a dark and stormy night.", Call(w, "GetPageText", "Chapter One It was a dark and stormy night.", "chapter one", "", false));
                 Assert.Equal("Once upon a time there was a book.", Call(w, "GetPageText", "Once upon a time there was a book.", "Chapter", "", false));
+                Assert.Equal("Hi", Call(w, "GetPageText", "<read>Hi</read>", "<read>", "</read>", false));
+            }
+        }
+
+        [Fact]
+        public void AServerSideNextPageTagInThePageBecomesTheNextPageLink()
+        {
+            using (TemplateBrowserOnly w = Open(Page(), "ReadServerSideReadTags", "True"))
+            {
+                Call(w, "ReadTagExist", "<p>The end of chapter one.</p><nextpage>chapter2.html</nextpage>");
+                Assert.Equal("chapter2.html", Field("NextPageTag").GetValue(w));
+                Assert.Equal("serverside", Field("NextPageTagRef").GetValue(w));
             }
         }
 
