@@ -47,7 +47,7 @@ namespace Microsoft.Office.Interop.Word
     {
         internal Document m_Document;
 
-        /// <summary>Ends this Word: its document is closed as SaveChanges says.</summary>
+        /// <summary>Ends this Word, closing its document first.</summary>
         public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
         {
             m_Document.Close(ref SaveChanges, ref OriginalFormat, ref RouteDocument);
