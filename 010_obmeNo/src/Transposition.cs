@@ -115,11 +115,11 @@ namespace obmeNo
             string rVal = string.Empty;
             try
             {
-                int m_KeyLength = Key.ToString().Length;
+                int m_KeyLength = Key.ToString().Length / 2;
                 if (eType == EncryptType.Numerical)
                 {
                     string sRVal = string.Empty;
-                    for (int i = 0; i < eText.Length; i += 3)
+                    for (int i = 0; i < eText.Length; i += 4)
                     {
                         int iNum = gen.GetNumber(eText.Substring(i, 3));
 
@@ -140,7 +140,7 @@ namespace obmeNo
                     keyBlocks.Add(keyBlockInt);
                 }
                 bool hasErrors = false;
-                for (int k = 0; k < keyBlocks.Count; k++)
+                if (keyBlocks.Count > 0)
                 {
                     for (int j = 0; j < TextBlocks.Count; j++)
                     {
@@ -154,15 +154,15 @@ namespace obmeNo
                                 {
                                     if (orgKey.Count == cipheredTextArray.Count)
                                     {
-                                        int pos = gen.GetNumber(keyBlocks[k]);
-                                        string txtStr = cipheredTextArray[k].ToString();
-                                        int txtStrInt = gen.ASC(txtStr);
-                                        int origKeyInt = gen.ASC(orgKey[pos].ToString());
+                                        int pos = gen.GetNumber(keyBlocks[c]);
+                                        string txtStr = cipheredTextArray[c].ToString();
+                                        int txtStrInt = (int)txtStr[0];
+                                        int origKeyInt = gen.ASC(orgKey[pos - 1].ToString());
                                         txtStrInt = txtStrInt - origKeyInt;
                                         if (txtStrInt < 32)
                                         {
-                                            int diff = 31 - origKeyInt;
-                                            origKeyInt = 255 - diff;
+                                            int diff = 31 - txtStrInt;
+                                            txtStrInt = 255 - diff;
                                         }
                                         cipheredTextArray.RemoveAt(c);
                                         cipheredTextArray.Insert(c, (char)txtStrInt);
@@ -183,7 +183,7 @@ namespace obmeNo
                             {
                                 #region Decipher
                                 ArrayList swap = new ArrayList();
-                                for (int j2 = 1; j2 <= m_EncryptionLevel; j2++)
+                                for (int j2 = 1; j2 <= EncryptionLevel; j2++)
                                 {
                                     if (swap.Count > 0)
                                     {
@@ -191,7 +191,7 @@ namespace obmeNo
                                     }
                                     for (int c = 0; c < keyBlocks.Count; c++)
                                     {
-                                        int pos = gen.GetNumber(keyBlocks[c]);
+                                        int pos = keyBlocks.IndexOf(c + 1);
                                         swap.Add(cipheredTextArray[pos].ToString());
                                     }
                                     if (swap.Count == cipheredTextArray.Count)
@@ -369,7 +369,7 @@ namespace obmeNo
                                 if (m_EncryptionTypeInt == 2)
                                 {
                                     string sRVal = string.Empty;
-                                    for (int i = 0; i < eText.Length; i += 3)
+                                    for (int i = 0; i < eText.Length; i += 4)
                                     {
                                         int iNum = gen.GetNumber(eText.Substring(i, 3));
 
@@ -420,8 +420,8 @@ namespace obmeNo
                                                         txtStrInt = txtStrInt - origKeyInt;
                                                         if (txtStrInt < 32)
                                                         {
-                                                            int diff = 31 - origKeyInt;
-                                                            origKeyInt = 255 - diff;
+                                                            int diff = 31 - txtStrInt;
+                                                            txtStrInt = 255 - diff;
                                                         }
                                                         cipheredTextArray.RemoveAt(c);
                                                         cipheredTextArray.Insert(c, (char)txtStrInt);
@@ -584,6 +584,10 @@ namespace obmeNo
                         int txtInt = gen.ASC(eText.Substring(i, 1));
 
                         current++;
+                        if (current >= KeyCnt && !IncludeKeyTerminator)
+                        {
+                            current = 0;
+                        }
                         if (current < KeyCnt)
                         {
                             int pos = gen.GetNumber(KeyIdx[current]);
@@ -630,7 +634,7 @@ namespace obmeNo
                 if (!gen.IsEmpty(rVal))
                 {
                     rVal = string.Empty;
-                    string split = "";
+                    string split = " ";
                     for (int i = 0; i < eText.Length; i++)
                     {
                         string pad = "000" + gen.ASC(eText.Substring(i, 1)).ToString();
@@ -662,7 +666,7 @@ namespace obmeNo
                     int len = eText.Length;
                     int m = len / keyCnt;
                     int mm = len % keyCnt;
-                    while (mm != 0 && m >= keyCnt)
+                    while (mm != 0 || (IncludeKeyTerminator && m < keyCnt))
                     {
                         eText += gen.GetRandomCharacters(1);
                         len = eText.Length;

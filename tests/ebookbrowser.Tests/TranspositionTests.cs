@@ -27,6 +27,24 @@ namespace ebookbrowser.Tests
             Transposition reader = new Transposition();
             Assert.Equal("Hello World, hi!!", reader.DeEncryptBlock(block));
             Assert.False(reader.HasErrors, reader.ErrorMessage);
+            // Fewer letters than the key has blocks: padded to at least one block per key letter.
+            t.DeEncryptedText = "Hello";
+            Assert.Equal("Hello", reader.DeEncryptBlock(t.EncryptBlock()));
+            Assert.False(reader.HasErrors, reader.ErrorMessage);
+        }
+
+        [Theory]
+        [InlineData(Transposition.EncryptType.Transposition)]
+        [InlineData(Transposition.EncryptType.Numerical)]
+        [InlineData(Transposition.EncryptType.Substitution)]
+        public void DeEncryptReadsBackWhatEncryptWrote(Transposition.EncryptType type)
+        {
+            // DeEncrypt takes the key's order as two digits per letter, times three: "dcab" alphabetized is 3,4,2,1.
+            Transposition t = new Transposition { EncryptionLevel = 1 };
+            string secret = t.Encrypt("dcab", "Hello World, hi!", Transposition.EncodeTypes.Alphabetized, type, 3);
+            Assert.Equal(type == Transposition.EncryptType.Numerical ? 63 : 16, secret.Length);
+            Assert.Equal("Hello World, hi!", t.DeEncrypt("09120603", secret, Transposition.EncodeTypes.Alphabetized, type, 3));
+            Assert.False(t.HasErrors, t.ErrorMessage);
         }
 
         [Fact]
