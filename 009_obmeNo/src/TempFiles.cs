@@ -100,11 +100,11 @@ namespace obmeNo
                 {
                     FileName = m_filename;
                 }
-                // The trimmed name must have at least four characters, or Substring throws; that
+                // The trimmed name must have at least three characters, or Substring throws; that
                 // exception is caught below and recorded, and an empty collection is returned.
-                // Only a name whose characters 1 to 3 equal the three characters :\\ is used as a
+                // Only a full path (a drive path such as C:\x, or one rooted at "/") is used as a
                 // path as it stands; any other name is joined to the TEMP folder.
-                if (FileName.Trim().Substring(1, 3).CompareTo(@":\\") == 0)
+                if (FileName.Trim().Substring(1, 2).CompareTo(@":\") == 0 || FileName.Trim().StartsWith("/"))
                 {
                     Path = FileName;
                 }
@@ -433,7 +433,7 @@ namespace obmeNo
             bool ExistsFull = false;
             try
             {
-                if (FileName.Trim() != "" && FileName.Length > 4 && Filename.IndexOf(@":\\") > 0)
+                if (FileName.Trim() != "" && FileName.Length > 4 && (FileName.IndexOf(@":\") > 0 || FileName.StartsWith("/")))
                 {
                     ExistsFull = true;
                 }

@@ -168,6 +168,11 @@ namespace ebookbrowser.Tests
             string random = tmp.WriteTempFile("", "dat", "hello");
             Assert.Equal("hello", File.ReadAllText(random));
             File.Delete(random);
+            // A full path is used as it stands, and the path a write returns reads the file back.
+            string full = tmp.WriteTmpFile(F("full.tmp"), new ArrayList { "k=v" });
+            Assert.Equal(F("full.tmp"), full);
+            Assert.Equal("v", tmp.ReadTmpFile(full)["k"]);
+            Assert.Equal("hello", File.ReadAllText(tmp.WriteTempFile(F("full.txt"), "hello")));
             Assert.False(tmp.HasError, tmp.ErrorMessage);
             Assert.InRange(tmp.GetRandomNumber(7, 10, 20), 10, 19);
             Assert.Equal(tmp.GetRandomNumber(7, 10, 20), tmp.GetRandomNumber(7, 10, 20));
