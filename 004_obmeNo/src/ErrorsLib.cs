@@ -16,7 +16,7 @@ namespace obmeNo
         /// </summary>
         private string m_AppName = "obmeNoApp_" + System.DateTime.Now.ToShortDateString().Replace("/","-");
         private string m_CallingClassName = "";
-        private bool m_throwexceptions = true;
+        private bool m_throwexceptions = false;
         private int m_exitcode;
         private bool m_writeerrorlog;
         private string CRLF = "\r\n";
@@ -38,8 +38,8 @@ namespace obmeNo
         public string CallingClassName { get { return m_CallingClassName; } set { m_CallingClassName = value; } }
         public int Exitcode { set { m_exitcode = value; } }
         public bool ThrowExceptions { get { return m_throwexceptions; } set { m_throwexceptions = value; } }
-        public bool LogErrors { get { return m_writeerrorlog; } set { m_writeerrorlog = value; } }
-        public string ErrorLogFile { get { return m_errorfile; } set { m_errorfile = value; } }
+        public bool LogErrors { get { return m_writeerrorlog; } set { m_writeerrorlog = value; Initialize(); } }
+        public string ErrorLogFile { get { return m_errorfile; } set { m_errorfile = value; Initialize(); } }
         public bool HasError { get { return m_haserror; } }
         public string ErrorMessage { get { return m_errormessage; } }
         public int ErrorCode
@@ -172,7 +172,7 @@ namespace obmeNo
                     }
                 }
             }
-            catch
+            catch (Exception ex) when (ex != sEX)
             {}
         }
 

@@ -166,7 +166,7 @@ namespace ebookbrowser.Tests
         public void ErrorsLibLogsTheErrorAndQuitsWithItsCode()
         {
             string log = Path.Combine(dir, "errors.log");
-            QuitCatcher err = new QuitCatcher { LogErrors = true, ErrorLogFile = log, CallingClassName = "Main" };
+            QuitCatcher err = new QuitCatcher { AppName = "obmeNoTests", LogErrors = true, ErrorLogFile = log, CallingClassName = "Main" };
             err.SetErrors("File not found.");
             Assert.EndsWith(", Error: File not found in Main.", File.ReadAllText(log).TrimEnd());
             err.QuitProgram();
@@ -178,6 +178,13 @@ namespace ebookbrowser.Tests
             QuitCatcher clean = new QuitCatcher { Exitcode = 3 };
             clean.QuitProgram();
             Assert.Equal(3, clean.Code);
+            QuitCatcher thrower = new QuitCatcher { ThrowExceptions = true };
+            Assert.Throws<Exception>(() => thrower.SetErrors(new Exception("y")));
+            Assert.True(thrower.HasError);
+
+            // The log path is handed to the next instance through the temp file.
+            Assert.Equal(log, new ErrorsLib { AppName = "obmeNoTests", LogErrors = true }.ErrorLogFile);
+            File.Delete(Path.Combine(Environment.GetEnvironmentVariable("temp") ?? Path.GetTempPath(), "obmeNoTests_Err.tmp"));
         }
 
         [Fact]
