@@ -1293,7 +1293,7 @@ namespace obmeNo
 					retVal = string.Empty;
 					// The allowed set has no capital letters and no space. Characters are lowered
 					// before the check, so capitals pass, but each space is replaced.
-					string KeyboardChars =  "abcdefghijklmnopqrstuvwxyz1234567890.;:_-()<>?,\\\"\'{}[]=+~!@#$%^&*|" + OtherCharactersToAllow;
+					string KeyboardChars =  "abcdefghijklmnopqrstuvwxyz1234567890.;:_-()<>?,\\\"\'{}[]=+~!@#$%^&*|/" + OtherCharactersToAllow;
 					
 					if (IsEmpty(replaceChar))
 					{replaceChar = " ";}

@@ -412,8 +412,8 @@ namespace ebookbrowser.Tests
         {
             using (TemplateBrowserOnly w = Open(Page(), "ReadServerSideReadTags", "True"))
             {
-                Call(w, "ReadTagExist", "<p>The end of chapter one.</p><nextpage>chapter2.html</nextpage>");
-                Assert.Equal("chapter2.html", Field("NextPageTag").GetValue(w));
+                Call(w, "ReadTagExist", "<p>The end of chapter one.</p><nextpage>book/chapter2.html</nextpage>");
+                Assert.Equal("book/chapter2.html", Field("NextPageTag").GetValue(w));
                 Assert.Equal("serverside", Field("NextPageTagRef").GetValue(w));
             }
         }
