@@ -707,7 +707,7 @@ namespace obmeNo
                         // the end of the statement also ends a variable
                         for (i = 0; i <= strReturn.Length; i++)
                         {
-                            txt = (strReturn + " ").Substring(i, 1);
+                            txt = i < strReturn.Length ? strReturn.Substring(i, 1) : " ";
 
                             if (txt.CompareTo("@")==0)
                             {

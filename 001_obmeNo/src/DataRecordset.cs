@@ -626,7 +626,7 @@ namespace obmeNo
 					//-- The end of the statement also ends a variable.
 					for( i = 0; i <= workSQL.Length; i++ )
 					{
-						workStr = ( workSQL + " " ).Substring( i, 1);
+						workStr = i < workSQL.Length ? workSQL.Substring( i, 1) : " ";
 						if( workStr.CompareTo("@") == 0 )
 						{
 							bStartSearch = true;

@@ -429,8 +429,9 @@ namespace ebookbrowser {
                         // the start marker. Example: "abcSTARThello" with "start" gives IndexOf 3
                         // + 5 = 8, so the text begins at "hello". A start marker not in the text
                         // gives -1, so the text is kept whole.
-                        StartAtPosition = int.Parse(gen.GetDefaultValue(retPageText.ToLower().IndexOf(StartTagText.ToLower()) + StartTagText.Length, 0).ToString());
-                        if (retPageText.ToLower().IndexOf(StartTagText.ToLower()) < 0) StartAtPosition = -1;
+                        int StartTagAt = retPageText.ToLower().IndexOf(StartTagText.ToLower());
+                        StartAtPosition = int.Parse(gen.GetDefaultValue(StartTagAt + StartTagText.Length, 0).ToString());
+                        if (StartTagAt < 0) StartAtPosition = -1;
                         NeedSubStringing = true;
                     } // if( !gen.IsEmpty...
 
