@@ -154,11 +154,6 @@ namespace ebookbrowser.Tests
             return m.Invoke(w, args);
         }
 
-        static FieldInfo Field(string name)
-        {
-            return typeof(TemplateBrowserOnly).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
-        }
-
         /// <summary>
         /// Puts a stand-in for espeak-ng first on PATH (there is no sound card here): it keeps the
         /// text it is given and "speaks" for ten seconds. run gets what it has been given so far.
@@ -389,10 +384,10 @@ namespace ebookbrowser.Tests
                 "NextPageLoc", "Y", "200", "NextPageLoc", "delta", "120")))
             {
                 Call(w, "GetReadingTags");
-                Assert.Equal("Chapter", Field("StartTag").GetValue(w));
-                Assert.Equal("chapter2.html", Field("StartTagLink").GetValue(w));
-                Assert.Equal(200, Field("NextPageLocY").GetValue(w));
-                Assert.Equal(120, Field("NextPageLocDelta").GetValue(w));
+                Assert.Equal("Chapter", EditorTests.Field(w, "StartTag"));
+                Assert.Equal("chapter2.html", EditorTests.Field(w, "StartTagLink"));
+                Assert.Equal(200, EditorTests.Field(w, "NextPageLocY"));
+                Assert.Equal(120, EditorTests.Field(w, "NextPageLocDelta"));
             }
         }
 
@@ -413,8 +408,8 @@ namespace ebookbrowser.Tests
             using (TemplateBrowserOnly w = Open(Page(), "ReadServerSideReadTags", "True"))
             {
                 Call(w, "ReadTagExist", "<p>The end of chapter one.</p><nextpage>book/chapter2.html</nextpage>");
-                Assert.Equal("book/chapter2.html", Field("NextPageTag").GetValue(w));
-                Assert.Equal("serverside", Field("NextPageTagRef").GetValue(w));
+                Assert.Equal("book/chapter2.html", EditorTests.Field(w, "NextPageTag"));
+                Assert.Equal("serverside", EditorTests.Field(w, "NextPageTagRef"));
             }
         }
 
@@ -428,7 +423,7 @@ namespace ebookbrowser.Tests
                 inner.Interval = 100;
                 inner.Tick += delegate { inner.Stop(); w.Wait(0.2); innerEnded = true; };
                 rescue.Interval = 5000;
-                rescue.Tick += delegate { rescue.Stop(); rescued = true; Field("wTimerDone").SetValue(w, true); };
+                rescue.Tick += delegate { rescue.Stop(); rescued = true; typeof(TemplateBrowserOnly).GetField("wTimerDone", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(w, true); };
                 inner.Start();
                 rescue.Start();
                 w.Wait(1);
