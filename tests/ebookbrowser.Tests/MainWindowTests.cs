@@ -18,7 +18,7 @@ namespace ebookbrowser.Tests
     {
         private static readonly string BinDir = AppDomain.CurrentDomain.BaseDirectory;
         private static readonly string Settings = Path.Combine(BinDir, "ebookbrowser.settings.txt");
-        private static readonly string ShippedSettings = Path.Combine(BinDir, "..", "..", "..", "..", "..", "003_ebookbrowser", "ebookbrowser.settings.txt");
+        private static readonly string ShippedSettings = Path.Combine(BinDir, "..", "..", "..", "..", "..", "ebookbrowser", "ebookbrowser.settings.txt");
         private const string Page = "http://127.0.0.1/book/ch1.html";
 
         #region Helpers
