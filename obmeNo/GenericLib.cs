@@ -275,7 +275,7 @@ namespace obmeNo
             return GetWordCount(Source, -1, " ");
         }
 
-        public int GetWordCount(string Source, int be, string splitChar)
+        public int GetWordCount(string Source, int length, string splitChar)
         {
             int iRet = 0;
             try
@@ -285,49 +285,49 @@ namespace obmeNo
                 if (splitChar == null) splitChar = " ";
                 if(!IsEmpty(Source))
                 {
-                    // be below zero counts the whole trimmed source. be above zero counts the
-                    // first be characters. be of zero, or be past the end, counts 0.
-                    if (be < 0)
+                    // length below zero counts the whole trimmed source. length above zero counts the
+                    // first length characters. length of zero, or length past the end, counts 0.
+                    if (length < 0)
                     {
                         tmpSource = Source.Trim();
                     }
                     else
                     {
-                        if (be > 0)
+                        if (length > 0)
                         {
-                            if (be <= Source.Length)
+                            if (length <= Source.Length)
                             {
-                                tmpSource = Source.Substring(0, be).Trim();
+                                tmpSource = Source.Substring(0, length).Trim();
                             }
                         }
                     }
                     int startPos = 0;
-                    int oh = -1;
+                    int sepPos = -1;
                     do
                     {
                         // "a b" counts "a" here, moves past the space, finds no further separator,
                         // and the check below adds "b" for a total of 2.
-                        oh = tmpSource.IndexOf(splitChar, startPos);
-                        if (oh > startPos)
+                        sepPos = tmpSource.IndexOf(splitChar, startPos);
+                        if (sepPos > startPos)
                         {
-                            string newWord = tmpSource.Substring(startPos, oh - startPos);
+                            string newWord = tmpSource.Substring(startPos, sepPos - startPos);
                             if (newWord.Length > 0)
                             {
                                 iRet++;
-                                if (oh + splitChar.Length >= tmpSource.Length)
+                                if (sepPos + splitChar.Length >= tmpSource.Length)
                                 {
                                     break;
                                 }
-                                startPos = oh + splitChar.Length;
+                                startPos = sepPos + splitChar.Length;
                             }
                         }
-                        else if (oh == startPos)
+                        else if (sepPos == startPos)
                         {
                             // A separator right at startPos (two in a row) is stepped over.
                             startPos += splitChar.Length;
                         }
                     }
-                    while (oh > -1);
+                    while (sepPos > -1);
                     // Text left after the last separator is counted as one final word.
                     if (startPos < tmpSource.Length)
                     {

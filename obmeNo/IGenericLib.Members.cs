@@ -100,7 +100,7 @@ namespace obmeNo
 
         string AddNextLine(String Source, String AddThisLine, String LineSeparatorChar);
 
-        Int32 GetWordCount(String Source, Int32 be, String splitChar);
+        Int32 GetWordCount(String Source, Int32 length, String splitChar);
 
         Int32 GetWordCount(String Source);
 
