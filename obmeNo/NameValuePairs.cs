@@ -26,7 +26,7 @@ namespace obmeNo
         System.Collections.ArrayList GetValues(String byName, NameValuePairs.ComposeListTypes sType);
         bool HasError { get; }
         void Insert(NameValuePair N, int InsertAT);
-        Boolean IsValidElement(int v);
+        Boolean IsValidElement(int index);
         int ItemExists(Object byValue, NameValuePairs.SearchByTypes sType);
         int ItemExists(String byName);
         int ItemExists(String byName, NameValuePairs.SearchByTypes sType);
@@ -361,10 +361,10 @@ namespace obmeNo
         }
 
 
-        public Boolean IsValidElement(Int32 v)
+        public Boolean IsValidElement(Int32 index)
         {
             // Valid range is 0 to Count-1; any index is invalid on an empty list.
-            return ((v > -1) & (v < nvp.Count));
+            return ((index > -1) & (index < nvp.Count));
         }
 
         /// <summary>
