@@ -642,20 +642,20 @@ namespace obmeNo
 		/// <returns>Bool</returns>
         public bool GetPutAppFocus(System.Diagnostics.Process myAppProcess, bool PutmyAppFocus)
         {
-            bool sRet = true;
+            bool bRet = true;
             try
             {
                 if (!IsEmpty(myAppProcess))
                 {
 					System.Diagnostics.Process ps = System.Diagnostics.Process.GetCurrentProcess();
 					IntPtr psHandle = ps.Handle;
-					IntPtr myhwnd = myAppProcess.Handle;
+					IntPtr myHandle = myAppProcess.Handle;
 					// Process handles, not ids, are compared, so this is true only for the same
 					// Process object's handle.
-					sRet = psHandle.Equals(myhwnd);
-					if(PutmyAppFocus && sRet == false)
+					bRet = psHandle.Equals(myHandle);
+					if(PutmyAppFocus && bRet == false)
 					{
-						System.Diagnostics.Process tPs = System.Diagnostics.Process.GetProcessById((int)myhwnd);
+						System.Diagnostics.Process.GetProcessById((int)myHandle);
 					}
                 }
             }
@@ -663,7 +663,7 @@ namespace obmeNo
             {
                 SetErrors(gX, "GetPutAppFocus");
             }
-            return sRet;
+            return bRet;
         }
 
 		/// <summary>
