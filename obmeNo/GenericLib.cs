@@ -147,8 +147,7 @@ namespace obmeNo
             get
             {
                 // Carriage return then line feed, the Windows line ending.
-                char cr = (char)13;
-                return cr.ToString() + ((char)10).ToString();
+                return ((char)13).ToString() + ((char)10).ToString();
             }
 
         }
