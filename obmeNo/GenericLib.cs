@@ -2470,7 +2470,7 @@ namespace obmeNo
 		}
 
 		/// <summary>
-		/// Returns the number of Ascii value from the aStr character only view the "CommonChar" set
+		/// Returns the number of Ascii value from the aStr character only view the "Keyboard" set
 		/// </summary>
 		/// <param name="aStr">String to be valdiated</param>
 		/// <returns>ASCII value</returns>
@@ -2485,7 +2485,7 @@ namespace obmeNo
 					int start = 0;
 					int end = 255;
 					// The character is found by scanning codes 0..255. A string that is longer
-					// than one character, or that fails the CommonChar check, keeps -1.
+					// than one character, or that fails the Keyboard check, keeps -1.
 					for (int i = start; i<=end; i++)
 					{
 						if (aStr.CompareTo(((char)i).ToString()) == 0)
