@@ -517,15 +517,15 @@ namespace obmeNo
 
 			try
 			{
-				for (int rval = 0; rval < Source.Count; rval++)
+				for (int index = 0; index < Source.Count; index++)
 				{
 					// ToString lets non-string elements be tested, but a null element throws and
 					// the search ends with -1.
-					string val = Source[rval].ToString();
+					string val = Source[index].ToString();
 
 					if (ExistIn(val, SearchFor, eType))
 					{
-						retVal = rval;
+						retVal = index;
 						break;
 					}
 				}
@@ -867,7 +867,7 @@ namespace obmeNo
 					{
 						for (int a = 0; a < iValue.Length; a++)
 						{
-							string temp = iValue.Substring(a,1);
+							string character = iValue.Substring(a,1);
 
 							// The set does not depend on the character, so it is chosen again for
 							// each character with the same result.
@@ -906,7 +906,7 @@ namespace obmeNo
 							} 
 
 							//Now check for the char type
-							if (theChars.ToLower().IndexOf(temp.ToLower()) < 0)
+							if (theChars.ToLower().IndexOf(character.ToLower()) < 0)
 							{
 								//If the caller has sent true to 'returnWithoutInvalidChars', then don't break - but collect only the valid chars
 								if (!returnWithoutInvalidChars)
@@ -916,7 +916,7 @@ namespace obmeNo
 							{
 								//If the caller has sent true to 'returnWithoutInvalidChars', then anything that is valid needs to be saved off
 								if (returnWithoutInvalidChars)
-								{retVal += temp;}
+								{retVal += character;}
 							}
 						}
 					}
