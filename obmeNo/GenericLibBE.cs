@@ -75,13 +75,11 @@ namespace obmeNo
 
 			try
 			{
-				string TempSource = Source;
-
-				if(!IsEmpty(TempSource))
+				if(!IsEmpty(Source))
 				{
 					// Source and tagname are both lowered, so the name matches in any case. When
 					// IndexOf returns -1 begin becomes tagname.Length - 1.
-					int begin = TempSource.ToLower().IndexOf(tagname.ToLower()) + tagname.Length;
+					int begin = Source.ToLower().IndexOf(tagname.ToLower()) + tagname.Length;
 
 					// A name that is empty or not found never enters the scan.
 					if (begin > 0 && begin >= tagname.Length)
@@ -93,9 +91,9 @@ namespace obmeNo
 						// The value is the text between the first two double quotes after the
 						// name; single quotes and unquoted values are not recognised. For
 						// name="abc" with tagname "name" the result is abc.
-						for (int a = begin; a < TempSource.Length; a++)
+						for (int a = begin; a < Source.Length; a++)
 						{
-							string character = TempSource.Substring(a, 1);
+							string character = Source.Substring(a, 1);
 							// IsDuplicate trims both sides and treats two empty strings as equal,
 							// so this only matches an actual '"' character.
 							if (IsDuplicate(character, "\""))
@@ -107,7 +105,7 @@ namespace obmeNo
 								else if (quoteCount == 2)
 								{
 									endAt = a;
-									retVal = TempSource.Substring(startAt, (endAt - startAt));
+									retVal = Source.Substring(startAt, (endAt - startAt));
 									break;
 								}
 							}
@@ -946,7 +944,7 @@ namespace obmeNo
 			{
 				if (!IsEmpty(iValue))
 				{
-					DateTime dt = DateTime.Parse(iValue.ToString());
+					DateTime.Parse(iValue.ToString());
 					retVal = true;
 				}
 			}
@@ -1117,36 +1115,28 @@ namespace obmeNo
 						switch(gType)
 						{
 							case GetNumberTypes.Double:
-								double dbl = double.Parse(Value);
-								retVal = dbl;
+								retVal = double.Parse(Value);
 								break;
 							case GetNumberTypes.Float:
-								float flt = float.Parse(Value);
-								retVal = flt;
+								retVal = float.Parse(Value);
 								break;
 							case GetNumberTypes.Int16:
-								Int16 int16 = Int16.Parse(Value);
-								retVal = int16;
+								retVal = Int16.Parse(Value);
 								break;
 							case GetNumberTypes.Int32:
-								Int32 int32 = Int32.Parse(Value);
-								retVal = int32;
+								retVal = Int32.Parse(Value);
 								break;
 							case GetNumberTypes.Int64:
-								Int64 int64 = Int64.Parse(Value);
-								retVal = int64;
+								retVal = Int64.Parse(Value);
 								break;
 							case GetNumberTypes.Integer:
-								int iVal = int.Parse(Value);
-								retVal = iVal;
+								retVal = int.Parse(Value);
 								break;
 							case GetNumberTypes.Short:
-								short sVal = short.Parse(Value);
-								retVal = sVal;
+								retVal = short.Parse(Value);
 								break;
 							case GetNumberTypes.Single:
-								Single single = float.Parse(Value);
-								retVal = single;
+								retVal = float.Parse(Value);
 								break;
 						}
 					}
