@@ -9,12 +9,12 @@ namespace obmeNo
 	/// </summary>
 	public class ItemIterator: IEnumerator
 	{
-		private ArrayList nnvc = new ArrayList ();
+		private ArrayList nvcs = new ArrayList ();
 		private int iEnumeratorCounter = -1;
 		
 		public ItemIterator (ArrayList nvc)
 		{
-			nnvc = nvc;
+			nvcs = nvc;
 		}
 		
 		public void Reset ()
@@ -28,21 +28,21 @@ namespace obmeNo
 				
 		public bool MoveNext()
 		{
-			bool bp = false;
+			bool moved = false;
 			if (IsValidElement (iEnumeratorCounter + 1)) {
 				iEnumeratorCounter++;
-				bp = true;
+				moved = true;
 			} else {
 				// Running past the end rewinds to before the first item, so the next MoveNext
 				// starts over.
 				Reset ();
 			}
-			return bp;
+			return moved;
 		}
 		
 		private bool IsValidElement (int e)
 		{
-			return (e > -1 && e < nnvc.Count);
+			return (e > -1 && e < nvcs.Count);
 		}
 		
 		/// <summary>
@@ -51,11 +51,11 @@ namespace obmeNo
 		/// </summary>
 		private NameValueCategory GetItem (int e)
 		{
-			NameValueCategory i = new NameValueCategory ();
+			NameValueCategory item = new NameValueCategory ();
 			if (IsValidElement (e)) {
-				i = (NameValueCategory)nnvc [e];
+				item = (NameValueCategory)nvcs [e];
 			}
-			return i;
+			return item;
 		}
 		
 	}
