@@ -287,13 +287,13 @@ namespace obmeNo
 		}
 		public void Sort(SortFieldTypes sType, SortTypes ssType)
 		{
-			ArrayList Properties2 = new ArrayList();
+			ArrayList sorted = new ArrayList();
 			foreach(NameValueCategoryBase Property in m_Properties)
 			{
 				bool Inserted = false;
-				for(int x = 0; x < Properties2.Count; x++)
+				for(int x = 0; x < sorted.Count; x++)
 				{
-					NameValueCategoryBase comparer = (NameValueCategoryBase)Properties2[x];
+					NameValueCategoryBase comparer = (NameValueCategoryBase)sorted[x];
 					switch(sType)
 					{
 						case SortFieldTypes.Category:
@@ -309,14 +309,14 @@ namespace obmeNo
 									// throws here.
 									if(Property.Category.CompareTo(comparer.Category) <= 0)
 									{
-										Properties2.Insert(x, Property);
+										sorted.Insert(x, Property);
 										Inserted = true;
 									}
 									break;
 								case SortTypes.Descending:
 									if(Property.Category.CompareTo(comparer.Category) >= 0)
 									{
-										Properties2.Insert(x, Property);
+										sorted.Insert(x, Property);
 										Inserted = true;
 									}
 									break;
@@ -330,14 +330,14 @@ namespace obmeNo
 								case SortTypes.Ascending:
 									if(Property.Name.CompareTo(comparer.Name) <= 0)
 									{
-										Properties2.Insert(x, Property);
+										sorted.Insert(x, Property);
 										Inserted = true;
 									}
 									break;
 								case SortTypes.Descending:
 									if(Property.Name.CompareTo(comparer.Name) >= 0)
 									{
-										Properties2.Insert(x, Property);
+										sorted.Insert(x, Property);
 										Inserted = true;
 									}
 									break;
@@ -359,14 +359,14 @@ namespace obmeNo
 								case SortTypes.Ascending:
 									if(_PropertyValue.CompareTo(_ComparerValue) <= 0)
 									{
-										Properties2.Insert(x, Property);
+										sorted.Insert(x, Property);
 										Inserted = true;
 									}
 									break;
 								case SortTypes.Descending:
 									if(_PropertyValue.CompareTo(_ComparerValue) >= 0)
 									{
-										Properties2.Insert(x, Property);
+										sorted.Insert(x, Property);
 										Inserted = true;
 									}
 									break;
@@ -378,15 +378,15 @@ namespace obmeNo
 						break;
 				}
 				if(!Inserted)
-					Properties2.Add(Property);
+					sorted.Add(Property);
 			}
 			// The list is rewritten in place, so any caller holding the Properties reference sees
 			// the new order.
-			if(Properties2.Count == m_Properties.Count)
+			if(sorted.Count == m_Properties.Count)
 			{
 				m_Properties.Clear();
-				foreach(NameValueCategoryBase Property2 in Properties2)
-					m_Properties.Add(Property2);
+				foreach(NameValueCategoryBase Property in sorted)
+					m_Properties.Add(Property);
 			}
 		}
 		public void Merge(NameValueCategory M)
