@@ -22,8 +22,8 @@ namespace obmeNo
 
         /// <summary>
         /// These three flags decide two things. During Add they decide whether a uniqueness search
-        /// uses AbsoluteMatch. In GetSearchItemIndex they choose between Ordinal and
-        /// OrdinalIgnoreCase. GetSearchIndexes and GetSearchItems never read them.
+        /// uses AbsoluteMatch. In GetSearchItemIndex they choose between CaseSensitve and
+        /// CaseInSensitive. GetSearchIndexes and GetSearchItems never read them.
         /// </summary>
         private bool m_CategoryIsCaseSensitive;
         private bool m_NameIsCaseSensitive;
