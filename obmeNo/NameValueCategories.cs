@@ -1584,19 +1584,19 @@ namespace obmeNo
             // At least one of Category or Name must be given. Otherwise nothing is removed.
             if (found)
             {
-                bool bL = false;
+                bool removed = false;
                 // Repeats the search from the start after each removal until no row matches. This
                 // costs one full scan for each row removed, plus a final one.
                 do
                 {
-                    bL=false;
+                    removed=false;
                     int Index = this.GetSearchItemIndex(sItem);
                     if (this.IsValidElement(Index))
                     {
                         nvcs.RemoveAt(Index);
-                        bL = true;
+                        removed = true;
                     }
-                } while (bL);
+                } while (removed);
             }
         }
         /// <summary>
@@ -1680,10 +1680,10 @@ namespace obmeNo
                 {
                     for (int i = 0; i < mNVC.Count; i++)
                     {
-                        NameValueCategory lV = mNVC.GetItemByIndex(i);
+                        NameValueCategory row = mNVC.GetItemByIndex(i);
                         // The same object reference is stored, and Add overwrites its ID. The row
                         // in mNVC then carries this collection's index.
-                        this.Add(lV);
+                        this.Add(row);
                     }
                 }
             }
@@ -2021,7 +2021,7 @@ namespace obmeNo
             // The file name is not used, and nothing is written.
             try
             {
-                System.Xml.XmlDocument laxmlDocument = new System.Xml.XmlDocument();
+                System.Xml.XmlDocument xmlDocument = new System.Xml.XmlDocument();
             }
             catch (Exception Ex)
             {
