@@ -2417,7 +2417,7 @@ namespace ebookbrowser
                 using (DayCalc DC = new DayCalc())
                 {
                     string lastDate = string.Empty;
-                    string tmpFile = string.Empty;
+                    string resultDate = string.Empty;
 
                     this.DayCalcOpen = true;
                     DC.FromDate = DateTime.Parse(this.m_CalendarSelectedDate);
@@ -2427,11 +2427,11 @@ namespace ebookbrowser
                     do
                     {
                         Application.DoEvents();
-                        tmpFile = DC.ResultDate.ToShortDateString();
-                        if (!gen.IsEmpty(tmpFile) && !gen.IsDuplicate(lastDate, tmpFile))
+                        resultDate = DC.ResultDate.ToShortDateString();
+                        if (!gen.IsEmpty(resultDate) && !gen.IsDuplicate(lastDate, resultDate))
                         {
-                            lastDate = tmpFile;
-                            if (DC.ShowInCalendar) this.PutSelectedDate(tmpFile);
+                            lastDate = resultDate;
+                            if (DC.ShowInCalendar) this.PutSelectedDate(resultDate);
                         }
                     }
                     while (DC.IsActive);
