@@ -2088,12 +2088,11 @@ namespace ebookbrowser
                     {
                         if (FR.ReplaceALLInstances)
                         {
-                            string Docuber = textBox1.Text;
                             obmeNo.NameValuePairs NVP = new obmeNo.NameValuePairs();
                             NVP.Add(FindText, ReplaceText);
                             // Rewrites the whole text at once, ignoring case unless the dialog
                             // asks for a case-sensitive match.
-                            textBox1.Text = gen.ReplaceChars(Docuber, NVP, obmeNo.GenericLib.ReplaceCharsTypes.ReplaceAsWholeWords, false, (!FR.CaseSensitiveReplacement ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal));
+                            textBox1.Text = gen.ReplaceChars(textBox1.Text, NVP, obmeNo.GenericLib.ReplaceCharsTypes.ReplaceAsWholeWords, false, (!FR.CaseSensitiveReplacement ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal));
                         }
                         else
                         {
