@@ -493,7 +493,7 @@ namespace ebookbrowser
                 // get default font information
                 Font textBoxFont = new Font("verdana", 12);
                 string eFont = m_AppProperties.GetItemValueByCategoryName("Application", "TextBoxFont");
-                float eFontSize = (float)gen.GetDefaultValue(gen.GetNumber(m_AppProperties.GetItemValueByCategoryName("Application", "TextBoxFontSize")), 12);
+                float eFontSize = gen.GetDefaultValue(gen.GetNumber(m_AppProperties.GetItemValueByCategoryName("Application", "TextBoxFontSize")), 12);
                 if (!gen.IsEmpty(eFont)) textBoxFont = new Font(eFont, eFontSize);
 
                 textBox1.Font = textBoxFont;
@@ -1926,7 +1926,7 @@ namespace ebookbrowser
             string file = m_AppProperties.GetItemValueByCategoryName("Application", "ToolbarsImageFile");
             string imageLayout = m_AppProperties.GetItemValueByCategoryName("Application", "ToolbarsImageFileLayout");
             // The background colour setting is a hex string.
-            Color bgColor = (Color)cI.ColorFromHexString(m_AppProperties.GetItemValueByCategoryName("Application", "ToolbarsBackgroundcolor").ToString());
+            Color bgColor = cI.ColorFromHexString(m_AppProperties.GetItemValueByCategoryName("Application", "ToolbarsBackgroundcolor"));
 
             PutBackGroundImage(file, imu.GetImageLayout(imageLayout), bgColor);
         }
@@ -2131,7 +2131,7 @@ namespace ebookbrowser
             try
             {
                 string eExtensions = gen.GetDefaultValue(m_AppProperties.GetItemValueByCategoryName("Application", "BrowserExtensions"), "rtf");
-                string splitChar = gen.GetDefaultValue(m_AppProperties.GetItemValueByCategoryName("Application", "SplitCharacter").ToString(), ",");
+                string splitChar = gen.GetDefaultValue(m_AppProperties.GetItemValueByCategoryName("Application", "SplitCharacter"), ",");
 
 
                 if (gen.IsEmpty(eFileName)) eFileName = GetOpenFileDialog(string.Empty, "txt", eExtensions, "Open a File");
@@ -2177,7 +2177,7 @@ namespace ebookbrowser
                                     m_UpdateHTMLDocToDAT = true;
                                     break;
                                 default:
-                                    string otherNames = m_AppProperties.GetItemValueByCategoryName("Application", "BrowserExtensions").ToString();
+                                    string otherNames = m_AppProperties.GetItemValueByCategoryName("Application", "BrowserExtensions");
                                     ArrayList AL2 = gen.Split(otherNames, splitChar);
                                     if (gen.ExistInArray(AL2, fInfo.Extension, obmeNo.GenericLib.ExistInTypes.SearchForIdentical))
                                     {
@@ -2252,7 +2252,7 @@ namespace ebookbrowser
                     string eExt = Extension.ToUpper() + @" Files (*." + Extension.ToLower() + @")|*." + Extension.ToLower() + @"|";
                     openFileDialog1.DefaultExt = Extension.ToLower();
                     // get ext split character
-                    string splitChar = m_AppProperties.GetItemValueByCategoryName("Application", "SplitCharacter").ToString();
+                    string splitChar = m_AppProperties.GetItemValueByCategoryName("Application", "SplitCharacter");
                     // we have an alternate split character
                     if (gen.ExistIn(OtherFileExtentionsToInclude, splitChar))
                     {
@@ -2286,7 +2286,7 @@ namespace ebookbrowser
                 }
                 openFileDialog1.FilterIndex = 0;
                 // Starts in the given file's folder, otherwise in DataPath.
-                openFileDialog1.InitialDirectory = gen.GetDefaultValue(fInfo.Path, m_AppProperties.GetItemValueByCategoryName("Application", "DataPath").ToString());
+                openFileDialog1.InitialDirectory = gen.GetDefaultValue(fInfo.Path, m_AppProperties.GetItemValueByCategoryName("Application", "DataPath"));
                 openFileDialog1.Multiselect = false;
                 openFileDialog1.ReadOnlyChecked = ForReadOnly;
                 openFileDialog1.Title = gen.GetDefaultValue(Title, "Open File");

@@ -810,7 +810,7 @@ namespace ebookbrowser
               m_RequestNewURL = sURL;
               m_RequestNewWindow = true;
             }
-            else if (!gen.IsEmpty((string)m_HTMLDocItem.BaseURL))
+            else if (!gen.IsEmpty(m_HTMLDocItem.BaseURL))
             {
               string xBase = m_HTMLDocItem.BaseURL;
               // The lowercase prefix "shortcut to " is replaced by the document's base URL.
@@ -936,7 +936,7 @@ namespace ebookbrowser
           this.uNDockThisWindowToolStripMenuItem.Visible = false;
           break;
         default:
-          bool useMNU = gen.CBool(m_AppProperties.GetItemValueByCategoryName("Application", "ShowReferences").ToString());
+          bool useMNU = gen.CBool(m_AppProperties.GetItemValueByCategoryName("Application", "ShowReferences"));
           if (useMNU)
           {
             this.dockThisWindowToolStripMenuItem.Visible = false;
@@ -982,7 +982,7 @@ namespace ebookbrowser
       string lpImagesPath = m_AppProperties.GetItemValueByCategoryName("Application", "ToolbarsImagesPath");
       string FileName = m_AppProperties.GetItemValueByCategoryName("Application", "ToolbarsImageFile");
       string layout = m_AppProperties.GetItemValueByCategoryName("Application", "ToolbarsImageFileLayout");
-      Color lBColor = img.ColorFromHexString(m_AppProperties.GetItemValueByCategoryName("Application", "ToolbarsBackgroundcolor").ToString());
+      Color lBColor = img.ColorFromHexString(m_AppProperties.GetItemValueByCategoryName("Application", "ToolbarsBackgroundcolor"));
 
       this.PutBackGroundImage(FileName, imu.GetImageLayout(layout), lBColor);
     }
