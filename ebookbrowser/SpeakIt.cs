@@ -235,7 +235,7 @@ namespace ebookbrowser
 		{
 			try
 			{
-				bool b = true;
+				bool hasText = true;
                 if (this.m_Paused) PauseIt();
                 // A running utterance is purged before the new one starts, so two texts never
                 // overlap.
@@ -251,7 +251,7 @@ namespace ebookbrowser
 					else
 					{
                         gen.SetErrors(new Exception("No Text to Speak"), "SpeakText", false);
-						b = false;
+						hasText = false;
 					}
 				}
 				else
@@ -259,7 +259,7 @@ namespace ebookbrowser
                     m_texttospeak = TextToSpeak;
 				}
 				
-				if (b)
+				if (hasText)
 				{
                     if (m_usePronunciation)
 					{
