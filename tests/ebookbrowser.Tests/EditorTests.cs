@@ -34,7 +34,7 @@ namespace ebookbrowser.Tests
         }
 
         /// <summary>
-        /// Creates the window as the main window does (JOBS.md §1.2): settings from the shipped
+        /// Creates the window as the main window does: settings from the shipped
         /// settings file, IsCalendar, the calendar's date and notes, the page with the file, the
         /// pronunciation and bad-word lists, then Initialize.
         /// </summary>

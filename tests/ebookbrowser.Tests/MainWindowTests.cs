@@ -80,7 +80,7 @@ namespace ebookbrowser.Tests
 
         #endregion
 
-        #region Browser windows (issue 6)
+        #region Browser windows
 
         [Fact]
         public void NewBrowserWindowOpensOnTheHomePageAndItsRequestsAreServed()
@@ -112,7 +112,7 @@ namespace ebookbrowser.Tests
 
         #endregion
 
-        #region Editor and calendar (issue 5)
+        #region Editor and calendar
 
         [Fact]
         public void DayNotesAndPronunciationFromTheEditorSurviveARestart()
@@ -188,7 +188,7 @@ namespace ebookbrowser.Tests
 
         #endregion
 
-        #region Page lists and the tree window (issue 8)
+        #region Page lists and the tree window
 
         [Fact]
         public void APageAddedToFavoritesIsKeptOnceShownInTheTreeOpenedWithItsSettingsAndDeleted()
@@ -285,7 +285,7 @@ namespace ebookbrowser.Tests
 
         #endregion
 
-        #region The rest of the browser's requests and the main menu (issue 9)
+        #region The rest of the browser's requests and the main menu
 
         [Fact]
         public void HomePageAndResetMenusAndClipboardPronunciation()
@@ -390,7 +390,7 @@ namespace ebookbrowser.Tests
 
         #endregion
 
-        #region Window modes (issue 10)
+        #region Window modes
 
         [Fact]
         public void InTabsModeEachWindowIsATabPage()
