@@ -272,7 +272,7 @@ namespace ebookbrowser
 						
 					}
 					
-					SpeechVoiceSpeakFlags Flags = 0;
+					SpeechVoiceSpeakFlags Flags = SpeechVoiceSpeakFlags.SVSFDefault;
 					// The call returns at once; the timer then tracks when speech ends. Any
 					// previous output is purged first. The engine speaks punctuation only when
 					// SpeakPuncuation is on.
