@@ -115,7 +115,7 @@ namespace obmeNo
             string rVal = string.Empty;
             try
             {
-                int m_KeyLength = Key.ToString().Length / 2;
+                int keyLength = Key.Length / 2;
                 if (eType == EncryptType.Numerical)
                 {
                     string sRVal = string.Empty;
@@ -131,7 +131,7 @@ namespace obmeNo
                     eText = sRVal;
                 }
 
-                ArrayList TextBlocks = gen.Slice(eText, m_KeyLength);
+                ArrayList TextBlocks = gen.Slice(eText, keyLength);
                 ArrayList keyBlocks = new ArrayList();
 
                 for (int i = 0; i < Key.Length; i += 2)
@@ -242,41 +242,41 @@ namespace obmeNo
                     }
                     pad = "000" + m_EncryptionLevel.ToString();
                     rVal += pad.Substring(pad.Length - 3);
-                    int m_EncryptionTypeInt = 0;
+                    int encryptionTypeInt = 0;
                     switch (m_EncryptionType)
                     {
                         case EncryptType.Numerical:
-                            m_EncryptionTypeInt = 2;
+                            encryptionTypeInt = 2;
                             break;
                         case EncryptType.Substitution:
-                            m_EncryptionTypeInt = 1;
+                            encryptionTypeInt = 1;
                             break;
                         case EncryptType.Transposition:
                             break;
                     }
-                    pad = "000" + m_EncryptionTypeInt.ToString();
+                    pad = "000" + encryptionTypeInt.ToString();
                     rVal += pad.Substring(pad.Length - 3);
-                    int m_EncodeTypeInt = 0;
+                    int encodeTypeInt = 0;
 
                     switch (m_EncodeType)
                     {
                         case EncodeTypes.Alphabetized:
-                            m_EncodeTypeInt = 1;
+                            encodeTypeInt = 1;
                             break;
                         case EncodeTypes.NONE:
                             break;
                         case EncodeTypes.Random:
-                            m_EncodeTypeInt = 2;
+                            encodeTypeInt = 2;
                             break;
                     }
-                    pad = "000" + m_EncodeTypeInt.ToString();
+                    pad = "000" + encodeTypeInt.ToString();
                     rVal += pad.Substring(pad.Length - 3);
 
-                    int m_eTBLength = m_DeEncryptedText.Length;
-                    string m_eTBLengthText = "000000" + m_eTBLength.ToString();
-                    m_eTBLengthText = m_eTBLengthText.Substring(m_eTBLengthText.Length - 6);
+                    int textLength = m_DeEncryptedText.Length;
+                    string textLengthText = "000000" + textLength.ToString();
+                    textLengthText = textLengthText.Substring(textLengthText.Length - 6);
 
-                    string m_KeyText = Process(m_Key, m_DeEncryptedText, m_EncodeType, m_EncryptionType, m_EncryptionLevel, true);
+                    string encodedBlock = Process(m_Key, m_DeEncryptedText, m_EncodeType, m_EncryptionType, m_EncryptionLevel, true);
 
                     string eKeyIdxAry = string.Empty;
                     for (int i = 0; i < KeyIdx.Count; i++)
@@ -286,7 +286,7 @@ namespace obmeNo
                         while_pad = while_pad.Substring(while_pad.Length - 3);
                         eKeyIdxAry += while_pad;
                     }
-                    rVal = rVal + eKeyIdxAry + m_KeyText + m_eTBLengthText;
+                    rVal = rVal + eKeyIdxAry + encodedBlock + textLengthText;
                 }
             }
             catch (Exception ex)
@@ -319,10 +319,10 @@ namespace obmeNo
                                 m_EncryptionLevel = 2;
                             }
 
-                            int m_EncryptionTypeInt = gen.GetNumber(eTextBlock.Substring(6, 3));
-                            if (gen.IsNumberInRange(m_EncryptionTypeInt, 0, 2))
+                            int encryptionTypeInt = gen.GetNumber(eTextBlock.Substring(6, 3));
+                            if (gen.IsNumberInRange(encryptionTypeInt, 0, 2))
                             {
-                                switch (m_EncryptionTypeInt)
+                                switch (encryptionTypeInt)
                                 {
                                     case 0:
                                         m_EncryptionType = EncryptType.Transposition;
@@ -336,10 +336,10 @@ namespace obmeNo
                                 }
 
 
-                                int m_EncodeTypeInt = gen.GetNumber(eTextBlock.Substring(9, 3));
-                                if (gen.IsNumberInRange(m_EncodeTypeInt, 0, 2))
+                                int encodeTypeInt = gen.GetNumber(eTextBlock.Substring(9, 3));
+                                if (gen.IsNumberInRange(encodeTypeInt, 0, 2))
                                 {
-                                    switch (m_EncodeTypeInt)
+                                    switch (encodeTypeInt)
                                     {
                                         case 2:
                                             m_EncodeType = EncodeTypes.Random;
@@ -366,7 +366,7 @@ namespace obmeNo
 
 
                                 string eText = eTextBlock.Substring(eTextIdx);
-                                if (m_EncryptionTypeInt == 2)
+                                if (m_EncryptionType == EncryptType.Numerical)
                                 {
                                     string sRVal = string.Empty;
                                     for (int i = 0; i < eText.Length; i += 4)
@@ -407,7 +407,7 @@ namespace obmeNo
 
                                         if (swapAry.Count == cipheredTextArray.Count)
                                         {
-                                            if (m_EncryptionTypeInt == 1)
+                                            if (m_EncryptionType == EncryptType.Substitution)
                                             {
                                                 for (int c = 0; c < swapAry.Count; c++)
                                                 {
