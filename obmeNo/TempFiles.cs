@@ -125,18 +125,18 @@ namespace obmeNo
                     string[] lines = File.ReadAllLines(Path);
                     if (lines.GetUpperBound(0) >= 0)
                     {
-                        foreach (string L in lines)
+                        foreach (string line in lines)
                         {
-                            int I = L.IndexOf("=");
+                            int eqIndex = line.IndexOf("=");
                             // A line with no '=' or one that starts with '=' is skipped. Only the
                             // first '=' splits a line, so "a=b=c" gives key "a" and value "b=c". A
                             // repeated key is added again, not replaced, so NameValueCollection
                             // returns its values joined by commas.
-                            if (I > 0)
+                            if (eqIndex > 0)
                             {
-                                string key = L.Substring(0, I);
-                                string midlevel = L.Substring((I + 1), L.Length - I - 1);
-                                itms.Add(key, midlevel);
+                                string key = line.Substring(0, eqIndex);
+                                string value = line.Substring((eqIndex + 1), line.Length - eqIndex - 1);
+                                itms.Add(key, value);
                             }
                         }
                     }
@@ -221,14 +221,14 @@ namespace obmeNo
 	                    {
 	                        File.Delete(FullPath);
 	                    }
-	                    string line = string.Empty;
-	                    foreach (string L in Contents)
+	                    string text = string.Empty;
+	                    foreach (string line in Contents)
 	                    {
 	                        // Each line ends in "\n", including the last one. ReadAllLines splits
 	                        // on it when the file is read back.
-	                        line = line + L + "\n";
+	                        text = text + line + "\n";
 	                    }
-	                    File.WriteAllText(FullPath, line);
+	                    File.WriteAllText(FullPath, text);
 	                }
 	            }
 	            else
