@@ -696,7 +696,7 @@ namespace obmeNo
                         {
                             // The key is built from the full path, which is unique within one
                             // folder, so Add does not meet a duplicate key.
-                            String sKey = fInfo.FullName.ToString() + fInfo.Name.ToString();
+                            String sKey = fInfo.FullName + fInfo.Name;
                             sContainer.Add(sKey, fInfo);
                         }
 
@@ -928,9 +928,9 @@ namespace obmeNo
                 String pChar = PathCharacter;
                 if (PathCharacter.Length <= 0)
                 {
-                    pChar = (char)92 + "";
+                    pChar = "\\";
                     if (IsHTMLPath)
-                        pChar = (char)47 + "";
+                        pChar = "/";
                 }
 
                 if (!gen.IsEmpty(nValue) && retPath.Length > 0 && retPath.LastIndexOf(pChar) == retPath.Length - 1)
@@ -968,7 +968,7 @@ namespace obmeNo
                     sChar = PathCharacter;
                 else if (IsHTMLPath)
                 {
-                    sChar = (char)47 + "";
+                    sChar = "/";
                 }
 
                 // A separator is appended only when the last character differs from it. For
@@ -1008,7 +1008,7 @@ namespace obmeNo
             try
             {
                 if (SeparatorCharacter.Length <= 0)
-                    SeparatorCharacter = (char)92 + "";
+                    SeparatorCharacter = "\\";
 
                 if (fname.Trim() != "")
                 {
@@ -1144,13 +1144,13 @@ namespace obmeNo
                             String yr = DateTime.Now.Year.ToString().Substring(2, 2);
                             retFileName = retFileName.ToUpper().Replace("YY", yr);
 
-                            String sChar = (char)47 + "";
+                            String sChar = "/";
                             // Both slash and backslash are replaced, so the date text cannot add
                             // folder levels to the name.
                             retFileName = retFileName.Replace(sChar, ReplaceCharacter);
-                            sChar = (char)92 + "";
+                            sChar = "\\";
                             retFileName = retFileName.Replace(sChar, ReplaceCharacter);
-                            sChar = (char)92 + "";
+                            sChar = "\\";
                             retFileName = retFileName.Replace(sChar, ReplaceCharacter);
                         }
                         else
@@ -1542,7 +1542,7 @@ namespace obmeNo
                             CateName = "[" + Categories[i].ToString() + "]";
                             INIContents.Add(CateName);
 
-                            ArrayList Names = Contents.GetUniqueNames((string)Categories[i].ToString());
+                            ArrayList Names = Contents.GetUniqueNames(Categories[i].ToString());
                             Names.Sort();
 
                             for (int ii = 0; ii < Names.Count; ii++)
