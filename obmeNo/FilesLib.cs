@@ -739,15 +739,13 @@ namespace obmeNo
             {
                 String sCmdLine = "";
 
-                GetListProperties gp = gProperties;
-
-                if (gen.IsEmpty(gp.DrivePathSearchPattern))
+                if (gen.IsEmpty(gProperties.DrivePathSearchPattern))
                 {
                     gen.SetErrors("File Search Pattern is EMPTY");
                 }
                 else
                 {
-                    String absAtts = gp.AbsoluteDirectiveOptions.Trim();
+                    String absAtts = gProperties.AbsoluteDirectiveOptions.Trim();
                     if (!gen.IsEmpty(absAtts))
                     {
                         sCmdLine = StripCommandChars(absAtts);
@@ -755,13 +753,13 @@ namespace obmeNo
                     else
                     {
                         // Only the letters N, E, S and D are kept for the /O sort switch.
-                        String SortBY = gen.FilterChars(gp.SortBY, GenericLibBE.ValidCharsType.SpecialOnly, "NESD", "");
+                        String SortBY = gen.FilterChars(gProperties.SortBY, GenericLibBE.ValidCharsType.SpecialOnly, "NESD", "");
                         if (!gen.IsEmpty(SortBY))
                         {
                             sCmdLine += " /O:" + SortBY.ToUpper().Trim();
                         }
 
-                        switch (gp.SortDateTimeBy)
+                        switch (gProperties.SortDateTimeBy)
                         {
                             case GetListProperties.DirSortTimeBy.Creation:
                                 sCmdLine += " /T:C";
@@ -774,7 +772,7 @@ namespace obmeNo
                                 break;
                         }
 
-                        String fAtts = gp.FilesOfAttributes.Trim();
+                        String fAtts = gProperties.FilesOfAttributes.Trim();
                         // "all" adds no attribute switch. After filtering to A, R, H, S and "*", a
                         // result of just "a" or "*" also adds none.
                         if (fAtts.ToLower().Trim().CompareTo("all") != 0)
@@ -791,16 +789,16 @@ namespace obmeNo
                         // If an /A: switch is already present (it is the last switch so far),
                         // "-D" is joined to it, as in /A:H-D. Otherwise a separate /A:-D is added
                         // to exclude folders.
-                        if (gp.FilesONLY && sCmdLine.IndexOf("/A:") > -1)
+                        if (gProperties.FilesONLY && sCmdLine.IndexOf("/A:") > -1)
                         {
                             sCmdLine += "-D";
                         }
-                        else if (gp.FilesONLY)
+                        else if (gProperties.FilesONLY)
                         {
                             sCmdLine += " /A:-D";
                         }
 
-                        if (gp.IncludeSubDirectories)
+                        if (gProperties.IncludeSubDirectories)
                         {
                             sCmdLine += " /S";
                         }
@@ -811,7 +809,7 @@ namespace obmeNo
                     }
                     //end else
 
-                    String tmpPath = gp.tempFolder.Trim();
+                    String tmpPath = gProperties.tempFolder.Trim();
                     String currPath = NormalizePath(System.Environment.GetEnvironmentVariable("temp"));
                     if (!gen.IsEmpty(tmpPath))
                     {
@@ -828,7 +826,7 @@ namespace obmeNo
                     String Contents = "@echo off" + gen.CRLF;
                     // The drive, path and search pattern and the output file path are quoted so
                     // that paths with spaces survive.
-                    Contents += "DIR \"" + StripCommandChars(gp.DrivePathSearchPattern.Trim()) + "\"" + sCmdLine + " > \"" + tmpFile + "\"" + gen.CRLF;
+                    Contents += "DIR \"" + StripCommandChars(gProperties.DrivePathSearchPattern.Trim()) + "\"" + sCmdLine + " > \"" + tmpFile + "\"" + gen.CRLF;
                     Contents += "@exit";
 
                     // A marker is written to the output file first. If DIR never overwrites it,
