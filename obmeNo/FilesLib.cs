@@ -1398,8 +1398,8 @@ namespace obmeNo
                                             {
                                                 for (int i = 2; i < curLevel; i++)
                                                 {
-                                                    int curHierIndex2 = gen.GetNumber(Hierarchy[i].ToString());
-                                                    curNVH = (NameValueCategory)curNVH.Properties[curHierIndex2];
+                                                    int childIndex = gen.GetNumber(Hierarchy[i].ToString());
+                                                    curNVH = (NameValueCategory)curNVH.Properties[childIndex];
                                                 }
                                             }
 
@@ -1832,11 +1832,11 @@ namespace obmeNo
                         foreach (NameValueCategoryBase nvhi in nvh.Properties)
                         {
 
-                            String rr = "[[" + nvhi.Category + "]]" + CR;
-                            rr += "Name=" + nvhi.Name + CR;
-                            rr += "Value=" + nvhi.Value + CR;
-                            rr += "ParentID=" + nvhi.ParentID.ToString() + CR;
-                            this.WriteFile(ConfigFileName, WriteFileTypes.Append, rr);
+                            String itemText = "[[" + nvhi.Category + "]]" + CR;
+                            itemText += "Name=" + nvhi.Name + CR;
+                            itemText += "Value=" + nvhi.Value + CR;
+                            itemText += "ParentID=" + nvhi.ParentID.ToString() + CR;
+                            this.WriteFile(ConfigFileName, WriteFileTypes.Append, itemText);
 
                         }//end foreach
 
