@@ -282,9 +282,9 @@ namespace obmeNo
                     for (int i = 0; i < KeyIdx.Count; i++)
                     {
                         int idx = gen.GetNumber(KeyIdx[i]) * 3;
-                        string while_pad = "000" + idx.ToString();
-                        while_pad = while_pad.Substring(while_pad.Length - 3);
-                        eKeyIdxAry += while_pad;
+                        string paddedIdx = "000" + idx.ToString();
+                        paddedIdx = paddedIdx.Substring(paddedIdx.Length - 3);
+                        eKeyIdxAry += paddedIdx;
                     }
                     rVal = rVal + eKeyIdxAry + encodedBlock + textLengthText;
                 }
@@ -592,14 +592,14 @@ namespace obmeNo
                         {
                             int pos = gen.GetNumber(KeyIdx[current]);
                             int val = gen.GetNumber(orgKeyAsIntAry[pos - 1]);
-                            int summary = txtInt + val;
-                            if (summary > 31 && summary <= 255)
+                            int sum = txtInt + val;
+                            if (sum > 31 && sum <= 255)
                             {
-                                rVal += (char)summary;
+                                rVal += (char)sum;
                             }
-                            else if (summary > 255)
+                            else if (sum > 255)
                             {
-                                int diff = summary - 255;
+                                int diff = sum - 255;
                                 diff += 31;
                                 rVal += (char)diff;
                             }
