@@ -282,22 +282,22 @@ namespace ebookbrowser
             string retURL = pURL.Trim();
             try
             {
-                string em1URL = pURL.Trim();
-                if (!gen.IsEmpty(em1URL))
+                string trimmedURL = pURL.Trim();
+                if (!gen.IsEmpty(trimmedURL))
                 {
-                    if (em1URL.ToLower().StartsWith("javascript")) return string.Empty;
+                    if (trimmedURL.ToLower().StartsWith("javascript")) return string.Empty;
 
                     if (pURL.ToLower().StartsWith("shortcut to"))
                     {
-                        int indx_at = em1URL.ToLower().LastIndexOf(" at ");
+                        int indx_at = trimmedURL.ToLower().LastIndexOf(" at ");
                         if (indx_at > 0)//remove shortcut to from value like: shortcut to blah.com
                         {
-                            string ShortcutURLSiteName = FIL.NormalizePath(em1URL.Substring(indx_at + " at ".Length), true);
+                            string ShortcutURLSiteName = FIL.NormalizePath(trimmedURL.Substring(indx_at + " at ".Length), true);
                             if (!ShortcutURLSiteName.ToLower().StartsWith("http"))
                             {
                                 ShortcutURLSiteName = "http://" + ShortcutURLSiteName;
                             }
-                            ShortcutURLSiteName = ShortcutURLSiteName + em1URL.Remove(indx_at).Replace("Shortcut to ", "");
+                            ShortcutURLSiteName = ShortcutURLSiteName + trimmedURL.Remove(indx_at).Replace("Shortcut to ", "");
                             if (gen.IsValidURL(ShortcutURLSiteName))
                             {
                                 m_RequestNewURL = ShortcutURLSiteName;
@@ -309,7 +309,7 @@ namespace ebookbrowser
                             // Without a site name, the prefix is replaced by the base URL of the
                             // current document. A failure is logged by the catch below.
                             string ExistingURL = FIL.NormalizePath(GetBaseURL(webBrowser1.Document.Url.ToString()));
-                            string ShortcutURLExistingLink = em1URL.Replace("Shortcut to ", ExistingURL);
+                            string ShortcutURLExistingLink = trimmedURL.Replace("Shortcut to ", ExistingURL);
                             if (gen.IsValidURL(ShortcutURLExistingLink))
                             {
                                 m_RequestNewURL = ShortcutURLExistingLink;
@@ -321,9 +321,9 @@ namespace ebookbrowser
                     {
                         if (useNewWindow)
                         {
-                            if (gen.IsValidURL(em1URL))
+                            if (gen.IsValidURL(trimmedURL))
                             {
-                                m_RequestNewURL = em1URL;
+                                m_RequestNewURL = trimmedURL;
                                 m_RequestNewWindow = true;
                             }
                         }
@@ -806,7 +806,7 @@ namespace ebookbrowser
                 bForcedRefreshLoop = 0;
 
                 bool redo_file = false;
-                SaveFileDialog openFileDialog1 = new SaveFileDialog()
+                SaveFileDialog saveFileDialog = new SaveFileDialog()
                 {
                     Filter = "AUDIO BOOK Files (*.wav)|*.wav",
                     Title = "Click on last file created or Enter a new name",
@@ -817,10 +817,10 @@ namespace ebookbrowser
                     RestoreDirectory = true
                 };
 
-                if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK && !gen.IsEmpty(openFileDialog1.FileName))//user selected file
+                if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK && !gen.IsEmpty(saveFileDialog.FileName))//user selected file
                 {
                     AUDIOBookFileINC = 0;
-                    AUDIOBookFileName = openFileDialog1.FileName;
+                    AUDIOBookFileName = saveFileDialog.FileName;
 
                     obmeNo.clsFileInfo cf = FIL.GetFileInfo(AUDIOBookFileName);
                     // A name whose last six characters are "_" plus digits is taken as a numbered
@@ -854,7 +854,7 @@ namespace ebookbrowser
                     }
                 }
 
-                openFileDialog1.Dispose();
+                saveFileDialog.Dispose();
 
                 // Cancel in the numbering prompt reopens the file dialog by calling this method
                 // again with the same arguments.

@@ -273,10 +273,10 @@ namespace ebookbrowser
                 double dCaptureSeconds = (double)gen.GetNumber(m_AppProperties.GetItemValueByCategoryName("Application", "MaxWordCaptureSeconds"),
                    GenericLibBE.GetNumberTypes.Double);
                 Wait(0.25);
-                object Paste = Type.Missing;
+                object Missing = Type.Missing;
                 doc.PageSetup.Orientation =
                     Microsoft.Office.Interop.Word.WdOrientation.wdOrientLandscape;
-                Microsoft.Office.Interop.Word.Range winRange = doc.Range(ref Paste, ref Paste);
+                Microsoft.Office.Interop.Word.Range winRange = doc.Range(ref Missing, ref Missing);
                 // Any existing file of the same name is deleted before saving.
                 if (FIL.FileExist(FileNameDOC)) FIL.DeleteFile(FileNameDOC);
                 // Clearing the clipboard first means a copy that fails pastes nothing instead of

@@ -346,7 +346,7 @@ namespace ebookbrowser {
         private string GetLinkSearch(string TagLink, GetLinkSearchTypes tType, int StartingFrom) {
             string retLink = string.Empty;
             try {
-                int LastGoodOffset = -1;
+                int LastGoodRank = -1;
                 int offset = 0;
                 NameValueCategory FinalLink = new NameValueCategory();
                 HtmlElementCollection mLinks = webBrowser1.Document.Links;
@@ -362,21 +362,20 @@ namespace ebookbrowser {
                             offset = gen.GetDefaultValue(RawDocument.IndexOf(LinkOuterHTML, offset + 1), offset);
 
                             int holdRank = gen.RankMatch(TagLink, LinkHREF);
-                            // LastGoodOffset holds a rank, not an offset. It starts at -1, so the
-                            // first usable link is always taken even with rank 0, and later links
-                            // win ties.
-                            if (holdRank >= LastGoodOffset) {
+                            // LastGoodRank starts at -1, so the first usable link is always
+                            // taken even with rank 0, and later links win ties.
+                            if (holdRank >= LastGoodRank) {
                                 FinalLink = mLinkItem;
-                                LastGoodOffset = holdRank;
+                                LastGoodRank = holdRank;
                                 // The offset goes onto the chosen record so the slice below uses
                                 // the position of that occurrence.
                                 FinalLink.AddProperty("links", "offset", offset.ToString(), -1);
-                            } // if( holdRank >= LastGoodOffset )
+                            } // if( holdRank >= LastGoodRank )
                         } // if( !gen.IsEmpty( LinkOuterHTML ) &&...
                     } // if( !gen.IsEmpty( LinkHREF ) && ...
                 } // for( int LinkIdx = 0; LinkIdx < mLinkItems.Count; LinkIdx++ )
 
-                if (LastGoodOffset > -1) {
+                if (LastGoodRank > -1) {
                     // we have a URL; get the page, replace we've found and return the tag url
                     string mOuterHTML = FinalLink.GetPropertyValueByCategoryName("links", "OuterHTML").ToString();
                     int LinkOffset = gen.GetNumber(FinalLink.GetPropertyValueByCategoryName("links", "offset").ToString());
@@ -406,7 +405,7 @@ namespace ebookbrowser {
                             } // if( !gen.IsEmpty( tmpRetLink...
                         } // if( !gen.HasError )
                     } // if( LinkOffset > -1 )
-                } // if( LastGoodOffset > -1 )
+                } // if( LastGoodRank > -1 )
             } catch (Exception localException) {
                 gen.SetErrors(localException, "GetLinkSearch");
             } // try

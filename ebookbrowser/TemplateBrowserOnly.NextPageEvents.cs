@@ -387,9 +387,9 @@ namespace ebookbrowser
                     sSearchType.SearchTypeSearch = SearchTypes.GetSearchTypes.ExistInAnywhere;
                     sSearchType.SearchValue = TagName;
                     sTypes.Add(sSearchType);
-                    ArrayList iists = m_HTMLDocItem.Properties.GetSearchIndexes(sTypes);
+                    ArrayList indexes = m_HTMLDocItem.Properties.GetSearchIndexes(sTypes);
                     // Remove is called only when the search found at least one entry.
-                    if (iists.Count > 0)
+                    if (indexes.Count > 0)
                     {
                         m_HTMLDocItem.Properties.Remove(sTypes);
                     }
@@ -1165,21 +1165,21 @@ namespace ebookbrowser
                     if (!gen.IsEmpty(Q.QuestionResults))
                     {
                         // force to a number
-                        int x = gen.GetNumber(Q.QuestionResults);
+                        int iMinutes = gen.GetNumber(Q.QuestionResults);
 
 
                         // Accepted minutes from 1 to 60 become 60 to 3600 seconds and are stored
                         // on the page. Out-of-range or cancelled input stores nothing, and
                         // iRefreshURLRate keeps its earlier value, yet bRefreshURL is still set
                         // from Checked.
-                        if (gen.IsNumberInRange(x, 1, 60))
+                        if (gen.IsNumberInRange(iMinutes, 1, 60))
                         {
-                            iRefreshURLRate = x * 60;
+                            iRefreshURLRate = iMinutes * 60;
                             // this should be good
                             m_HTMLDocItem.Properties.Add("Pages", "useWindowRefreshRate", true.ToString());
                             m_HTMLDocItem.Properties.Add("Pages", "WindowRefreshRate", iRefreshURLRate.ToString());
                             m_UpdateHTMLDocToDAT = true;
-                            PutStatus("Refreshing this page every " + x.ToString() + " minutes");
+                            PutStatus("Refreshing this page every " + iMinutes.ToString() + " minutes");
                         }
                     }
                 }
