@@ -143,21 +143,21 @@ namespace ebookbrowser
         }
 
         /// <summary>
-        /// p is zero-based: the "frame1" to "frame6" menu items pass 0 to 5. The entry in nvpFrames
-        /// and the live frame must both exist at index p, or nothing happens.
+        /// frameIndex is zero-based: the "frame1" to "frame6" menu items pass 0 to 5. The entry in
+        /// nvpFrames and the live frame must both exist at that index, or nothing happens.
         /// </summary>
-        private void GetThisFrameSource(int p)
+        private void GetThisFrameSource(int frameIndex)
         {
             try
             {
-                if (nvpFrames.Count > p)
+                if (nvpFrames.Count > frameIndex)
                 {
-                    NameValuePair tmpNVP = nvpFrames.GetItem(p);
+                    NameValuePair tmpNVP = nvpFrames.GetItem(frameIndex);
                     string frmName = tmpNVP.Name;
                     HtmlWindow window = webBrowser1.Document.Window;
-                    if (window.Frames.Count > p)
+                    if (window.Frames.Count > frameIndex)
                     {
-                        HtmlWindow frame = window.Frames[p];
+                        HtmlWindow frame = window.Frames[frameIndex];
                         // The stored URL is refreshed from the live frame before opening the
                         // viewer, since the frame may have navigated since it was listed.
                         tmpNVP.Value = frame.Url.ToString();
@@ -230,27 +230,28 @@ namespace ebookbrowser
                 gen.SetErrors(ex, "GetThisFrameSource");
             }
         }
-        private void ToggleFramesMenu(int p)
+        private void ToggleFramesMenu(int lastFrameIndex)
         {
-            ToggleFramesMenu(p, true, false);
+            ToggleFramesMenu(lastFrameIndex, true, false);
         }
         /// <summary>
-        /// The effect is cumulative: p = 2 changes items 1, 2 and 3. A negative p touches no item.
-        /// The parent item and separator change only when bToggleFrameMenu is true.
+        /// The effect is cumulative: lastFrameIndex = 2 changes items 1, 2 and 3. A negative
+        /// lastFrameIndex touches no item. The parent item and separator change only when
+        /// bToggleFrameMenu is true.
         /// </summary>
-        private void ToggleFramesMenu(int p, bool OnOff, bool bToggleFrameMenu)
+        private void ToggleFramesMenu(int lastFrameIndex, bool OnOff, bool bToggleFrameMenu)
         {
             if (bToggleFrameMenu)
             {
                 framesSourcePageToolStripMenuItem.Visible = OnOff;
                 toolStripSeparator21.Visible = OnOff;
             }
-            if (p >= 0) frame1ToolStripMenuItem.Visible = OnOff;
-            if (p >= 1) frame2ToolStripMenuItem.Visible = OnOff;
-            if (p >= 2) frame3ToolStripMenuItem.Visible = OnOff;
-            if (p >= 3) frame4ToolStripMenuItem.Visible = OnOff;
-            if (p >= 4) frame5ToolStripMenuItem.Visible = OnOff;
-            if (p >= 5) frame6ToolStripMenuItem.Visible = OnOff;
+            if (lastFrameIndex >= 0) frame1ToolStripMenuItem.Visible = OnOff;
+            if (lastFrameIndex >= 1) frame2ToolStripMenuItem.Visible = OnOff;
+            if (lastFrameIndex >= 2) frame3ToolStripMenuItem.Visible = OnOff;
+            if (lastFrameIndex >= 3) frame4ToolStripMenuItem.Visible = OnOff;
+            if (lastFrameIndex >= 4) frame5ToolStripMenuItem.Visible = OnOff;
+            if (lastFrameIndex >= 5) frame6ToolStripMenuItem.Visible = OnOff;
         }
         /// <summary>
         /// Builds nvpFrames from the live frame windows, one entry per frame name. Each frame's own

@@ -1036,12 +1036,12 @@ namespace ebookbrowser
         }
 
         #region CreateShortcutToURL
-        private void CreateShortcutToURL(string p)
+        private void CreateShortcutToURL(string URL)
         {
             try
             {
                 // Only a non-empty URL that gen.IsValidURL accepts gets a shortcut.
-                if (!gen.IsEmpty(p) && gen.IsValidURL(p))
+                if (!gen.IsEmpty(URL) && gen.IsValidURL(URL))
                 {
 
                     clsComputerInfo iCinfo = new clsComputerInfo();

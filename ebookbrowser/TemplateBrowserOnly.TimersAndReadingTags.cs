@@ -864,14 +864,14 @@ namespace ebookbrowser
         /// The setting is stored with the page and flagged for saving. The menu check is only
         /// updated when SetMenu is true, which avoids touching the menu from its own click handler.
         /// </summary>
-        private void SetUseReadingTags(bool p, bool SetMenu)
+        private void SetUseReadingTags(bool bUseReadingTags, bool SetMenu)
         {
-            m_useReadingTags = p;
+            m_useReadingTags = bUseReadingTags;
             m_HTMLDocItem.Properties.Add("Reading", "useReadingTags", m_useReadingTags.ToString());
             m_UpdateHTMLDocToDAT = true;
 
             if (SetMenu)
-                useReadingTagsToolStripMenuItem.Checked = p;
+                useReadingTagsToolStripMenuItem.Checked = bUseReadingTags;
         }
 
         private void toolStripMenuItem9_Click_1(object sender, EventArgs e)
