@@ -128,13 +128,13 @@ namespace ebookbrowser
         /// </summary>
         private void SearchReplaceForTags()
         {
-            bool sgood=!gen.IsEmpty(StartTag);
-            bool sSEgood=!gen.IsEmpty(StopTag);
-            bool sNgood=!gen.IsEmpty(NextPageTag);
+            bool bStartTagSet=!gen.IsEmpty(StartTag);
+            bool bStopTagSet=!gen.IsEmpty(StopTag);
+            bool bNextPageTagSet=!gen.IsEmpty(NextPageTag);
             string cururl = m_HTMLDocItem.GetBaseURL();
             if (!gen.IsEmpty(cururl))
             {
-                if (!sgood || !sSEgood || !sNgood)
+                if (!bStartTagSet || !bStopTagSet || !bNextPageTagSet)
                 {
                     m_newReadingTags = new NameValueCategories();
                     m_SearchReadingTag = SearchReadingTagState.Search;
@@ -149,54 +149,54 @@ namespace ebookbrowser
         /// </summary>
         private void ApplyReadingTags()
         {
-            bool sgood=!gen.IsEmpty(StartTag);
-            bool sSEgood=!gen.IsEmpty(StopTag);
-            bool sNgood=!gen.IsEmpty(NextPageTag);
-            if (sgood || sSEgood || sNgood)
+            bool bStartTagSet=!gen.IsEmpty(StartTag);
+            bool bStopTagSet=!gen.IsEmpty(StopTag);
+            bool bNextPageTagSet=!gen.IsEmpty(NextPageTag);
+            if (bStartTagSet || bStopTagSet || bNextPageTagSet)
             {
-                System.Collections.ArrayList m_items = new System.Collections.ArrayList();
-                obmeNo.SearchTypes m_search_types = new obmeNo.SearchTypes();
-                m_search_types.SearchType = obmeNo.NameValueCategories.GetItemTypes.byValue;
-                if (!sgood)
+                System.Collections.ArrayList searchList = new System.Collections.ArrayList();
+                obmeNo.SearchTypes searchType = new obmeNo.SearchTypes();
+                searchType.SearchType = obmeNo.NameValueCategories.GetItemTypes.byValue;
+                if (!bStartTagSet)
                 {
                     StartTag = m_newReadingTags.GetItemValueByCategory("StartTag", obmeNo.NameValueCategories.GetItemValueTypes.ReturnName);
                     if (!gen.IsEmpty(StartTag))
                     {
-                        m_search_types.SearchValue = "StartTag";
-                        m_items.Add(m_search_types);
-                        m_HTMLDocItem.Properties.Remove(m_items);
+                        searchType.SearchValue = "StartTag";
+                        searchList.Add(searchType);
+                        m_HTMLDocItem.Properties.Remove(searchList);
                         m_HTMLDocItem.Properties.Add("StartTag", StartTag, "");
                     }
                 }
-                if (!sSEgood)
+                if (!bStopTagSet)
                 {
                     StopTag = m_newReadingTags.GetItemValueByCategory("StopTag", obmeNo.NameValueCategories.GetItemValueTypes.ReturnName);
                     if (!gen.IsEmpty(StopTag))
                     {
-                        m_search_types.SearchValue = "StopTag";
+                        searchType.SearchValue = "StopTag";
                         // The same search object and list are reused for each tag. Clearing the
                         // list makes Remove search only for the current tag name.
-                        if (m_items.Count > 0)
+                        if (searchList.Count > 0)
                         {
-                            m_items.Clear();
+                            searchList.Clear();
                         }
-                        m_items.Add(m_search_types);
-                        m_HTMLDocItem.Properties.Remove(m_items);
+                        searchList.Add(searchType);
+                        m_HTMLDocItem.Properties.Remove(searchList);
                         m_HTMLDocItem.Properties.Add("StopTag", StopTag, "");
                     }
                 }
-                if (!sNgood)
+                if (!bNextPageTagSet)
                 {
                     NextPageTag = m_newReadingTags.GetItemValueByCategory("NextPageTag", obmeNo.NameValueCategories.GetItemValueTypes.ReturnName);
                     if (!gen.IsEmpty(NextPageTag))
                     {
-                        m_search_types.SearchValue = "NextPageTag";
-                        if (m_items.Count > 0)
+                        searchType.SearchValue = "NextPageTag";
+                        if (searchList.Count > 0)
                         {
-                            m_items.Clear();
+                            searchList.Clear();
                         }
-                        m_items.Add(m_search_types);
-                        m_HTMLDocItem.Properties.Remove(m_items);
+                        searchList.Add(searchType);
+                        m_HTMLDocItem.Properties.Remove(searchList);
                         m_HTMLDocItem.Properties.Add("NextPageTag", NextPageTag, "");
                     }
                 }

@@ -39,7 +39,7 @@ namespace ebookbrowser
 
             try
             {
-                bool b_continue = true;
+                bool bProcessNextPage = true;
                 bool bContinue;
 
                 // Read before the audiobook check because the MDI branch below uses it in both
@@ -113,14 +113,14 @@ namespace ebookbrowser
                     {
                         if (MessageBox.Show("Something is taking a long time to process. Do You wish to continue (y/n)?", "Continue", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                         {
-                            b_continue = false;
+                            bProcessNextPage = false;
                         }
                     }
                 }
 
 
                 // now process next page
-                if (b_continue)
+                if (bProcessNextPage)
                 {
                     // now if this is a MDI window
                     if (AppMode == "mdiwindows")

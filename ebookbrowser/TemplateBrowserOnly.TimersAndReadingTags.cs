@@ -271,19 +271,19 @@ namespace ebookbrowser
                 {
                     iRefreshURLcounter++;
                     // The remaining count is shown as seconds below one minute and otherwise
-                    // rounded up to whole minutes. For example, rate 300 with counter 1 gives rr
-                    // 299 and r 5, shown as "5 min"; rr 119 gives r 2; rr 59 gives r 1, shown as
-                    // "59 sec".
-                    int rr = iRefreshURLRate - iRefreshURLcounter;
-                    int r = (rr / 60) + 1;
+                    // rounded up to whole minutes. For example, rate 300 with counter 1 gives
+                    // secondsLeft 299 and minutesLeft 5, shown as "5 min"; secondsLeft 119 gives
+                    // minutesLeft 2; secondsLeft 59 gives minutesLeft 1, shown as "59 sec".
+                    int secondsLeft = iRefreshURLRate - iRefreshURLcounter;
+                    int minutesLeft = (secondsLeft / 60) + 1;
                     string sStatusText = string.Empty;
-                    if (r <= 1)
+                    if (minutesLeft <= 1)
                     {
-                        sStatusText = "Refreshing in: " + rr.ToString() + " sec.";
+                        sStatusText = "Refreshing in: " + secondsLeft.ToString() + " sec.";
                     }
                     else
                     {
-                        sStatusText = "Refreshing in: " + r.ToString() + " min.";
+                        sStatusText = "Refreshing in: " + minutesLeft.ToString() + " min.";
                     }
                     PutStatusRefresh(sStatusText);
                     if (iRefreshURLcounter >= iRefreshURLRate)
