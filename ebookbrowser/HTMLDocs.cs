@@ -550,8 +550,7 @@ namespace ebookbrowser
 		/// <returns></returns>
 		private HtmlDocument GetNewHTMLDocument()
 		{
-			HtmlDocument hTmp = null;
-			return hTmp;
+			return null;
 		}
 		//get item by index or element
 		/// <summary>

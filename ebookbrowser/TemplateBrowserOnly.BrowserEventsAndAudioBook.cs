@@ -755,7 +755,7 @@ namespace ebookbrowser
             try
             {
                 timer2.Stop();
-                diff = double.Parse((EndTime - StartTime).TotalMilliseconds.ToString());
+                diff = (EndTime - StartTime).TotalMilliseconds;
                 // The measured gap is used only if IsNumberInRange accepts it against 15000 and
                 // 500000 ms. Otherwise three minutes is used. A 40 s gap between Ctrl+PgDn presses
                 // gives 40000; a 5 s gap gives 180000.

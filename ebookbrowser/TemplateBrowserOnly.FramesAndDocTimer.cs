@@ -902,10 +902,9 @@ namespace ebookbrowser
         /// </summary>
         private void LockBrowserWindow(bool IsLocked, bool bsetmenu)
         {
-            const bool TrueMode = true;
             try
             {
-                if (IsLocked == TrueMode)
+                if (IsLocked)
                 {
                     this.FormBorderStyle = FormBorderStyle.None;
                     if (bsetmenu) toolStripMenuItem41.Checked = true;

@@ -429,7 +429,7 @@ namespace ebookbrowser {
                         // + 5 = 8, so the text begins at "hello". A start marker not in the text
                         // gives -1, so the text is kept whole.
                         int StartTagAt = retPageText.ToLower().IndexOf(StartTagText.ToLower());
-                        StartAtPosition = int.Parse(gen.GetDefaultValue(StartTagAt + StartTagText.Length, 0).ToString());
+                        StartAtPosition = gen.GetDefaultValue(StartTagAt + StartTagText.Length, 0);
                         if (StartTagAt < 0) StartAtPosition = -1;
                         NeedSubStringing = true;
                     } // if( !gen.IsEmpty...
@@ -437,7 +437,7 @@ namespace ebookbrowser {
                     if (!gen.IsEmpty(StopTagText)) {
                         // The stop marker is searched only beyond the start marker, so a stop
                         // marker repeated earlier in the page is ignored.
-                        EndingAtPosition = int.Parse(gen.GetDefaultValue(retPageText.ToLower().IndexOf(StopTagText.ToLower(), Math.Max(StartAtPosition, 0)), 0).ToString());
+                        EndingAtPosition = gen.GetDefaultValue(retPageText.ToLower().IndexOf(StopTagText.ToLower(), Math.Max(StartAtPosition, 0)), 0);
                         NeedSubStringing = true;
                     } // if( !gen.IsEmpty...
 

@@ -654,7 +654,6 @@ namespace ebookbrowser
         /// </summary>
         private void UpdateContextMenu(bool OnOff)
         {
-            bool bOn = true;
             switch (OnOff)
             {
                 case true: //Our menu
@@ -663,7 +662,7 @@ namespace ebookbrowser
                     break;
                 default: //webBrowser menu
                     webBrowser1.ContextMenuStrip = null;
-                    webBrowser1.IsWebBrowserContextMenuEnabled = bOn;
+                    webBrowser1.IsWebBrowserContextMenuEnabled = true;
                     break;
 
             }
@@ -748,8 +747,6 @@ namespace ebookbrowser
         /// </summary>
         private void AutoScrollOnOff(bool OnOff, bool ChangeMenu, bool RetainSetting, bool setInterval)
         {
-            bool bOn = true;
-
             timer2.Stop();
             bAutoScroll = OnOff;
             switch (bAutoScroll)
@@ -1147,7 +1144,7 @@ namespace ebookbrowser
             webBrowser1.Refresh();
             if (DocLoadTime < 4)
                 DocLoadTime = 8;
-            Wait((double)DocLoadTime);
+            Wait(DocLoadTime);
         }
 
         /// <summary>
