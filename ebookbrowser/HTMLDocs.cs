@@ -774,7 +774,7 @@ namespace ebookbrowser
 		public void ReadINI(string ConfigFileName, bool ClearItems)
 		{
 			int iEl = -1;
-			String arryDat = String.Empty;
+			String currentLine = String.Empty;
 			
 			try
 			{
@@ -793,9 +793,9 @@ namespace ebookbrowser
                     //BaseURL=string<CR:>
                     //property<CR:>.................<CR:>
                     //No property comments until end < end of Item, such that this object is complete
-                    String commentNudicator = "//";
-                    String startNudicator = "//>";
-                    String stopNudictor = "//>>";
+                    String commentIndicator = "//";
+                    String startIndicator = "//>";
+                    String stopIndicator = "//>>";
                     String attributeID = String.Empty;
 					Boolean haveStartTag = false;
 					Boolean itemEnded = true, propertyKeyFound = true;
@@ -809,13 +809,13 @@ namespace ebookbrowser
 						for (; iEl < configItem.Count; iEl++)
 						{
 							String configData = configItem[iEl] as String;
-							arryDat = configData;
+							currentLine = configData;
 							//process if not blank
-							if (!gen.IsEmpty(configData) && configData.Length >= commentNudicator.Length)
+							if (!gen.IsEmpty(configData) && configData.Length >= commentIndicator.Length)
 							{
 								//WE NEED TO KNOW WHEN PROPERTIES END AND ITEM ENDS
 								//this means we are at the end identifier: "//>>"
-								if (configData.StartsWith(stopNudictor) && !IsDeleted && haveStartTag != false)
+								if (configData.StartsWith(stopIndicator) && !IsDeleted && haveStartTag != false)
 								{
 									//we are ending, because "//>>",
 									haveStartTag = false;
@@ -833,13 +833,13 @@ namespace ebookbrowser
 									}
 								} //WE NEED TO KNOW WHEN START "//>" is here or if we are ending
 									//no matter where in file TAG is "//>" indicating a start
-								else if (configData.StartsWith(startNudicator) && !IsDeleted && !haveStartTag)
+								else if (configData.StartsWith(startIndicator) && !IsDeleted && !haveStartTag)
 								{
 									haveStartTag = true;
 									//reset anything
 									arryTmp = new ArrayList();
 								}
-								else if (!configData.StartsWith(commentNudicator)) //not a comment, just process
+								else if (!configData.StartsWith(commentIndicator)) //not a comment, just process
 								{
 									// A "{...}" line starts a new entry. An entry still open from
 									// before is added by URL first, because a "//>>" line does not
@@ -941,7 +941,7 @@ namespace ebookbrowser
 				String str =
 					e.Message + FIL.CR + "reading file: " +
 					ConfigFileName + FIL.CR + " at line #: " + iEl.ToString() + FIL.CR +
-					"data was: " + arryDat;
+					"data was: " + currentLine;
 				gen.SetErrors(new Exception(str), "ReadINI");
 				gen.ResetErrors();
 			}
