@@ -636,7 +636,7 @@ namespace obmeNo
 						{
 								
 							if( bStartSearch == true && 
-								gen.ExistIn(workStr, EndOfVariableDelimiters, 0 )
+								gen.ExistIn(workStr, EndOfVariableDelimiters, GenericLibBE.ExistInTypes.SearchAsCharacters )
 							  )
 							{
 								//-- A replacement has been found.
