@@ -234,7 +234,7 @@ namespace obmeNo
                 
                     foreach (DataColumnInfo dci in Columns)
                     {                        
-                        DataColumn dc = (DataColumn)dci;
+                        DataColumn dc = dci;
                         dt.Columns.Add(dc);
                     }
 
