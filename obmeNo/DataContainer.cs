@@ -652,14 +652,14 @@ namespace obmeNo
         public string ReplaceSQLStringValues(int RowIndex, string sSQL)
         {
             string lResult = sSQL.Trim();
-            string strReturn = lResult;
+            string workSQL = lResult;
 
             try
             {
-                string TableName = dat.GetTableName(strReturn);
+                string TableName = dat.GetTableName(workSQL);
                 bool IsValidIndex = IsValidTableElement(RowIndex, TableName);
 
-                if (!gen.IsEmpty(strReturn) && IsValidIndex != false)
+                if (!gen.IsEmpty(workSQL) && IsValidIndex != false)
                 {
                     int iStart = -1;
                     int iEnd = -1;
@@ -670,13 +670,13 @@ namespace obmeNo
                     string sField=string.Empty;
                     string txt = string.Empty;
 
-                    if (gen.ExistIn(strReturn, "<") && gen.ExistIn(strReturn, ">"))
+                    if (gen.ExistIn(workSQL, "<") && gen.ExistIn(workSQL, ">"))
                     {
                         #region Substitute the value based on <>...
 
-                        for (i = 0; i < strReturn.Length; i++)
+                        for (i = 0; i < workSQL.Length; i++)
                         {
-                            txt = strReturn.Substring(i, 1);
+                            txt = workSQL.Substring(i, 1);
 
                             if (txt.CompareTo("<")==0)
                             {
@@ -689,7 +689,7 @@ namespace obmeNo
                                 {
                                     lCanStart = false;
                                     iEnd = i;
-                                    sField = strReturn.Substring(iStart + 1, iEnd - iStart - 1).Trim();
+                                    sField = workSQL.Substring(iStart + 1, iEnd - iStart - 1).Trim();
 
                                     lResult = ReplaceSQLStringValuesII(lResult, colinfo, sField, TableName, ConnectionString, RowIndex, ReplaceSQLStringTypes.UseVariableLTGT);
                                 }
@@ -698,16 +698,16 @@ namespace obmeNo
 
                         #endregion
                     }
-                    else if (gen.ExistIn(strReturn, "@"))
+                    else if (gen.ExistIn(workSQL, "@"))
                     {
                         #region Substitute the value based on @... with a delimiter
 
                         string lDelimiter = " ,')";
 
                         // the end of the statement also ends a variable
-                        for (i = 0; i <= strReturn.Length; i++)
+                        for (i = 0; i <= workSQL.Length; i++)
                         {
-                            txt = i < strReturn.Length ? strReturn.Substring(i, 1) : " ";
+                            txt = i < workSQL.Length ? workSQL.Substring(i, 1) : " ";
 
                             if (txt.CompareTo("@")==0)
                             {
@@ -718,7 +718,7 @@ namespace obmeNo
                             {
                                 lCanStart = false;
                                 iEnd = i;
-                                sField = strReturn.Substring(iStart + 1, iEnd - iStart - 1).Trim();
+                                sField = workSQL.Substring(iStart + 1, iEnd - iStart - 1).Trim();
 
                                 lResult = ReplaceSQLStringValuesII(lResult, colinfo, sField, TableName, ConnectionString, RowIndex, ReplaceSQLStringTypes.UseVariableATSign);
                             }
@@ -732,7 +732,7 @@ namespace obmeNo
                         Err.SetErrors("Invalid Row Index passed");
                         Err.ErrorCode = 1;
                 }
-                else if (gen.IsEmpty(strReturn))
+                else if (gen.IsEmpty(workSQL))
                 {
                     Err.SetErrors("SQL Statement is EMPTY");
                     Err.ErrorCode = 1;
