@@ -572,14 +572,14 @@ namespace obmeNo {
 											rValue = aList;
 											break;
 										case DataReturnTypes.ArrayListOfStringValues:
-											ArrayList aList2 = new ArrayList();
+											ArrayList valueList = new ArrayList();
 											while(sqlReader.Read()) {
 												m_RecordCount++;
 												for (int i = 0; i < sqlReader.FieldCount; i++ ) {
-													aList2.Add(sqlReader.GetValue(i).ToString());
+													valueList.Add(sqlReader.GetValue(i).ToString());
 												}
 											}
-											rValue = aList2;
+											rValue = valueList;
 											break;
 										case DataReturnTypes.NameValuePairs:
 											NameValuePairs NVPs		= new NameValuePairs();
