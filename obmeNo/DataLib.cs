@@ -787,8 +787,8 @@ namespace obmeNo {
 								gen.SetErrors("GetSQLCount cannot parse complex SQL statements for Count...manually create the Count statement and try again.");
 							} else {
 								int ix = q.ToLower().IndexOf(" from ");
-								int ex = q.Length-ix;
-								q = "Select Count(*) " + q.Substring(ix,ex);
+								int length = q.Length-ix;
+								q = "Select Count(*) " + q.Substring(ix,length);
 							}
 						} 
 						if (runIt) {
