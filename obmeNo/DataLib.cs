@@ -1267,17 +1267,17 @@ namespace obmeNo {
 				#region ConnectionStringSelector
 				switch (m_connectiontype) {
 					case ConnectionTypes.ODBC:
-						OdbcConnectionStringBuilder myO = new OdbcConnectionStringBuilder();
+						OdbcConnectionStringBuilder myOdbc = new OdbcConnectionStringBuilder();
 						if (!gen.IsEmpty(rValue)) {
-							myO.ConnectionString	= rValue;
-							rValue					= myO.ConnectionString;
+							myOdbc.ConnectionString	= rValue;
+							rValue					= myOdbc.ConnectionString;
 						}
 						break;
 					case ConnectionTypes.OleDB:
-						OleDbConnectionStringBuilder myS = new OleDbConnectionStringBuilder();
+						OleDbConnectionStringBuilder myOleDb = new OleDbConnectionStringBuilder();
 						if (!gen.IsEmpty(rValue)) {
-							myS.ConnectionString	= rValue;
-							rValue					= myS.ConnectionString;
+							myOleDb.ConnectionString	= rValue;
+							rValue					= myOleDb.ConnectionString;
 						}
 						break;
 					case ConnectionTypes.SQL:
