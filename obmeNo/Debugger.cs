@@ -124,9 +124,9 @@ namespace obmeNo
         /// Adds a trailing backslash so names can be appended directly. For example, "C:\App"
         /// becomes "C:\App\", and "C:\App\" is left unchanged.
         /// </summary>
-        private string NormalizePath(string m_AppPath)
+        private string NormalizePath(string path)
         {
-            string rString = m_AppPath.Trim();
+            string rString = path.Trim();
             if (!rString.EndsWith("\\"))
             {
                 rString = rString + "\\";
