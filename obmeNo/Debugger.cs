@@ -48,7 +48,7 @@ namespace obmeNo
             Debug(dMessage, false);
         }
 
-        public void Debug(string varString, bool CreateNewDebugInstance)
+        public void Debug(string dMessage, bool CreateNewDebugInstance)
         {
             string newLine = "<br>";
             string lStr = DateTime.Now.ToString() + ",  ";
@@ -62,7 +62,7 @@ namespace obmeNo
                     cDebug = true;
                     // A message of "NEW", in any case and with surrounding spaces, also starts a
                     // fresh log file, and the word itself is then written as an entry.
-                    if (varString.Trim().ToUpper().CompareTo("NEW") == 0)
+                    if (dMessage.Trim().ToUpper().CompareTo("NEW") == 0)
                     {
                         CreateNewDebugInstance = true;
                     }
@@ -101,9 +101,9 @@ namespace obmeNo
                             // without any separator between them.
                             WriteDebugFile(lStr + "debug File Created." + newLine);
                         }
-                        if (varString.Trim() != "")
+                        if (dMessage.Trim() != "")
                         {
-                            WriteDebugFile(lStr + varString);
+                            WriteDebugFile(lStr + dMessage);
                         }
                     }
                 }
@@ -190,6 +190,6 @@ namespace obmeNo
         bool Debugging { get; set; }
         string DebugPathFile { get; set; }
         void Debug(string dMessage);
-        void Debug(string varString, bool CreateNewDebugInstance);
+        void Debug(string dMessage, bool CreateNewDebugInstance);
     }
 }
