@@ -51,7 +51,7 @@ namespace obmeNo
         public void Debug(string dMessage, bool CreateNewDebugInstance)
         {
             string newLine = "<br>";
-            string lStr = DateTime.Now.ToString() + ",  ";
+            string timeStamp = DateTime.Now.ToString() + ",  ";
             bool cDebug;
             string repString;
             DirectoryInfo d;
@@ -99,11 +99,11 @@ namespace obmeNo
                         {
                             // Only this line ends with a break tag. Later entries are appended
                             // without any separator between them.
-                            WriteDebugFile(lStr + "debug File Created." + newLine);
+                            WriteDebugFile(timeStamp + "debug File Created." + newLine);
                         }
                         if (dMessage.Trim() != "")
                         {
-                            WriteDebugFile(lStr + dMessage);
+                            WriteDebugFile(timeStamp + dMessage);
                         }
                     }
                 }
