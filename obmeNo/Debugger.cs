@@ -53,7 +53,7 @@ namespace obmeNo
             string newLine = "<br>";
             string timeStamp = DateTime.Now.ToString() + ",  ";
             bool cDebug;
-            string repString;
+            string debugFolder;
             DirectoryInfo d;
             try
             {
@@ -70,14 +70,14 @@ namespace obmeNo
                     // Otherwise the path last stored in DebugPathFile is used as it stands.
                     if (m_IsDeveloper && Directory.Exists(m_AppPath))
                     {
-                        repString = NormalizePath(m_AppPath) + "debug";
-                        d = Directory.CreateDirectory(repString);
+                        debugFolder = NormalizePath(m_AppPath) + "debug";
+                        d = Directory.CreateDirectory(debugFolder);
                         if (d.Exists)
                         {
-                            repString = NormalizePath(repString);
+                            debugFolder = NormalizePath(debugFolder);
                             // One file per day. Slashes in the culture's short date are replaced
                             // so they are not read as folder separators.
-                            m_DebugPathFile = repString + DateTimeFileName() + ".htm";
+                            m_DebugPathFile = debugFolder + DateTimeFileName() + ".htm";
                         }
                         else
                         {
