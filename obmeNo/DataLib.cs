@@ -13,7 +13,7 @@ namespace obmeNo {
 	/// <summary>
 	/// Summary description for DataLib.
 	/// </summary>
-	public partial class DataLib : IDataLib1 {
+	public class DataLib : IDataLib1 {
 		#region DataReturnTypes enum Data Module
 		/// <summary>
 		/// Summary description for DataReturnTypes enumeration
