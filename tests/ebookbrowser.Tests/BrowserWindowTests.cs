@@ -8,7 +8,7 @@ using Xunit;
 namespace ebookbrowser.Tests
 {
     /// <summary>
-    /// The browser window's jobs that need no browser engine, each driven through the window's
+    /// The browser window's commands that need no browser engine, each driven through the window's
     /// own menu items, created the way the main window creates it.
     /// </summary>
     public class BrowserWindowTests
