@@ -1010,47 +1010,44 @@ namespace obmeNo
 				}
 				if (!IsEmpty(Source) && !IsEmpty(SplitChar) && ExistIn(Source, SplitChar))
 				{
-					if(ExistIn(Source, SplitChar))
+					int currentSubSPos = 0;
+					// Each candidate separator is compared lower-cased, so "A" splits on "a".
+					// After a match, i is set to one before the next piece, and the loop's i++
+					// lands on the first character after the separator.
+					for (int i = 0; i < Source.Length; i++)
 					{
-						int currentSubSPos = 0;
-						// Each candidate separator is compared lower-cased, so "A" splits on "a".
-						// After a match, i is set to one before the next piece, and the loop's i++
-						// lands on the first character after the separator.
-						for (int i = 0; i < Source.Length; i++)
+						if(Source.Length >= (i+SplitChar.Length))
 						{
-							if(Source.Length >= (i+SplitChar.Length))
+							string cChar = Source.Substring(i, SplitChar.Length);
+							if(cChar.ToLower().CompareTo(SplitChar.ToLower()) == 0)
 							{
-								string cChar = Source.Substring(i, SplitChar.Length);
-								if(cChar.ToLower().CompareTo(SplitChar.ToLower()) == 0)
-								{
-									// A separator at the very start produces an empty first entry.
-									// With "," the input ",a" gives "" and "a".
-									string sValue = Source.Substring(currentSubSPos, (i-currentSubSPos));
-									if(TrimEach)
-									{
-										sValue = sValue.Trim();
-									}
-									sRet.Add(sValue);
-									currentSubSPos = i + SplitChar.Length;
-									i = (currentSubSPos-1);
-								}
-							}
-						}
-						// The tail is added only when text follows the last separator. "a,b,"
-						// gives "a" and "b" with no trailing empty entry, and "a,b" gives "a" and
-						// "b".
-						if (currentSubSPos > 0)
-						{
-							if (currentSubSPos < Source.Length)
-							{
+								// A separator at the very start produces an empty first entry.
+								// With "," the input ",a" gives "" and "a".
+								string sValue = Source.Substring(currentSubSPos, (i-currentSubSPos));
 								if(TrimEach)
 								{
-									sRet.Add(Source.Substring(currentSubSPos).Trim());
+									sValue = sValue.Trim();
 								}
-								else
-								{
-									sRet.Add(Source.Substring(currentSubSPos));
-								}
+								sRet.Add(sValue);
+								currentSubSPos = i + SplitChar.Length;
+								i = (currentSubSPos-1);
+							}
+						}
+					}
+					// The tail is added only when text follows the last separator. "a,b,"
+					// gives "a" and "b" with no trailing empty entry, and "a,b" gives "a" and
+					// "b".
+					if (currentSubSPos > 0)
+					{
+						if (currentSubSPos < Source.Length)
+						{
+							if(TrimEach)
+							{
+								sRet.Add(Source.Substring(currentSubSPos).Trim());
+							}
+							else
+							{
+								sRet.Add(Source.Substring(currentSubSPos));
 							}
 						}
 					}
