@@ -429,8 +429,7 @@ namespace ebookbrowser {
                         // + 5 = 8, so the text begins at "hello". A start marker not in the text
                         // gives -1, so the text is kept whole.
                         int StartTagAt = retPageText.ToLower().IndexOf(StartTagText.ToLower());
-                        StartAtPosition = gen.GetDefaultValue(StartTagAt + StartTagText.Length, 0);
-                        if (StartTagAt < 0) StartAtPosition = -1;
+                        StartAtPosition = StartTagAt < 0 ? -1 : StartTagAt + StartTagText.Length;
                         NeedSubStringing = true;
                     } // if( !gen.IsEmpty...
 
